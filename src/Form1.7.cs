@@ -1,0 +1,467 @@
+using Aspose.Email.Mapi;
+using Domino;
+using MarkupConverter;
+using MRG.Controls.UI;
+using Paravit;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Security.Permissions;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace WelraVia
+{
+	public partial class Form1 : Form
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void LoadMessagesFromView(string notesView)
+		{
+			try
+			{
+				if (this.filteredHeaders.Count > 0)
+				{
+					this.filteredHeaders = new List<clsMessageHeader>();
+				}
+				if (this.notesDatabase != null)
+				{
+					NotesView view = this.notesDatabase.GetView(notesView);
+					List<AttachmentList> list = new List<AttachmentList>();
+					NotesViewEntryCollection allEntries = view.AllEntries;
+					// This method runs on a worker thread, so UI controls are only touched through
+					// Invoke.
+					if (this.folderTree.InvokeRequired)
+					{
+						this.folderTree.Invoke(new MethodInvoker(() =>
+						{
+							// The progress maximum and the stop button are only set up for folders
+							// over 100 entries.
+							if (allEntries.Count > 100)
+							{
+								this.progressBar.Maximum = allEntries.Count;
+								this.stopButton.Visible = true;
+							}
+						}));
+					}
+					else if (allEntries.Count > 100)
+					{
+						this.progressBar.Maximum = allEntries.Count;
+						this.stopButton.Visible = true;
+					}
+					int num = 1;
+					while (num <= allEntries.Count)
+					{
+						// The stop request is checked once per entry, before reading it. Messages
+						// already read stay in the list.
+						if (this.isCancelRequested)
+						{
+							break;
+						}
+						string empty1 = string.Empty;
+						string empty2 = string.Empty;
+						string empty3 = string.Empty;
+						try
+						{
+							NotesViewEntry enthisone = allEntries.GetNthEntry(num);
+							if (enthisone != null)
+							{
+								NotesDocument document = enthisone.Document;
+								NotesItem firstItem = document.GetFirstItem("Body");
+								string empty4 = string.Empty;
+								if (firstItem != null)
+								{
+									NotesMIMEEntity mIMEEntity = firstItem.GetMIMEEntity();
+									if (mIMEEntity != null)
+									{
+										// A multipart/related body is read part by part. Any other
+										// type is read as a single part.
+										if (mIMEEntity.ContentType.ToLower().ToString() != "multipart/related")
+										{
+											// 8bit parts pass through btsa1lbDlB before use. Other
+											// encodings are taken as they are.
+											if (mIMEEntity.Encoding.ToString() == "8bit")
+											{
+												try
+												{
+													if (mIMEEntity.ContentSubType.ToLower().ToString() != "plain")
+													{
+														if (mIMEEntity.ContentSubType.ToLower().ToString() == "html")
+														{
+															string contentAsText = mIMEEntity.ContentAsText;
+															empty3 = string.Concat(empty3, this.btsa1lbDlB(contentAsText));
+														}
+													}
+													else
+													{
+														string str = mIMEEntity.ContentAsText;
+														str = this.btsa1lbDlB(str);
+														str = str.Replace("–", "-");
+														str = str.Replace("-", "");
+														empty4 = string.Concat(empty4, str);
+													}
+												}
+												catch (Exception exception)
+												{
+												}
+											}
+											else
+											{
+												try
+												{
+													if (mIMEEntity.ContentSubType.ToLower().ToString() != "plain")
+													{
+														if (mIMEEntity.ContentSubType.ToLower().ToString() == "html")
+														{
+															empty3 = string.Concat(empty3, mIMEEntity.ContentAsText);
+														}
+													}
+													else
+													{
+														empty4 = mIMEEntity.ContentAsText;
+													}
+												}
+												catch (Exception exception1)
+												{
+												}
+											}
+											// When ContentAsText gave null, the item's plain Text
+											// is used instead.
+											if (empty4 == null)
+											{
+												empty4 = firstItem.Text;
+											}
+										}
+										else
+										{
+											NotesMIMEEntity next = null;
+											for (NotesMIMEEntity i = mIMEEntity.GetFirstChildEntity(); i != null; i = next)
+											{
+												if (i.Encoding.ToString() == "8bit")
+												{
+													if (i.ContentSubType.ToLower().ToString() == "plain")
+													{
+														string contentAsText1 = i.ContentAsText;
+														contentAsText1 = this.btsa1lbDlB(contentAsText1);
+														contentAsText1 = contentAsText1.Replace("–", "-");
+														// Turns en dashes into hyphens, then joins words
+														// split across lines. For example, "exam-" followed
+														// by a newline and "ple" becomes "example".
+														contentAsText1 = contentAsText1.Replace("-" + Environment.NewLine, "");
+														empty4 = string.Concat(empty4, contentAsText1);
+													}
+													else if (i.ContentSubType.ToLower().ToString() == "html")
+													{
+														string str1 = i.ContentAsText;
+														empty3 = string.Concat(empty3, this.btsa1lbDlB(str1));
+													}
+												}
+												else if (i.ContentSubType.ToLower().ToString() == "plain")
+												{
+													string contentAsText2 = i.ContentAsText;
+													contentAsText2 = contentAsText2.Replace("–", "-");
+													contentAsText2 = contentAsText2.Replace("-" + Environment.NewLine, "");
+													empty4 = string.Concat(empty4, contentAsText2);
+												}
+												else if (i.ContentSubType.ToLower().ToString() == "html")
+												{
+													empty3 = string.Concat(empty3, i.ContentAsText);
+												}
+												// Walks the MIME tree depth first: first child, else
+												// next sibling, else the parent's next sibling.
+												next = i.GetFirstChildEntity();
+												if (next == null)
+												{
+													next = i.GetNextSibling();
+													if (next == null)
+													{
+														next = i.GetParentEntity();
+														if (next != null)
+														{
+															next = next.GetNextSibling();
+														}
+													}
+												}
+											}
+										}
+									}
+									else
+									{
+										try
+										{
+											// A Body with no MIME entity uses its Values. A
+											// failure leaves the HTML text empty.
+											empty3 = firstItem.Values.ToString();
+										}
+										catch
+										{
+										}
+									}
+									empty2 = empty4;
+									empty1 = empty3;
+								}
+							}
+							enthisone = null;
+						}
+						catch (Exception exception2)
+						{
+						}
+						// The entry is fetched again by the same 1-based index. Header fields are
+						// read even when the body read above failed, so a bad body leaves only the
+						// body fields empty.
+						NotesViewEntry nthEntry = allEntries.GetNthEntry(num);
+						string str2 = "";
+						string str3 = "";
+						string str4 = "";
+						string str5 = "";
+						string str6 = "";
+						string str7 = "";
+						string str8 = "";
+						if (nthEntry != null)
+						{
+							try
+							{
+								NotesDocument section = nthEntry.Document;
+								str2 = Form1.GetItemText(section.GetItemValue("Subject"));
+								str3 = Form1.GetItemText(section.GetItemValue("To"));
+								str4 = Form1.GetItemText(section.GetItemValue("CC"));
+								str5 = Form1.GetItemText(section.GetItemValue("BCC"));
+								str6 = Form1.GetItemText(section.GetItemValue("From"));
+								str7 = Form1.GetItemText(section.GetItemValue("PostedDate"));
+								try
+								{
+									// For senders containing this text, only the address inside
+									// angle brackets is kept, and of several ";"-separated
+									// addresses only the first.
+									if (str6.Contains("Daewook "))
+									{
+										Regex regex = new Regex("<(.*)>");
+										Match match = regex.Match(str6);
+										str6 = match.Groups[1].ToString();
+										if (str6.Contains(";"))
+										{
+											string[] strArrays = Regex.Split(str6, ";");
+											str6 = strArrays[0];
+										}
+									}
+								}
+								catch
+								{
+								}
+								// When PostedDate is missing, LocalSentTime is used.
+								if (str7 == "" || str7 == null)
+								{
+									str7 = Form1.GetItemText(section.GetItemValue("LocalSentTime"));
+								}
+								str8 = "";
+								list = new List<AttachmentList>();
+								if (section.HasEmbedded)
+								{
+									Array items = (Array)section.Items;
+									foreach (NotesItem notesItem in items)
+									{
+										if (!notesItem.Name.Equals("$FILE"))
+										{
+											continue;
+										}
+										object values = notesItem.Values;
+										str8 = string.Concat(str8, ((Array)values).GetValue(0).ToString(), ";");
+										string str9 = ((Array)values).GetValue(0).ToString();
+										string attachmentFileName = Path.GetFileName(str9);
+										// Path.GetFileName drops any directory part of the stored
+										// name. Empty, "." and ".." are skipped, so the extracted
+										// file lands inside this message's folder.
+										if (string.IsNullOrEmpty(attachmentFileName) || attachmentFileName == "." || attachmentFileName == "..")
+										{
+											continue;
+										}
+										// Each message gets its own folder: the base path followed
+										// by the entry number, e.g. entry 7 goes to base path +
+										// "7". This stops same-named attachments of different
+										// messages from overwriting each other.
+										string str10 = string.Concat(this.attachmentBasePath, num.ToString());
+										Directory.CreateDirectory(str10);
+										string str11 = string.Concat(str10, "\\", attachmentFileName);
+										// fileName keeps the name as stored in the document, and
+										// filepath is where the copy was extracted.
+										AttachmentList attachmentList = new AttachmentList()
+										{
+											fileName = str9,
+											filepath = str11
+										};
+										list.Add(attachmentList);
+										section.GetAttachment(((Array)values).GetValue(0).ToString()).ExtractFile(str11);
+									}
+								}
+							}
+							catch (Exception exception3)
+							{
+							}
+						}
+						nthEntry = null;
+						clsMessageHeader mailNode = new clsMessageHeader()
+						{
+							no = num,
+							szFrom = str6,
+							szTo = str3,
+							szCc = str4,
+							szBcc = str5,
+							szSubject = str2,
+							htmlbody = empty2,
+							plainbody = empty1,
+							szDate = str7,
+							szTYPE = "MSG"
+						};
+						if (list.Count > 0)
+						{
+							mailNode.szATTSTAT = "EXIST";
+							mailNode.List_Attachment = list;
+						}
+						else
+						{
+							mailNode.szATTSTAT = "NONE";
+						}
+						this.filteredHeaders.Add(mailNode);
+						if (this.folderTree.InvokeRequired)
+						{
+							this.folderTree.Invoke(new MethodInvoker(() =>
+							{
+								this.messageListView.AddObject(mailNode);
+								this.statusLabel.Text = "Reading : " + str2;
+								this.progressBar.Value = num;
+							}));
+						}
+						else
+						{
+							this.messageListView.AddObject(mailNode);
+							this.statusLabel.Text = "Reading : ".ToString() + str2;
+							this.progressBar.Value = num;
+						}
+						num++;
+					}
+				}
+			}
+			catch (Exception exception4)
+			{
+				// Failures outside the per-message handlers end the whole load and are shown to
+				// the user.
+				MessageBox.Show(exception4.Message.ToString());
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static string GetItemText(object enthisone)
+		{
+			string str;
+			if (enthisone != null)
+			{
+				enthisone.GetType();
+				// Notes item values come back as an array, and only the first value is used. An
+				// empty array throws here, and the callers catch it.
+				str = ((object[])enthisone)[0].ToString();
+			}
+			else
+			{
+				str = string.Empty;
+			}
+			return str;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnFolderSelected(object sender, TreeViewEventArgs e)
+		{
+			try
+			{
+				// Cleared here so a stop pressed during an earlier folder does not end this load
+				// at once.
+				this.isCancelRequested = false;
+				TreeNode selectedNode = this.folderTree.SelectedNode;
+				string fullPath = "";
+				this.D8FOTIF0mw = "";
+				fullPath = selectedNode.FullPath;
+				// Removes the filter text from the tree path so it can be compared with folder
+				// paths. Those have their "Archive_Box\", "Mailbox\" and "Bookmark\" prefixes
+				// removed, so "Mailbox\Inbox" matches a node whose path ends in "Inbox".
+				this.lastError = fullPath.Replace(string.Concat(this.filterText, "\\"), "");
+				this.lastError = this.lastError.Replace(this.filterText, "");
+				this.currentFolder = null;
+				// The first matching folder wins. With no match, nothing is loaded and the list
+				// keeps its current contents.
+				foreach (FolderList folderList in this.folders)
+				{
+					string str = folderList.folderpath;
+					str = str.Replace("Archive_Box\\", "");
+					str = str.Replace("Mailbox\\", "");
+					str = str.Replace("Bookmark\\", "");
+					if (str != this.lastError)
+					{
+						continue;
+					}
+					this.currentFolder = folderList;
+					break;
+				}
+				if (this.currentFolder != null)
+				{
+					this.messageListView.ClearObjects();
+					this.folderClass = this.currentFolder.type;
+					this.BhtOVREDHO = new List<clsMessageHeader>();
+					this.mapiMessages = new List<MapiMessage>();
+					// A new worker is started for each selection so the Notes reads run off the UI
+					// thread.
+					BackgroundWorker _worker1 = new BackgroundWorker();
+					_worker1.DoWork += new DoWorkEventHandler(this.YBeamfRZHC);
+					_worker1.RunWorkerAsync();
+				}
+			}
+			catch (Exception exception)
+			{
+				MessageBox.Show(exception.Message.ToString(), this.product.pd_title);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private bool SaveFileFromMsg(string filePath, byte[] dataBytes)
+		{
+			bool flag;
+			try
+			{
+				// FileMode.Create overwrites an existing file. Any failure, including null data,
+				// is written to the console and returns false.
+				FileStream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+				fileStream.Write(dataBytes, 0, dataBytes.Length);
+				fileStream.Close();
+			}
+			catch (Exception exception)
+			{
+				Console.WriteLine("Exception caught in process: {0}", exception.ToString());
+				flag = false;
+				return flag;
+			}
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ConvertRtf(string rtf)
+		{
+			return (new MarkupConverter1()).ConvertRtfToHtml(rtf);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnMessageSelected(object sender, EventArgs e)
+		{
+			object selectedObject = this.messageListView.SelectedObject;
+			// Nothing selected means nothing to show.
+			if (selectedObject == null)
+			{
+				return;
+			}
+			clsMessageHeader _clsMessageHeader = (clsMessageHeader)selectedObject;
+			if (_clsMessageHeader != null)
+			{
+				this.Xqoa5P3noc(_clsMessageHeader);
+			}
+		}
+	}
+}

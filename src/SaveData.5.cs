@@ -1,0 +1,580 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using Domino;
+using Aspose.Email.Mapi;
+
+namespace WelraVia
+{
+    public partial class SaveData : Form
+    {
+        /// <summary>
+        /// Marked no-inlining so the JIT always keeps this method as its own call frame.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void newth(string db, string destination)
+        {
+            // Any exception that escapes the per-entry handling ends the whole export without a
+            // message. Entries already written stay in the output.
+            try
+            {
+                string num;
+                string newString;
+                NotesView view;
+                NotesViewEntryCollection col;
+                string bodyText;
+                NotesViewEntry nthEntry;
+                string nickname = "", company = "", title = "";
+                string department = "", home_address = "", body = "";
+                string category = "", callback = "", assistant = "", children = "";
+                string business = "", businessfax = "", car = "";
+                string business2 = "", home = "", home_fax = "";
+                string homepage = "", biz_postalcode = "";
+                string biz_country = "", home_postalcode = "", home_country = "";
+                string birthday = "", display_name = "", email = "";
+                string first_name = "", gender = "", tdd = "", hobby = "", profession = "";
+                string pager = "", anniversary = "", keywords = "", language = "", office_loc = "";
+                string manager = "", initials = "", last_name = "";
+                string mail = "", biz_street = "", biz_city = "";
+                string biz_state = "", home_street = "", home_city = "";
+                string home_state = "", customerfirst_name = "", customerinitials = "";
+                string customerlast_name = "", customermail = "", other_phone = "", other_fax = "", othermail = "";
+                string bizmail = "", homemail = "",  attachments="";
+                NotesDocument nthDoc;
+                MapiContact cont;
+                int totalcountitems = 0;
+
+                newString = "";
+                // This path is used only by the CSV branch. The other formats build their own file
+                // names from destination or write to mapiCon.
+                num = destination + ConstStrings.dbotupper; 
+                // With no open database nothing is exported, and no CSV file or header is created.
+                if (database != null)
+                {
+                    view = database.GetView(db);
+                    col = view.AllEntries;
+                    // The header goes out once, before any row. Its column order has to match the
+                    // order the row builder below concatenates fields in.
+                    if (softtype == ConstStrings.csv)
+                    {
+                        myStream = new System.IO.StreamWriter(num);
+                        newString = ConstStrings.csvheader;
+                        newString += System.Environment.NewLine;
+                        myStream.Write(newString);
+                    }
+                    // The trial edition stops after the first 30 entries. Other editions take
+                    // every entry in the view. Example: a view of 120 entries gives 30 on trial
+                    // and 120 otherwise. A view of 12 gives 12 either way.
+                    if (SoftwareAs == ConstStrings.trial)
+                    {
+                        if (col.Count > 30)
+                        {
+                            totalcountitems = 30;
+                        }
+                        else { totalcountitems = col.Count; }
+                    }
+                    else { totalcountitems = col.Count; }
+                    // This method can run off the UI thread, so the progress bar is changed
+                    // through Invoke whenever the control asks for it. The maximum equals the
+                    // number of entries that will be visited, so the final Value set in the loop
+                    // fills the bar exactly.
+                    if (progressBar1.InvokeRequired){ progressBar1.Invoke(new MethodInvoker(delegate (){progressBar1.Maximum = totalcountitems;}));}
+                    else{progressBar1.Maximum = totalcountitems;}
+                    // GetNthEntry counts from 1, so the loop runs from 1 through totalcountitems
+                    // inclusive. rowCount also serves as the file-name suffix, the temp folder
+                    // name and the progress value.
+                    for (int rowCount = 1; rowCount <= totalcountitems; rowCount++)
+                    {
+                        // bodyText is reset before the try because it is read by the contact
+                        // branches. A value left over from the previous entry would otherwise land
+                        // in this entry's body.
+                        bodyText = "";
+                         try
+                            {
+                                nthEntry = col.GetNthEntry(rowCount);
+                                 // Every field is cleared before each entry. If reading stops
+                                 // partway through, the fields not yet reached stay empty instead
+                                 // of holding the previous contact's data.
+                                 nickname = "";
+                                 company = "";
+                                 title = "";
+                                 department = "";
+                                 home_address = "";
+                                 body = "";
+                                 category = "";
+                                 callback = "";
+                                 assistant = "";
+                                 children = "";
+                                 business = "";
+                                 businessfax = "";
+                                 car = "";
+                                 business2 = "";
+                                 home = "";
+                                 home_fax = "";
+                                 homepage = "";
+                                 biz_postalcode = "";
+                                 biz_country = "";
+                                 home_postalcode = "";
+                                 home_country = "";
+                                 birthday = "";
+                                 display_name = "";
+                                 email = "";
+                                 first_name = "";
+                                 gender = "";
+                                 tdd = "";
+                                 hobby = "";
+                                 profession = "";
+                                 pager = "";
+                                 anniversary = "";
+                                 keywords = "";
+                                 language = "";
+                                 office_loc = "";
+                                 manager = "";
+                                 initials = "";
+                                 last_name = "";
+                                 mail = "";
+                                 biz_street = "";
+                                 biz_city = "";
+                                 biz_state = "";
+                                 home_street = "";
+                                 home_city = "";
+                                 home_state = "";
+                                 customerfirst_name = "";
+                                 customerinitials = "";
+                                 customerlast_name = "";
+                                 customermail = "";
+                                 other_phone = "";
+                                 other_fax = "";
+                                 othermail = "";
+                                 bizmail = "";
+                                 homemail = "";
+                                 attachments = "";
+
+                                 nthDoc = nthEntry.Document;
+                                 if (nthEntry != null)
+                                 {
+                                     // A failure while reading items is swallowed here. The fields
+                                     // read before the failure keep their values, the rest stay
+                                     // empty, and the entry is still written in the chosen format.
+                                     try
+                                     {
+                                         // Each field comes from one named item on the document.
+                                         // The order of these reads matters only because a throw
+                                         // part way leaves later fields empty.
+                                         bodyText = nullh(nthDoc.GetItemValue(ConstStrings.body));
+                                         nickname = nullh(nthDoc.GetItemValue(ConstStrings.NickName));
+                                         company = nullh(nthDoc.GetItemValue(ConstStrings.CompanyName));
+                                         title = nullh(nthDoc.GetItemValue(ConstStrings.JobTitle));
+                                         department = nullh(nthDoc.GetItemValue(ConstStrings.Department));
+                                         home_address = nullh(nthDoc.GetItemValue(ConstStrings.HomeAddress));
+                                         body = nullh(nthDoc.GetItemValue(ConstStrings.Notescomment));
+                                         category = nullh(nthDoc.GetItemValue(ConstStrings.Categories));
+                                         callback = nullh(nthDoc.GetItemValue(ConstStrings.CallbackPhone));
+                                         assistant = nullh(nthDoc.GetItemValue(ConstStrings.AssistantsName));
+                                         children = nullh(nthDoc.GetItemValue(ConstStrings.Children));
+                                         business = nullh(nthDoc.GetItemValue(ConstStrings.OfficePhone));
+                                         businessfax = nullh(nthDoc.GetItemValue(ConstStrings.OfficeFAX));
+                                         car = nullh(nthDoc.GetItemValue(ConstStrings.CarPhone));
+                                         business2 = nullh(nthDoc.GetItemValue(ConstStrings.Business2));
+                                         home = nullh(nthDoc.GetItemValue(ConstStrings.HomePhone));
+                                         home_fax = nullh(nthDoc.GetItemValue(ConstStrings.HomeFAX));
+                                         homepage = nullh(nthDoc.GetItemValue(ConstStrings.WebPrimary));
+                                         biz_postalcode = nullh(nthDoc.GetItemValue(ConstStrings.OfficeZip));
+                                         biz_country = nullh(nthDoc.GetItemValue(ConstStrings.OfficeCountry));
+                                         home_postalcode = nullh(nthDoc.GetItemValue(ConstStrings.HomeZip));
+                                         home_country = nullh(nthDoc.GetItemValue(ConstStrings.HomeCountry));
+                                         birthday = nullh(nthDoc.GetItemValue(ConstStrings.Birthdate));
+                                         display_name = nullh(nthDoc.GetItemValue(ConstStrings.FullName));
+                                         email = nullh(nthDoc.GetItemValue(ConstStrings.Email1));
+                                         first_name = nullh(nthDoc.GetItemValue(ConstStrings.FirstName));
+                                         gender = nullh(nthDoc.GetItemValue(ConstStrings.Gender));
+                                         tdd = nullh(nthDoc.GetItemValue(ConstStrings.OfficeHom));
+                                         hobby = nullh(nthDoc.GetItemValue(ConstStrings.Hobbies));
+                                         profession = nullh(nthDoc.GetItemValue(ConstStrings.Profession));
+                                         pager = nullh(nthDoc.GetItemValue(ConstStrings.Pager));
+                                         anniversary = nullh(nthDoc.GetItemValue(ConstStrings.WeddingAnniversary));
+                                         keywords = nullh(nthDoc.GetItemValue(ConstStrings.Keywords));
+                                         language = nullh(nthDoc.GetItemValue(ConstStrings.Language));
+                                         office_loc = nullh(nthDoc.GetItemValue(ConstStrings.OfficeLocation));
+                                         manager = nullh(nthDoc.GetItemValue(ConstStrings.Manager));
+                                         initials = nullh(nthDoc.GetItemValue(ConstStrings.MiddleInitial));
+                                         last_name = nullh(nthDoc.GetItemValue(ConstStrings.LastName));
+                                         mail = nullh(nthDoc.GetItemValue(ConstStrings.MailAddress));
+                                         biz_street = nullh(nthDoc.GetItemValue(ConstStrings.OfficeAddress));
+                                         biz_city = nullh(nthDoc.GetItemValue(ConstStrings.OfficeCity));
+                                         biz_state = nullh(nthDoc.GetItemValue(ConstStrings.OfficeState));
+                                         home_street = nullh(nthDoc.GetItemValue(ConstStrings.HomeStreet));
+                                         home_city = nullh(nthDoc.GetItemValue(ConstStrings.HomeCity));
+                                         home_state = nullh(nthDoc.GetItemValue(ConstStrings.HomeState));
+                                         customerfirst_name = nullh(nthDoc.GetItemValue(ConstStrings.CustomerFirstName));
+                                         customerinitials = nullh(nthDoc.GetItemValue(ConstStrings.CustomerMiddleInitial));
+                                         customerlast_name = nullh(nthDoc.GetItemValue(ConstStrings.CustomerLastName));
+                                         customermail = nullh(nthDoc.GetItemValue(ConstStrings.CustomerAddress));
+                                         other_phone = nullh(nthDoc.GetItemValue(ConstStrings.OtherPhone));
+                                         other_fax = nullh(nthDoc.GetItemValue(ConstStrings.OtherFAX));
+                                         othermail = nullh(nthDoc.GetItemValue(ConstStrings.OtherAddress));
+                                         bizmail = nullh(nthDoc.GetItemValue(ConstStrings.FullBusinessAddress));
+                                         homemail = nullh(nthDoc.GetItemValue(ConstStrings.FullHomeAddress));
+                                         // attachments starts empty for each entry and is only
+                                         // added to by the embedded-file loops below.
+                                         attachments = "";
+                                     }
+                                     catch (Exception exp)
+                                     {
+                                     }
+                                 }
+                                 // Exactly one output branch runs per entry, chosen by softtype.
+                                 // An unrecognised softtype reads the entry but writes nothing.
+                                 if (softtype == ConstStrings.csv)
+                                 {
+                                     // Every value is wrapped in quotation marks and separated by
+                                     // commas, giving one line per entry. The concatenation order
+                                     // below is the column order and must stay in step with the
+                                     // header. Example: nickname "Al" and company "Acme" begin the
+                                     // row with "Al","Acme", followed by the title column.
+                                     newString = ConstStrings.quotations + nickname + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + company + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvnickname = newString;
+                                     newString = csvnickname + title + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + department + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_address + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvhome = newString;
+                                     newString = csvhome + body + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + category + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + callback + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + assistant + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + children + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvbody = newString;
+                                     newString = csvbody + business + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + businessfax + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + car + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + business2 + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvbusiness = newString;
+                                     newString = csvbusiness + home + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_fax + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + homepage + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + biz_postalcode + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvhomestringpart = newString;
+                                     newString = csvhomestringpart + biz_country + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_postalcode + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_country + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + birthday + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + display_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvstringpart1 = newString;
+                                     newString = csvstringpart1 + email + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + first_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + gender + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + tdd + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvstringpart2 = newString;
+                                     newString = csvstringpart2 + hobby + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + profession + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + pager + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + anniversary + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvstringpart3 = newString;
+                                     newString = csvstringpart3 + keywords + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + language + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + office_loc + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvstringpart4 = newString;
+                                     newString = csvstringpart4 + manager + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + initials + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + last_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + mail + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + biz_street + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + biz_city + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvstringpart5 = newString;
+                                     newString = csvstringpart5 + biz_state + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_street + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_city + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_state + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + customerfirst_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvstringpart6 = newString;
+                                     newString = csvstringpart6 + customerinitials + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + customerlast_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + customermail + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + other_phone + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + other_fax + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + othermail + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     string csvstringpart7 = newString;
+                                     // The last column closes its quotation marks with no trailing
+                                     // comma. The line ending then ends the record.
+                                     newString = csvstringpart7 + bizmail + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + homemail + ConstStrings.quotations;
+                                     newString += System.Environment.NewLine;
+                                     // Rows are written straight to the open stream as each entry
+                                     // is processed, so an entry that fails later in its own
+                                     // processing has no partial row here.
+                                     myStream.Write(newString);
+                                 }
+                                 else if (softtype == ConstStrings.dbo)
+                                 {
+                                     // A new contact is created for every entry, so no property
+                                     // carries over between entries. A field is assigned only when
+                                     // it is non-empty, so an empty field leaves the library's
+                                     // default in place.
+                                     cont = new MapiContact();
+                                     if (nickname != "") { cont.NameInfo.Nickname = nickname; }
+                                     if (company != "") { cont.ProfessionalInfo.CompanyName = company; }
+                                     if (title != "") { cont.ProfessionalInfo.Title = title; }
+                                     if (department != ""){cont.ProfessionalInfo.DepartmentName = department;}
+                                     if (home_address != "") { cont.PhysicalAddresses.HomeAddress.Address = home_address; }
+                                     if (body != "") { cont.Body = body; }
+                                     if (assistant != "") { cont.PersonalInfo.SpouseName = assistant; }
+                                     // A comma-separated children value becomes one array element
+                                     // per name. Example: "Ann,Bob" gives two children, "Ann" and
+                                     // "Bob".
+                                     if (children != "") { cont.PersonalInfo.Children = children.Split(','); }
+                                     if (business != "") { cont.Telephones.BusinessTelephoneNumber = business; }
+                                     if (businessfax != "") { cont.ElectronicAddresses.BusinessFax.FaxNumber = businessfax; }
+                                     if (car != "") { cont.Telephones.CarTelephoneNumber = car; }
+                                     if (business2 != "") { cont.Telephones.Business2TelephoneNumber = business2; }
+                                     if (home != "") { cont.Telephones.HomeTelephoneNumber = home; }
+                                     if (home_fax != "") { cont.ElectronicAddresses.HomeFax.FaxNumber = home_fax; }
+                                     if (homepage != ""){cont.PersonalInfo.PersonalHomePage= homepage;}
+                                     if (biz_postalcode != ""){cont.PhysicalAddresses.WorkAddress.PostalCode = biz_postalcode;}
+                                     if (biz_country != "") { cont.PhysicalAddresses.WorkAddress.Country = biz_country; }
+                                     if (home_postalcode != "") { cont.PhysicalAddresses.HomeAddress.PostalCode = home_postalcode; }
+                                     if (home_country != "") { cont.PhysicalAddresses.HomeAddress.Country = home_country; }
+                                     // DateTime.Parse uses the current culture and throws on text
+                                     // it cannot read. That throw goes to the per-entry catch, so
+                                     // the contact is neither stored nor saved, though progress
+                                     // still advances.
+                                     if (birthday != "") { cont.Events.Birthday = DateTime.Parse(birthday); }
+                                     if (display_name != "") { cont.ElectronicAddresses.Email1.DisplayName = display_name; }
+                                     if (email != "") { cont.ElectronicAddresses.Email1.EmailAddress = email; }
+                                     if (first_name != "") { cont.NameInfo.GivenName = first_name; }
+                                     if (tdd != "") { cont.Telephones.TtyTddPhoneNumber = tdd; }
+                                     if (pager != "") { cont.Telephones.PagerTelephoneNumber = pager; }
+                                     // A wedding anniversary is parsed the same way as the
+                                     // birthday, and an unreadable value has the same effect.
+                                     if (anniversary != "") { cont.Events.WeddingAnniversary = DateTime.Parse(anniversary); }
+                                     if (initials != "") { cont.NameInfo.Initials = initials; }
+                                     if (last_name != "") { cont.NameInfo.Surname = last_name; }
+                                     if (biz_street != "") { cont.PhysicalAddresses.WorkAddress.Street = biz_street; }
+                                     if (biz_city != "") { cont.PhysicalAddresses.WorkAddress.City = biz_city; }
+                                     if (biz_state != "") { cont.PhysicalAddresses.WorkAddress.StateOrProvince = biz_state; }
+                                     if (home_street != "") { cont.PhysicalAddresses.HomeAddress.Street = home_street; }
+                                     if (home_city != "") { cont.PhysicalAddresses.HomeAddress.City = home_city; }
+                                     if (home_state != "") { cont.PhysicalAddresses.HomeAddress.StateOrProvince = home_state; }
+                                     // The customer name fields are assigned after the personal
+                                     // ones, so when both are present the customer values win.
+                                     // Example: first_name "Ann" and customerfirst_name "Anna"
+                                     // leave GivenName as "Anna".
+                                     if (customerfirst_name != "") { cont.NameInfo.GivenName = customerfirst_name; }
+                                     if (customerinitials != "") { cont.NameInfo.Initials = customerinitials; }
+                                     if (customerlast_name != "") { cont.NameInfo.Surname = customerlast_name; }
+                                     // customermail is assigned after home_address, so it replaces
+                                     // the home address text when both exist.
+                                     if (customermail != "") { cont.PhysicalAddresses.HomeAddress.Address = customermail; }
+                                     if (othermail != "") { cont.PhysicalAddresses.OtherAddress.Address = othermail; }
+                                     if (bizmail != "") { cont.PhysicalAddresses.WorkAddress.Address = bizmail; }
+                                     // bodyText is assigned after body, so when both are non-empty
+                                     // the contact keeps bodyText.
+                                     if (bodyText != "") { cont.Body = bodyText; }
+                                    // Attachments are handled only for documents that report
+                                    // embedded objects. Each matching item's first value is taken
+                                    // as the attachment name.
+                                    if (nthDoc.HasEmbedded)
+                                    {
+                                        object[] var = nthDoc.Items;
+                                        foreach (NotesItem itm in var)
+                                        {
+                                            if (itm.Name.Equals(ConstStrings.RichText))
+                                            { 
+                                                object[] dbvalue = itm.Values;
+                                                // The names collect in attachments with a separator
+                                                // after each one. Example: two files a.txt and b.txt
+                                                // give "a.txt", separator, "b.txt", separator.
+                                                attachments = attachments + dbvalue[0].ToString() + ConstStrings.attseparator;
+                                                // Each entry gets its own temp folder named by
+                                                // rowCount. Two contacts with a same-named
+                                                // attachment therefore extract into different
+                                                // folders and do not overwrite each other.
+                                                string filePath = tempPath + rowCount.ToString();
+                                                System.IO.Directory.CreateDirectory(filePath);
+                                                // Path.GetFileName drops any directory part of the
+                                                // stored name, so the file always lands directly
+                                                // inside the entry's temp folder.
+                                                string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(dbvalue[0].ToString());
+                                                nthDoc.GetAttachment(dbvalue[0].ToString()).ExtractFile(fileName);
+                                                // A file that cannot be read back is skipped without
+                                                // affecting the contact. The contact is still stored
+                                                // with whatever other attachments succeeded.
+                                                try
+                                                {
+                                                    cont.Attachments.Add(fileName, System.IO.File.ReadAllBytes(fileName));
+                                                }
+                                                catch
+                                                {
+                                                }
+                                            }
+                                        }
+                                    }
+                                    // In this format contacts are added to the shared mapiCon
+                                    // store one at a time instead of being written to separate
+                                    // files.
+                                    mapiCon.AddMapiMessageItem(cont);
+                                 }
+                                 else if (softtype == ConstStrings.thunderbird)
+                                 {
+                                     // The file name is built from the first name, falling back to
+                                     // the customer first name. Special characters are removed so
+                                     // the result can be used as a file name.
+                                     string tempfirstname = first_name;
+                                     if (tempfirstname == "") { tempfirstname = customerfirst_name; }
+                                     tempfirstname = RemoveSpecialCharacters(tempfirstname);
+                                     // The rowCount suffix keeps names unique even when several
+                                     // entries share a first name or have none. Example: "Ann" at
+                                     // row 7 gives destination, a separator, then Ann_7 with the
+                                     // extension.
+                                     string filename = destination + ConstStrings.bs + tempfirstname + ConstStrings.uscore + rowCount.ToString() + ConstStrings.vcfext;
+                                     // A full path longer than 250 characters is rebuilt from only
+                                     // the first 50 characters of the cleaned name, keeping the
+                                     // row suffix and extension.
+                                     if (filename.Length > 250)
+                                     {
+                                         filename = destination + ConstStrings.bs + tempfirstname.Substring(0,50) + ConstStrings.uscore + rowCount.ToString() + ConstStrings.vcfext;
+                                     }
+                                     // The property mapping below matches the one in the store
+                                     // branch. A change to one branch has to be repeated in the
+                                     // others to keep all formats alike.
+                                     cont = new MapiContact();
+                                     if (nickname != "") { cont.NameInfo.Nickname = nickname; }
+                                     if (company != "") { cont.ProfessionalInfo.CompanyName = company; }
+                                     if (title != "") { cont.ProfessionalInfo.Title = title; }
+                                     if (department != "") { cont.ProfessionalInfo.DepartmentName = department; }
+                                     if (home_address != "") { cont.PhysicalAddresses.HomeAddress.Address = home_address; }
+                                     if (body != "") { cont.Body = body; }
+                                     if (assistant != "") { cont.PersonalInfo.SpouseName = assistant; }
+                                     if (children != "") { cont.PersonalInfo.Children = children.Split(','); }
+                                     if (business != "") { cont.Telephones.BusinessTelephoneNumber = business; }
+                                     if (businessfax != "") { cont.ElectronicAddresses.BusinessFax.FaxNumber = businessfax; }
+                                     if (car != "") { cont.Telephones.CarTelephoneNumber = car; }
+                                     if (business2 != "") { cont.Telephones.Business2TelephoneNumber = business2; }
+                                     if (home != "") { cont.Telephones.HomeTelephoneNumber = home; }
+                                     if (home_fax != "") { cont.ElectronicAddresses.HomeFax.FaxNumber = home_fax; }
+                                     if (homepage != "") { cont.PersonalInfo.PersonalHomePage = homepage; }
+                                     if (biz_postalcode != "") { cont.PhysicalAddresses.WorkAddress.PostalCode = biz_postalcode; }
+                                     if (biz_country != "") { cont.PhysicalAddresses.WorkAddress.Country = biz_country; }
+                                     if (home_postalcode != "") { cont.PhysicalAddresses.HomeAddress.PostalCode = home_postalcode; }
+                                     if (home_country != "") { cont.PhysicalAddresses.HomeAddress.Country = home_country; }
+                                     if (birthday != "") { cont.Events.Birthday = DateTime.Parse(birthday); }
+                                     if (display_name != "") { cont.ElectronicAddresses.Email1.DisplayName = display_name; }
+                                     if (email != "") { cont.ElectronicAddresses.Email1.EmailAddress = email; }
+                                     if (first_name != "") { cont.NameInfo.GivenName = first_name; }
+                                     if (tdd != "") { cont.Telephones.TtyTddPhoneNumber = tdd; }
+                                     if (pager != "") { cont.Telephones.PagerTelephoneNumber = pager; }
+                                     if (anniversary != "") { cont.Events.WeddingAnniversary = DateTime.Parse(anniversary); }
+                                     if (initials != "") { cont.NameInfo.Initials = initials; }
+                                     if (last_name != "") { cont.NameInfo.Surname = last_name; }
+                                     if (biz_street != "") { cont.PhysicalAddresses.WorkAddress.Street = biz_street; }
+                                     if (biz_city != "") { cont.PhysicalAddresses.WorkAddress.City = biz_city; }
+                                     if (biz_state != "") { cont.PhysicalAddresses.WorkAddress.StateOrProvince = biz_state; }
+                                     if (home_street != "") { cont.PhysicalAddresses.HomeAddress.Street = home_street; }
+                                     if (home_city != "") { cont.PhysicalAddresses.HomeAddress.City = home_city; }
+                                     if (home_state != "") { cont.PhysicalAddresses.HomeAddress.StateOrProvince = home_state; }
+                                     // As in the store branch, the customer name fields override
+                                     // the personal ones when both are set.
+                                     if (customerfirst_name != "") { cont.NameInfo.GivenName = customerfirst_name; }
+                                     if (customerinitials != "") { cont.NameInfo.Initials = customerinitials; }
+                                     if (customerlast_name != "") { cont.NameInfo.Surname = customerlast_name; }
+                                     if (customermail != "") { cont.PhysicalAddresses.HomeAddress.Address = customermail; }
+                                     if (othermail != "") { cont.PhysicalAddresses.OtherAddress.Address = othermail; }
+                                     if (bizmail != "") { cont.PhysicalAddresses.WorkAddress.Address = bizmail; }
+                                     if (bodyText != "") { cont.Body = bodyText; }
+                                     if (nthDoc.HasEmbedded)
+                                     {
+                                         object[] var = nthDoc.Items;
+                                         foreach (NotesItem itm in var)
+                                         {
+                                             if (itm.Name.Equals(ConstStrings.RichText))
+                                             {
+                                                 object[] dbvalue = itm.Values;
+                                                 attachments = attachments + dbvalue[0].ToString() + ConstStrings.attseparator;
+                                                 // The per-entry temp folder keeps extracted files
+                                                 // apart by row, as in the store branch.
+                                                 string filePath = tempPath + rowCount.ToString();
+                                                 System.IO.Directory.CreateDirectory(filePath);
+                                                 string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(dbvalue[0].ToString());
+                                                 nthDoc.GetAttachment(dbvalue[0].ToString()).ExtractFile(fileName);
+                                                 try
+                                                 {
+                                                     cont.Attachments.Add(fileName, System.IO.File.ReadAllBytes(fileName));
+                                                 }
+                                                 catch
+                                                 {
+                                                 }
+                                             }
+                                         }
+                                     }
+                                     // Each contact is saved to its own file in Msg format at the
+                                     // name built above.
+                                     cont.Save(filename, ContactSaveFormat.Msg);
+                                 }
+                                 else if (softtype == ConstStrings.outlookpst)
+                                 {
+                                     // The file name follows the same first-name fallback,
+                                     // cleaning and 250-character rule as the branch above, with a
+                                     // different extension.
+                                     string tempfirstname = first_name;
+                                     if (tempfirstname == "") { tempfirstname = customerfirst_name; }
+                                     tempfirstname = RemoveSpecialCharacters(tempfirstname);
+                                     string filename = destination + ConstStrings.bs + tempfirstname + ConstStrings.uscore + rowCount.ToString() + ConstStrings.iext;
+                                     if (filename.Length > 250)
+                                     {
+                                         filename = destination + ConstStrings.bs + tempfirstname.Substring(0, 50) + ConstStrings.uscore + rowCount.ToString() + ConstStrings.iext;
+                                     }
+                                    // The same property mapping and override order apply as in the
+                                    // other contact branches.
+                                    cont = new MapiContact();
+                                     if (nickname != "") { cont.NameInfo.Nickname = nickname; }
+                                     if (company != "") { cont.ProfessionalInfo.CompanyName = company; }
+                                     if (title != "") { cont.ProfessionalInfo.Title = title; }
+                                     if (department != "") { cont.ProfessionalInfo.DepartmentName = department; }
+                                     if (home_address != "") { cont.PhysicalAddresses.HomeAddress.Address = home_address; }
+                                     if (body != "") { cont.Body = body; }
+                                     if (assistant != "") { cont.PersonalInfo.SpouseName = assistant; }
+                                     if (children != "") { cont.PersonalInfo.Children = children.Split(','); }
+                                     if (business != "") { cont.Telephones.BusinessTelephoneNumber = business; }
+                                     if (businessfax != "") { cont.ElectronicAddresses.BusinessFax.FaxNumber = businessfax; }
+                                     if (car != "") { cont.Telephones.CarTelephoneNumber = car; }
+                                     if (business2 != "") { cont.Telephones.Business2TelephoneNumber = business2; }
+                                     if (home != "") { cont.Telephones.HomeTelephoneNumber = home; }
+                                     if (home_fax != "") { cont.ElectronicAddresses.HomeFax.FaxNumber = home_fax; }
+                                     if (homepage != "") { cont.PersonalInfo.PersonalHomePage = homepage; }
+                                     if (biz_postalcode != "") { cont.PhysicalAddresses.WorkAddress.PostalCode = biz_postalcode; }
+                                     if (biz_country != "") { cont.PhysicalAddresses.WorkAddress.Country = biz_country; }
+                                     if (home_postalcode != "") { cont.PhysicalAddresses.HomeAddress.PostalCode = home_postalcode; }
+                                     if (home_country != "") { cont.PhysicalAddresses.HomeAddress.Country = home_country; }
+                                     if (birthday != "") { cont.Events.Birthday = DateTime.Parse(birthday); }
+                                     if (display_name != "") { cont.ElectronicAddresses.Email1.DisplayName = display_name; }
+                                     if (email != "") { cont.ElectronicAddresses.Email1.EmailAddress = email; }
+                                     if (first_name != "") { cont.NameInfo.GivenName = first_name; }
+                                     if (tdd != "") { cont.Telephones.TtyTddPhoneNumber = tdd; }
+                                     if (pager != "") { cont.Telephones.PagerTelephoneNumber = pager; }
+                                     if (anniversary != "") { cont.Events.WeddingAnniversary = DateTime.Parse(anniversary); }
+                                     if (initials != "") { cont.NameInfo.Initials = initials; }
+                                     if (last_name != "") { cont.NameInfo.Surname = last_name; }
+                                     if (biz_street != "") { cont.PhysicalAddresses.WorkAddress.Street = biz_street; }
+                                     if (biz_city != "") { cont.PhysicalAddresses.WorkAddress.City = biz_city; }
+                                     if (biz_state != "") { cont.PhysicalAddresses.WorkAddress.StateOrProvince = biz_state; }
+                                     if (home_street != "") { cont.PhysicalAddresses.HomeAddress.Street = home_street; }
+                                     if (home_city != "") { cont.PhysicalAddresses.HomeAddress.City = home_city; }
+                                     if (home_state != "") { cont.PhysicalAddresses.HomeAddress.StateOrProvince = home_state; }
+                                     if (customerfirst_name != "") { cont.NameInfo.GivenName = customerfirst_name; }
+                                     if (customerinitials != "") { cont.NameInfo.Initials = customerinitials; }
+                                     if (customerlast_name != "") { cont.NameInfo.Surname = customerlast_name; }
+                                     if (customermail != "") { cont.PhysicalAddresses.HomeAddress.Address = customermail; }
+                                     if (othermail != "") { cont.PhysicalAddresses.OtherAddress.Address = othermail; }
+                                     if (bizmail != "") { cont.PhysicalAddresses.WorkAddress.Address = bizmail; }
+                                     if (bodyText != "") { cont.Body = bodyText; }
+                                     if (nthDoc.HasEmbedded)
+                                     {
+                                         object[] var = nthDoc.Items;
+                                         foreach (NotesItem itm in var)
+                                         {
+                                             if (itm.Name.Equals(ConstStrings.RichText))
+                                             {
+                                                 object[] dbvalue = itm.Values;
+                                                 attachments = attachments + dbvalue[0].ToString() + ConstStrings.attseparator;
+                                                 // Extracted files go into the same per-row temp
+                                                 // folder layout as in the other branches.
+                                                 string filePath = tempPath + rowCount.ToString();
+                                                 System.IO.Directory.CreateDirectory(filePath);
+                                                 string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(dbvalue[0].ToString());
+                                                 nthDoc.GetAttachment(dbvalue[0].ToString()).ExtractFile(fileName);
+                                                 try
+                                                 {
+                                                     cont.Attachments.Add(fileName, System.IO.File.ReadAllBytes(fileName));
+                                                 }
+                                                 catch
+                                                 {
+                                                 }
+                                             }
+                                         }
+                                     }
+                                     // Each contact is saved to its own file in VCard format.
+                                     cont.Save(filename, ContactSaveFormat.VCard);
+                                   }
+                            }
+                             catch (Exception exp)
+                            {
+                            }
+                            // The progress update sits outside the per-entry try, so the counter
+                            // and bar advance even for entries that failed. The check on listView1
+                            // decides whether to marshal. The label and bar are both updated in
+                            // the same Invoke call.
+                            if (listView1.InvokeRequired){listView1.Invoke(new MethodInvoker(delegate (){label10.Text=ConstStrings.count +rowCount.ToString();progressBar1.Value = rowCount;}));}
+                            else{label10.Text = ConstStrings.count + rowCount.ToString();progressBar1.Value = rowCount;}
+                         }
+                         // The CSV stream is closed only after the loop, so every row is flushed
+                         // once all entries have been visited.
+                         if (softtype == ConstStrings.csv) { myStream.Close(); }
+                    }
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,644 @@
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using Aspose.Email.Mail;
+using Aspose.Email.Storage.Pst;
+using Domino;
+using System.IO;
+using Paravit;
+using System.Linq;
+using System.Globalization;
+using System.Xml.Linq;
+
+namespace WelraVia
+{
+    public partial class SaveData : Form
+    {
+        /// <summary>
+        /// Builds the folder tree under the root node from each entry in folderList, keeping only
+        /// entries whose type contains the given source name; "notes" is the one source that takes
+        /// every entry whatever its type.
+        /// </summary>
+        private void FolderTreeViewer(string opform)
+        {
+
+            // Folder paths are split on backslash, and the same character ends every node key, so
+            // a key is the full path from the root down, such as "Inbox\Work\".
+            char folderchar = '\\';
+            foreach (FolderList fol in folderList)
+            {
+                // The six branches below run the same steps and differ only in the type filter, so
+                // a change to one usually has to be copied to all of them.
+                if (opform == "notes")
+                {
+                    string currentNode = "";
+                    TreeNode node = null;
+                    string fpath = fol.folderpath;
+                    if (fpath != null)
+                    {
+                        // The root node's text is removed from anywhere in the path, not just from
+                        // its start. That leaves a path relative to the root, whose first segment
+                        // then hangs directly under Nodes[0].
+                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        // Splitting a path that starts or ends with a backslash gives empty
+                        // segments, which the check below skips.
+                        foreach (string folder in fpath.Split(folderchar))
+                        {
+                            if (folder != "")
+                            {
+                                // The special folder names are removed from anywhere inside the
+                                // segment, so "Archive 2" would become " 2". If a segment is
+                                // exactly one of those names, it becomes empty, yet it still adds
+                                // a separator to the key and gets a node with no text.
+                                string str = folder.Replace(Aspose.Email.Mail.SpecialFolders.ArchiveFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.BackupFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
+                                // The key has to be built from the cleaned text so that Find can
+                                // match nodes added earlier under the same cleaned path.
+                                currentNode = currentNode + str + folderchar;
+                                int iconindex = GetIconIndex(str, fol.type);
+                                // Find searches the whole tree by key, so two folders sharing a
+                                // parent path reuse the parent node instead of adding a duplicate.
+                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                if (treenodes.Length == 0)
+                                {
+                                    // node is null only for the first segment of a path, and that
+                                    // segment goes straight under the root.
+                                    if (node == null)
+                                    {
+                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        // fol.TreeNode is set only when this entry creates the
+                                        // node. If the node already existed, fol.TreeNode keeps
+                                        // its previous value.
+                                        fol.TreeNode = node;
+                                    }
+                                    else
+                                    {
+                                        node = node.Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+
+                                }
+                                else
+                                {
+                                    // Reusing the found node lets the next segment be added as its
+                                    // child, so folders are nested and not listed flat.
+                                    node = treenodes[0];
+                                }
+                                node.Expand();
+                            }
+                        }
+                    }
+
+                }
+                else if (opform == "pff")
+                {
+                    string currentNode = "";
+                    TreeNode node = null;
+                    string fpath = fol.folderpath;
+                    // fol.type must not be null here, because ToLower is called on it for every
+                    // entry that has a path.
+                    if (fpath != null && fol.type.ToLower().Contains("pff"))
+                    {
+                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        foreach (string folder in fpath.Split(folderchar))
+                        {
+                            if (folder != "")
+                            {
+                                string str = folder.Replace(Aspose.Email.Mail.SpecialFolders.ArchiveFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.BackupFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
+                                currentNode = currentNode + str + folderchar;
+                                int iconindex = GetIconIndex(str, fol.type);
+                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                if (treenodes.Length == 0)
+                                {
+                                    if (node == null)
+                                    {
+                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+                                    else
+                                    {
+                                        node = node.Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+
+                                }
+                                else
+                                {
+                                    node = treenodes[0];
+                                }
+                                node.Expand();
+                            }
+                        }
+                    }
+
+                }
+                else if (opform == "imap")
+                {
+                    string currentNode = "";
+                    TreeNode node = null;
+                    string fpath = fol.folderpath;
+                    if (fpath != null && fol.type.ToLower().Contains("imap"))
+                    {
+                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        foreach (string folder in fpath.Split(folderchar))
+                        {
+                            if (folder != "")
+                            {
+                                string str = folder.Replace(Aspose.Email.Mail.SpecialFolders.ArchiveFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.BackupFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
+                                currentNode = currentNode + str + folderchar;
+                                int iconindex = GetIconIndex(str, fol.type);
+                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                if (treenodes.Length == 0)
+                                {
+                                    if (node == null)
+                                    {
+                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+                                    else
+                                    {
+                                        node = node.Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+
+                                }
+                                else
+                                {
+                                    node = treenodes[0];
+                                }
+                                node.Expand();
+                            }
+                        }
+                    }
+                }
+                else if (opform == "pop3")
+                {
+                    string currentNode = "";
+                    TreeNode node = null;
+                    string fpath = fol.folderpath;
+                    if (fpath != null && fol.type.ToLower().Contains("pop3"))
+                    {
+                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        foreach (string folder in fpath.Split(folderchar))
+                        {
+                            if (folder != "")
+                            {
+                                string str = folder.Replace(Aspose.Email.Mail.SpecialFolders.ArchiveFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.BackupFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
+                                currentNode = currentNode + str + folderchar;
+                                int iconindex = GetIconIndex(str, fol.type);
+                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                if (treenodes.Length == 0)
+                                {
+                                    if (node == null)
+                                    {
+                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+                                    else
+                                    {
+                                        node = node.Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+
+                                }
+                                else
+                                {
+                                    node = treenodes[0];
+                                }
+                                node.Expand();
+                            }
+                        }
+                    }
+
+                }
+                else if (opform == "nsf")
+                {
+                    string currentNode = "";
+                    TreeNode node = null;
+                    string fpath = fol.folderpath;
+                    if (fpath != null && fol.type.ToLower().Contains("nsf"))
+                    {
+                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        foreach (string folder in fpath.Split(folderchar))
+                        {
+                            if (folder != "")
+                            {
+                                string str = folder.Replace(Aspose.Email.Mail.SpecialFolders.ArchiveFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.BackupFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
+                                currentNode = currentNode + str + folderchar;
+                                int iconindex = GetIconIndex(str, fol.type);
+                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                if (treenodes.Length == 0)
+                                {
+                                    if (node == null)
+                                    {
+                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+                                    else
+                                    {
+                                        node = node.Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+
+                                }
+                                else
+                                {
+                                    node = treenodes[0];
+                                }
+                                node.Expand();
+                            }
+                        }
+                    }
+
+                }
+                else if (opform == "ost")
+                {
+                    string currentNode = "";
+                    TreeNode node = null;
+                    string fpath = fol.folderpath;
+                    if (fpath != null && fol.type.ToLower().Contains("ost"))
+                    {
+                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        foreach (string folder in fpath.Split(folderchar))
+                        {
+                            if (folder != "")
+                            {
+                                string str = folder.Replace(Aspose.Email.Mail.SpecialFolders.ArchiveFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.BackupFolder.FolderName, "");
+                                str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
+                                currentNode = currentNode + str + folderchar;
+                                int iconindex = GetIconIndex(str, fol.type);
+                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                if (treenodes.Length == 0)
+                                {
+                                    if (node == null)
+                                    {
+                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+                                    else
+                                    {
+                                        node = node.Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node.Checked = true;
+                                        fol.TreeNode = node;
+                                    }
+
+                                }
+                                else
+                                {
+                                    node = treenodes[0];
+                                }
+                                node.Expand();
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        private void ExitBtn_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Fills the export option list, adds the root node, builds the tree and sets the split
+        /// size. The root node has to exist before FolderTreeViewer runs, because that method reads
+        /// treeView1.Nodes[0].
+        /// </summary>
+        private void SaveData_Load(object blah, EventArgs e)
+        {
+            ExportDataOption sa = new ExportDataOption();
+            // Only the first option, Emails, starts checked, which matches the selection of index
+            // 0 below.
+            sa.exportcheck = true;
+            sa.ExportOption = "Emails";
+            sa.ExportDesc = "Export Emails from Emails / Sent / Draft Folders";
+
+            // The order of these Add calls sets the row order in the list, and SelectedIndex 0
+            // depends on Emails being first.
+            lexOpt.Add(sa);
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "Contacts";
+            sa.ExportDesc = "Export Contacts from Address Book";
+
+            lexOpt.Add(sa);
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "Calendar";
+            sa.ExportDesc = "Export Meetings & Appointments Data from Calendar";
+
+            lexOpt.Add(sa);
+
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "Tasks";
+            sa.ExportDesc = "Export Tasks and To-Do Items from Task Folder";
+
+            lexOpt.Add(sa);
+
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "Journals";
+            sa.ExportDesc = "Export Journals Data from Journal Folder";
+
+            lexOpt.Add(sa);
+
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "Notes";
+            sa.ExportDesc = "Export Notes and Reminders from Notes";
+
+            lexOpt.Add(sa);
+
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "Sender Info";
+            sa.ExportDesc = "Export Emails Sender Information in seperate files";
+
+            lexOpt.Add(sa);
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "Receiver Info";
+            sa.ExportDesc = "Export Emails Sender/Receiver Information in seperate files";
+
+            lexOpt.Add(sa);
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "Inbox";
+            sa.ExportDesc = "Generate a PST File only with Single Inbox Folder";
+
+            lexOpt.Add(sa);
+
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "RTF";
+            sa.ExportDesc = "Generate Different PST files for each Folder only with RTF Format";
+
+            lexOpt.Add(sa);
+            sa = new ExportDataOption();
+            sa.ExportOption = "Contacts";
+            sa.ExportDesc = "Export Contacts from Address Book";
+
+            lexOpt.Add(sa);
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "MHT";
+            sa.ExportDesc = "Generate Single/Different PST files for each Folder only with MHT Format";
+
+            lexOpt.Add(sa);
+
+            sa = new ExportDataOption();
+            sa.ExportOption = "MSG";
+            sa.ExportDesc = "Generate A PST files for each Email in an Organized folder only with MSG Format";
+
+            lexOpt.Add(sa);
+
+            
+            objectListView1.AddObjects(lexOpt);
+            // Selecting row 0 runs objectListView1_SelectedIndexChanged, which checks that row,
+            // unchecks the rest and sets FolType from the row.
+            objectListView1.SelectedIndex = 0;
+
+            FolType = "emails";
+
+            // The root node's key and text are both the source path, and image index 10 is used
+            // for its normal and selected states.
+            treeView1.Nodes.Add(SourceOSTPath, SourceOSTPath, 10, 10);
+           
+            FolderTreeViewer("notes");
+            treeView1.ExpandAll();
+
+            // FindString returns -1 when no item starts with "0", and SelectedIndex -1 leaves the
+            // combo box with no selection.
+            int index = cboppsize.FindString("0");
+            cboppsize.SelectedIndex = index;
+        }
+
+
+       
+
+        private void rbEmails_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "emails";
+            groupBox3.Visible = true;
+        }
+
+
+        private void rbContacts_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "Contacts";
+            groupBox3.Visible = false;
+        }
+
+        private void rbCalendar_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "Calendar";
+            groupBox3.Visible = false;
+        }
+
+        private void rbTasks_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "Tasks";
+            groupBox3.Visible = false;
+        }
+
+        private void rbJournals_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "Journals";
+            groupBox3.Visible = false;
+        }
+
+        private void rbNotes_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "Notes";
+            groupBox3.Visible = false;
+        }
+
+        private void cboppsize_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void rbMHT_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "MHT";
+            groupBox3.Visible = false;
+        }
+
+        private void rbMSG_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "MSG";
+            groupBox3.Visible = false;
+        }
+
+
+        /// <summary>
+        /// Accepts empty text or a whole number of zero or more as the split size.
+        /// </summary>
+        private void cboppsize_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                // Convert.ToInt32 throws a FormatException on non-numeric text and an
+                // OverflowException on values outside the Int32 range, and both cases end in the
+                // catch below.
+                if ((cboppsize.Text != "") && Convert.ToInt32(cboppsize.Text) < 0)
+                {
+                    MessageBox.Show("You entered negative number..Please enter only positive number", "Alert");
+                    // Setting Text to "0" raises TextChanged again. "0" passes the check, so this
+                    // does not loop.
+                    cboppsize.Text = "0";
+                    cboppsize.Focus();
+                }
+            }
+            catch
+            {
+                MessageBox.Show("You entered invalid characters..Please enter only positive number", "Alert");
+                cboppsize.Text = "0";
+                cboppsize.Focus();
+            }
+        }
+
+        private void radioButton5_CheckedChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void checkBox16_CheckedChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void rbMIME_CheckedChanged(object sender, EventArgs e)
+        {
+            FolType = "MIME";
+            groupBox3.Visible = false;
+        }
+
+        private void checkBox17_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void groupBox2_Enter(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Makes the list act as a single choice: the selected row becomes the only checked row,
+        /// and FolType follows it.
+        /// </summary>
+        private void objectListView1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            OLVListItem row = objectListView1.SelectedItem;
+            if (row != null)
+            {
+                row.Checked = true;
+                // This copies every object in the list, so removing the selected one leaves
+                // exactly the rows to uncheck.
+                var allOtherRows = ObjectListView.EnumerableToArray(objectListView1.Objects, true);
+                allOtherRows.Remove(row.RowObject);
+                objectListView1.UncheckObjects(allOtherRows);
+            }
+
+            object item = objectListView1.SelectedObject;
+            if (item == null)
+                return;
+            ExportDataOption exportData = ((ExportDataOption)item);
+            // FolType is lowercased here, so the comparison below has to use lowercase "emails".
+            // The radio button handlers, by contrast, assign mixed-case values.
+            FolType = exportData.ExportOption.ToLower();
+
+            if (FolType == "emails")
+            {
+                // Split size settings (groupBox3) only apply to email export.
+                groupBox3.Enabled = true;
+            }
+            else
+            {
+                groupBox3.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// When a row is checked by clicking its box, selecting it also moves the selection, so
+        /// checking and selecting stay on the same row.
+        /// </summary>
+        private void objectListView1_ItemChecked(object sender, ItemCheckedEventArgs e)
+        {
+            var row = e.Item as OLVListItem;
+            if (row != null && e.Item.Checked)
+            {
+                // Setting SelectedItem raises SelectedIndexChanged, which also updates FolType and
+                // groupBox3 for the newly checked row.
+                objectListView1.SelectedItem = row;
+                var allOtherRows = ObjectListView.EnumerableToArray(objectListView1.Objects, true);
+                allOtherRows.Remove(row.RowObject);
+                objectListView1.UncheckObjects(allOtherRows);
+            }
+        }
+
+        /// <summary>
+        /// Every BeginUpdate needs a matching EndUpdate, or the tree stops redrawing.
+        /// </summary>
+        private void treeView1_BeforeExpand()
+        {
+            treeView1.BeginUpdate();
+        }
+
+        private void treeView1_AfterExpand()
+        {
+            treeView1.EndUpdate();
+        }
+
+        /// <summary>
+        /// Puts the form back into its idle state after a conversion, reports success and opens the
+        /// output folder.
+        /// </summary>
+        private void UpdateStatus()
+        {
+            ExitBtn.Enabled = true;
+            treeView1.Enabled = true;
+            groupBox2.Enabled = true;
+            groupBox3.Enabled = true;
+            groupBox4.Enabled = true;
+            // Resetting the progress bar and status text to empty lets the next run start from a
+            // clean display.
+            maintbar.Value = 0;
+            FolderNameStatus.Text = "";
+            waitPanel.Visible = false;
+            // Stopping the loading circle matches hiding waitPanel on the line before, so the busy
+            // indicator is fully cleared.
+            big.Active = false;
+            ExitBtn.Text = "Exit";
+
+            lblcaption.Text = "Folder(s) Conversion Completed Successfully.";
+            MessageBox.Show("Folder(s) Conversion Completed Successfully.", pd.pd_title);
+            // Process.Start with a folder path opens it in Windows Explorer. It throws if
+            // Save_Path does not exist, and that happens after the success message has already
+            // been shown.
+            System.Diagnostics.Process.Start(Save_Path);
+        }
+    }
+}
