@@ -9,7 +9,6 @@ using Domino;
 using Microsoft.Win32;
 using Aspose.Email.Mail;
 using System.Text;
-using Microsoft.Exchange.WebServices.Data;
 using System.Security.AccessControl;
 using Aspose.Email;
 
@@ -55,11 +54,11 @@ namespace WelraVia
         {
             get
             {
-                return sourceOstPath;
+                return filterText;
             }
             set
             {
-                sourceOstPath = value;
+                filterText = value;
             }
         }
         public List<FolderList> folderList
@@ -235,7 +234,7 @@ namespace WelraVia
                 // The button caption acts as the state. A click starts an export only while the
                 // caption matches this string, and any other caption closes the form. LoadData
                 // changes the caption after a successful run.
-                if (ExportButton.Text == StringTable.Decryptor.GetString(736))
+                if (buttonConvert.Text == StringTable.Decryptor.GetString(736))
                 {
                     // This only warns. The export still starts.
                     if (SoftwareAs != StringTable.Decryptor.GetString(1598))
@@ -341,15 +340,15 @@ namespace WelraVia
                 try
                 {
                     int fileSize1 = 1;
-                    if (ExportButton.InvokeRequired)
+                    if (buttonConvert.InvokeRequired)
                     {
                         // The combo box is read on the UI thread. A non-numeric or empty value
                         // makes Convert.ToInt32 throw, Invoke passes the exception back here, and
                         // the outer catch restores the controls and shows the message in the
                         // status label.
-                        ExportButton.Invoke((MethodInvoker)delegate
+                        buttonConvert.Invoke((MethodInvoker)delegate
                         {
-                            ExportButton.Enabled = false;
+                            buttonConvert.Enabled = false;
                             groupBoxSource.Enabled = false;
                             groupBoxDateRange.Enabled = false;
                             folderTree.Enabled = false;
@@ -361,7 +360,7 @@ namespace WelraVia
                     }
                     else
                     {
-                        ExportButton.Enabled = false;
+                        buttonConvert.Enabled = false;
                         groupBoxSource.Enabled = false;
                         groupBoxDateRange.Enabled = false;
                         folderTree.Enabled = false;
@@ -448,7 +447,7 @@ namespace WelraVia
                                             // CreateDirectory also creates any missing parent
                                             // directories and does nothing if the directory
                                             // already exists.
-                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + SanitizeFileName(fol.folderpath.ToString());
+                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + RemoveSpecialCharacters(fol.folderpath.ToString());
                                             System.IO.Directory.CreateDirectory(DestinationDir);
                                             NSFDataExport(fol.foldername, DestinationDir);
                                         }
@@ -460,7 +459,7 @@ namespace WelraVia
                                     {
                                         try
                                         {
-                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + SanitizeFileName(fol.folderpath.ToString());
+                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + RemoveSpecialCharacters(fol.folderpath.ToString());
                                             System.IO.Directory.CreateDirectory(DestinationDir);
                                             NSFDataExport(fol.foldername, DestinationDir);
                                         }
@@ -474,7 +473,7 @@ namespace WelraVia
                                         {
                                             // This format names the directory after foldername,
                                             // not the full folder path used by the other formats.
-                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + SanitizeFileName(fol.foldername.ToString());
+                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + RemoveSpecialCharacters(fol.foldername.ToString());
                                             DestinationDir = DestinationDir.Replace(StringTable.Decryptor.GetString(1752), StringTable.Decryptor.GetString(2060));
                                             System.IO.Directory.CreateDirectory(DestinationDir);
                                             // Folder types whose lower-cased text contains any of
@@ -494,7 +493,7 @@ namespace WelraVia
                                     {
                                         try
                                         {
-                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + SanitizeFileName(fol.folderpath.ToString());
+                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + RemoveSpecialCharacters(fol.folderpath.ToString());
                                             System.IO.Directory.CreateDirectory(DestinationDir);
                                             NSFDataExport(fol.foldername, DestinationDir);
 
@@ -507,7 +506,7 @@ namespace WelraVia
                                     {
                                         try
                                         {
-                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + SanitizeFileName(fol.folderpath.ToString());
+                                            string DestinationDir = destinationPath + StringTable.Decryptor.GetString(1788) + RemoveSpecialCharacters(fol.folderpath.ToString());
                                             System.IO.Directory.CreateDirectory(DestinationDir);
                                             NSFDataExport(fol.foldername, DestinationDir);
                                         }
@@ -529,11 +528,11 @@ namespace WelraVia
                     // The completion path runs even when folders failed, because their errors were
                     // swallowed above. The dialog blocks this worker until it is dismissed, so the
                     // output folder opens and the store is released only after the user closes it.
-                    if (ExportButton.InvokeRequired)
+                    if (buttonConvert.InvokeRequired)
                     {
-                        ExportButton.Invoke((MethodInvoker)delegate
+                        buttonConvert.Invoke((MethodInvoker)delegate
                         {
-                            ExportButton.Enabled = true;
+                            buttonConvert.Enabled = true;
                             folderTree.Enabled = true;
                             groupBoxSource.Enabled = true;
                             groupBoxDateRange.Enabled = true;
@@ -542,7 +541,7 @@ namespace WelraVia
                             folderLinkLabel.Text = "";
                             panelProgress.Visible = false;
                             loadingCircle.Active = false;
-                            ExportButton.Text = StringTable.Decryptor.GetString(6428);
+                            buttonConvert.Text = StringTable.Decryptor.GetString(6428);
                             statusLabel.Text = StringTable.Decryptor.GetString(7392);
                             MessageBox.Show(StringTable.Decryptor.GetString(7392), ProductInfo.pd_title);
                             Process.Start(destinationPath);
@@ -550,7 +549,7 @@ namespace WelraVia
                     }
                     else
                     {
-                        ExportButton.Enabled = true;
+                        buttonConvert.Enabled = true;
                         folderTree.Enabled = true;
                         groupBoxSource.Enabled = true;
                         groupBoxDateRange.Enabled = true;
@@ -559,7 +558,7 @@ namespace WelraVia
                         folderLinkLabel.Text = "";
                         panelProgress.Visible = false;
                         loadingCircle.Active = false;
-                        ExportButton.Text = StringTable.Decryptor.GetString(6428);
+                        buttonConvert.Text = StringTable.Decryptor.GetString(6428);
                         statusLabel.Text = StringTable.Decryptor.GetString(7392);
                         MessageBox.Show(StringTable.Decryptor.GetString(7392), ProductInfo.pd_title);
                         Process.Start(destinationPath);
@@ -582,11 +581,11 @@ namespace WelraVia
                 {
                     // The error path restores the controls but leaves the button caption as it
                     // was, so another click starts a new export rather than closing the form.
-                    if (ExportButton.InvokeRequired)
+                    if (buttonConvert.InvokeRequired)
                     {
-                        ExportButton.Invoke((MethodInvoker)delegate
+                        buttonConvert.Invoke((MethodInvoker)delegate
                         {
-                            ExportButton.Enabled = true;
+                            buttonConvert.Enabled = true;
                             folderTree.Enabled = true;
                             groupBoxSource.Enabled = true;
                             groupBoxDateRange.Enabled = true;
@@ -600,7 +599,7 @@ namespace WelraVia
                     }
                     else
                     {
-                        ExportButton.Enabled = true;
+                        buttonConvert.Enabled = true;
                         folderTree.Enabled = true;
                         groupBoxSource.Enabled = true;
                         groupBoxDateRange.Enabled = true;
@@ -616,7 +615,7 @@ namespace WelraVia
         }
         /// <summary>
         /// The checks run in order and the first match wins. A name containing the first marker
-        /// goes to the junk export even if it also contains a calendar or task marker. Anything
+        /// goes to the contact export even if it also contains a calendar or task marker. Anything
         /// unmatched is treated as mail.
         /// </summary>
         public void NSFDataExport(string NSFFolder, string DestPath)
@@ -625,7 +624,7 @@ namespace WelraVia
             // in case.
             if (NSFFolder.IndexOf(StringTable.Decryptor.GetString(2640)) != -1)
             {
-                writeJunkItems(NSFFolder, DestPath);
+                newth(NSFFolder, DestPath);
             }
             else if (NSFFolder.IndexOf(StringTable.Decryptor.GetString(2276)) != -1)
             {
@@ -645,7 +644,7 @@ namespace WelraVia
             }
             else
             {
-                writeMailItems(NSFFolder, DestPath);
+                SaveHandwrittenMails(NSFFolder, DestPath);
             }
         }
     }

@@ -3,11 +3,9 @@ using System.Windows.Forms;
 using System.IO;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email.Mapi;
-using Aspose.Email.Outlook;
 using MarkupConverter;
 using Domino;
 using System.Runtime.CompilerServices;
-using Aspose.Email.Calendar;
 
 namespace WelraVia
 {
@@ -448,14 +446,14 @@ namespace WelraVia
 
                             // Unlike the task export, values are read by item name rather than by
                             // scanning every item, and each field is overwritten for every entry.
-                            body = GetFirstElementText(noteId.GetItemValue("Body"));
-                            GetFirstElementText(noteId.GetItemValue("PCategories"));
-                            location = GetFirstElementText(noteId.GetItemValue("Location"));
-                            subject = GetFirstElementText(noteId.GetItemValue("Subject"));
-                            startdate = GetFirstElementText(noteId.GetItemValue("StartDateTime"));
-                            enddate = GetFirstElementText(noteId.GetItemValue("EndDateTime"));
-                            GetFirstElementText(noteId.GetItemValue("CompanyDirectoryFormName"));
-                            GetFirstElementText(noteId.GetItemValue("%%Surrogate_Subject"));
+                            body = Form1.GetItemText(noteId.GetItemValue("Body"));
+                            Form1.GetItemText(noteId.GetItemValue("PCategories"));
+                            location = Form1.GetItemText(noteId.GetItemValue("Location"));
+                            subject = Form1.GetItemText(noteId.GetItemValue("Subject"));
+                            startdate = Form1.GetItemText(noteId.GetItemValue("StartDateTime"));
+                            enddate = Form1.GetItemText(noteId.GetItemValue("EndDateTime"));
+                            Form1.GetItemText(noteId.GetItemValue("CompanyDirectoryFormName"));
+                            Form1.GetItemText(noteId.GetItemValue("%%Surrogate_Subject"));
 
 
                             if (exportFormat == "MSG")

@@ -47,7 +47,7 @@ namespace WelraVia
 
                 newString = "";
                 // This path is used only by the CSV branch. The other formats build their own file
-                // names from destination or write to mapiCon.
+                // names from destination or write to destinationFolder.
                 num = destination + ConstStrings.dbotupper; 
                 // With no open database nothing is exported, and no CSV file or header is created.
                 if (database != null)
@@ -56,12 +56,12 @@ namespace WelraVia
                     col = view.AllEntries;
                     // The header goes out once, before any row. Its column order has to match the
                     // order the row builder below concatenates fields in.
-                    if (softtype == ConstStrings.csv)
+                    if (exportFormat == ConstStrings.csv)
                     {
-                        myStream = new System.IO.StreamWriter(num);
+                        logWriter = new System.IO.StreamWriter(num);
                         newString = ConstStrings.csvheader;
                         newString += System.Environment.NewLine;
-                        myStream.Write(newString);
+                        logWriter.Write(newString);
                     }
                     // The trial edition stops after the first 30 entries. Other editions take
                     // every entry in the view. Example: a view of 120 entries gives 30 on trial
@@ -79,8 +79,8 @@ namespace WelraVia
                     // through Invoke whenever the control asks for it. The maximum equals the
                     // number of entries that will be visited, so the final Value set in the loop
                     // fills the bar exactly.
-                    if (progressBar1.InvokeRequired){ progressBar1.Invoke(new MethodInvoker(delegate (){progressBar1.Maximum = totalcountitems;}));}
-                    else{progressBar1.Maximum = totalcountitems;}
+                    if (progressBar.InvokeRequired){ progressBar.Invoke(new MethodInvoker(delegate (){progressBar.Maximum = totalcountitems;}));}
+                    else{progressBar.Maximum = totalcountitems;}
                     // GetNthEntry counts from 1, so the loop runs from 1 through totalcountitems
                     // inclusive. rowCount also serves as the file-name suffix, the temp folder
                     // name and the progress value.
@@ -162,60 +162,60 @@ namespace WelraVia
                                          // Each field comes from one named item on the document.
                                          // The order of these reads matters only because a throw
                                          // part way leaves later fields empty.
-                                         bodyText = nullh(nthDoc.GetItemValue(ConstStrings.body));
-                                         nickname = nullh(nthDoc.GetItemValue(ConstStrings.NickName));
-                                         company = nullh(nthDoc.GetItemValue(ConstStrings.CompanyName));
-                                         title = nullh(nthDoc.GetItemValue(ConstStrings.JobTitle));
-                                         department = nullh(nthDoc.GetItemValue(ConstStrings.Department));
-                                         home_address = nullh(nthDoc.GetItemValue(ConstStrings.HomeAddress));
-                                         body = nullh(nthDoc.GetItemValue(ConstStrings.Notescomment));
-                                         category = nullh(nthDoc.GetItemValue(ConstStrings.Categories));
-                                         callback = nullh(nthDoc.GetItemValue(ConstStrings.CallbackPhone));
-                                         assistant = nullh(nthDoc.GetItemValue(ConstStrings.AssistantsName));
-                                         children = nullh(nthDoc.GetItemValue(ConstStrings.Children));
-                                         business = nullh(nthDoc.GetItemValue(ConstStrings.OfficePhone));
-                                         businessfax = nullh(nthDoc.GetItemValue(ConstStrings.OfficeFAX));
-                                         car = nullh(nthDoc.GetItemValue(ConstStrings.CarPhone));
-                                         business2 = nullh(nthDoc.GetItemValue(ConstStrings.Business2));
-                                         home = nullh(nthDoc.GetItemValue(ConstStrings.HomePhone));
-                                         home_fax = nullh(nthDoc.GetItemValue(ConstStrings.HomeFAX));
-                                         homepage = nullh(nthDoc.GetItemValue(ConstStrings.WebPrimary));
-                                         biz_postalcode = nullh(nthDoc.GetItemValue(ConstStrings.OfficeZip));
-                                         biz_country = nullh(nthDoc.GetItemValue(ConstStrings.OfficeCountry));
-                                         home_postalcode = nullh(nthDoc.GetItemValue(ConstStrings.HomeZip));
-                                         home_country = nullh(nthDoc.GetItemValue(ConstStrings.HomeCountry));
-                                         birthday = nullh(nthDoc.GetItemValue(ConstStrings.Birthdate));
-                                         display_name = nullh(nthDoc.GetItemValue(ConstStrings.FullName));
-                                         email = nullh(nthDoc.GetItemValue(ConstStrings.Email1));
-                                         first_name = nullh(nthDoc.GetItemValue(ConstStrings.FirstName));
-                                         gender = nullh(nthDoc.GetItemValue(ConstStrings.Gender));
-                                         tdd = nullh(nthDoc.GetItemValue(ConstStrings.OfficeHom));
-                                         hobby = nullh(nthDoc.GetItemValue(ConstStrings.Hobbies));
-                                         profession = nullh(nthDoc.GetItemValue(ConstStrings.Profession));
-                                         pager = nullh(nthDoc.GetItemValue(ConstStrings.Pager));
-                                         anniversary = nullh(nthDoc.GetItemValue(ConstStrings.WeddingAnniversary));
-                                         keywords = nullh(nthDoc.GetItemValue(ConstStrings.Keywords));
-                                         language = nullh(nthDoc.GetItemValue(ConstStrings.Language));
-                                         office_loc = nullh(nthDoc.GetItemValue(ConstStrings.OfficeLocation));
-                                         manager = nullh(nthDoc.GetItemValue(ConstStrings.Manager));
-                                         initials = nullh(nthDoc.GetItemValue(ConstStrings.MiddleInitial));
-                                         last_name = nullh(nthDoc.GetItemValue(ConstStrings.LastName));
-                                         mail = nullh(nthDoc.GetItemValue(ConstStrings.MailAddress));
-                                         biz_street = nullh(nthDoc.GetItemValue(ConstStrings.OfficeAddress));
-                                         biz_city = nullh(nthDoc.GetItemValue(ConstStrings.OfficeCity));
-                                         biz_state = nullh(nthDoc.GetItemValue(ConstStrings.OfficeState));
-                                         home_street = nullh(nthDoc.GetItemValue(ConstStrings.HomeStreet));
-                                         home_city = nullh(nthDoc.GetItemValue(ConstStrings.HomeCity));
-                                         home_state = nullh(nthDoc.GetItemValue(ConstStrings.HomeState));
-                                         customerfirst_name = nullh(nthDoc.GetItemValue(ConstStrings.CustomerFirstName));
-                                         customerinitials = nullh(nthDoc.GetItemValue(ConstStrings.CustomerMiddleInitial));
-                                         customerlast_name = nullh(nthDoc.GetItemValue(ConstStrings.CustomerLastName));
-                                         customermail = nullh(nthDoc.GetItemValue(ConstStrings.CustomerAddress));
-                                         other_phone = nullh(nthDoc.GetItemValue(ConstStrings.OtherPhone));
-                                         other_fax = nullh(nthDoc.GetItemValue(ConstStrings.OtherFAX));
-                                         othermail = nullh(nthDoc.GetItemValue(ConstStrings.OtherAddress));
-                                         bizmail = nullh(nthDoc.GetItemValue(ConstStrings.FullBusinessAddress));
-                                         homemail = nullh(nthDoc.GetItemValue(ConstStrings.FullHomeAddress));
+                                         bodyText = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.body));
+                                         nickname = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.NickName));
+                                         company = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.CompanyName));
+                                         title = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.JobTitle));
+                                         department = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Department));
+                                         home_address = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.HomeAddress));
+                                         body = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Notescomment));
+                                         category = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Categories));
+                                         callback = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.CallbackPhone));
+                                         assistant = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.AssistantsName));
+                                         children = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Children));
+                                         business = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficePhone));
+                                         businessfax = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficeFAX));
+                                         car = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.CarPhone));
+                                         business2 = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Business2));
+                                         home = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.HomePhone));
+                                         home_fax = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.HomeFAX));
+                                         homepage = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.WebPrimary));
+                                         biz_postalcode = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficeZip));
+                                         biz_country = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficeCountry));
+                                         home_postalcode = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.HomeZip));
+                                         home_country = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.HomeCountry));
+                                         birthday = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Birthdate));
+                                         display_name = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.FullName));
+                                         email = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Email1));
+                                         first_name = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.FirstName));
+                                         gender = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Gender));
+                                         tdd = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficeHom));
+                                         hobby = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Hobbies));
+                                         profession = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Profession));
+                                         pager = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Pager));
+                                         anniversary = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.WeddingAnniversary));
+                                         keywords = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Keywords));
+                                         language = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Language));
+                                         office_loc = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficeLocation));
+                                         manager = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.Manager));
+                                         initials = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.MiddleInitial));
+                                         last_name = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.LastName));
+                                         mail = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.MailAddress));
+                                         biz_street = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficeAddress));
+                                         biz_city = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficeCity));
+                                         biz_state = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OfficeState));
+                                         home_street = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.HomeStreet));
+                                         home_city = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.HomeCity));
+                                         home_state = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.HomeState));
+                                         customerfirst_name = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.CustomerFirstName));
+                                         customerinitials = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.CustomerMiddleInitial));
+                                         customerlast_name = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.CustomerLastName));
+                                         customermail = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.CustomerAddress));
+                                         other_phone = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OtherPhone));
+                                         other_fax = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OtherFAX));
+                                         othermail = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.OtherAddress));
+                                         bizmail = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.FullBusinessAddress));
+                                         homemail = Form1.GetItemText(nthDoc.GetItemValue(ConstStrings.FullHomeAddress));
                                          // attachments starts empty for each entry and is only
                                          // added to by the embedded-file loops below.
                                          attachments = "";
@@ -224,9 +224,9 @@ namespace WelraVia
                                      {
                                      }
                                  }
-                                 // Exactly one output branch runs per entry, chosen by softtype.
-                                 // An unrecognised softtype reads the entry but writes nothing.
-                                 if (softtype == ConstStrings.csv)
+                                 // Exactly one output branch runs per entry, chosen by exportFormat.
+                                 // An unrecognised exportFormat reads the entry but writes nothing.
+                                 if (exportFormat == ConstStrings.csv)
                                  {
                                      // Every value is wrapped in quotation marks and separated by
                                      // commas, giving one line per entry. The concatenation order
@@ -264,9 +264,9 @@ namespace WelraVia
                                      // Rows are written straight to the open stream as each entry
                                      // is processed, so an entry that fails later in its own
                                      // processing has no partial row here.
-                                     myStream.Write(newString);
+                                     logWriter.Write(newString);
                                  }
-                                 else if (softtype == ConstStrings.dbo)
+                                 else if (exportFormat == ConstStrings.dbo)
                                  {
                                      // A new contact is created for every entry, so no property
                                      // carries over between entries. A field is assigned only when
@@ -370,12 +370,12 @@ namespace WelraVia
                                             }
                                         }
                                     }
-                                    // In this format contacts are added to the shared mapiCon
+                                    // In this format contacts are added to the shared destinationFolder
                                     // store one at a time instead of being written to separate
                                     // files.
-                                    mapiCon.AddMapiMessageItem(cont);
+                                    destinationFolder.AddMapiMessageItem(cont);
                                  }
-                                 else if (softtype == ConstStrings.thunderbird)
+                                 else if (exportFormat == ConstStrings.thunderbird)
                                  {
                                      // The file name is built from the first name, falling back to
                                      // the customer first name. Special characters are removed so
@@ -471,7 +471,7 @@ namespace WelraVia
                                      // name built above.
                                      cont.Save(filename, ContactSaveFormat.Msg);
                                  }
-                                 else if (softtype == ConstStrings.outlookpst)
+                                 else if (exportFormat == ConstStrings.outlookpst)
                                  {
                                      // The file name follows the same first-name fallback,
                                      // cleaning and 250-character rule as the branch above, with a
@@ -561,15 +561,15 @@ namespace WelraVia
                             {
                             }
                             // The progress update sits outside the per-entry try, so the counter
-                            // and bar advance even for entries that failed. The check on listView1
+                            // and bar advance even for entries that failed. The check on messageListView
                             // decides whether to marshal. The label and bar are both updated in
                             // the same Invoke call.
-                            if (listView1.InvokeRequired){listView1.Invoke(new MethodInvoker(delegate (){label10.Text=ConstStrings.count +rowCount.ToString();progressBar1.Value = rowCount;}));}
-                            else{label10.Text = ConstStrings.count + rowCount.ToString();progressBar1.Value = rowCount;}
+                            if (messageListView.InvokeRequired){messageListView.Invoke(new MethodInvoker(delegate (){statusLabel.Text=ConstStrings.count +rowCount.ToString();progressBar.Value = rowCount;}));}
+                            else{statusLabel.Text = ConstStrings.count + rowCount.ToString();progressBar.Value = rowCount;}
                          }
                          // The CSV stream is closed only after the loop, so every row is flushed
                          // once all entries have been visited.
-                         if (softtype == ConstStrings.csv) { myStream.Close(); }
+                         if (exportFormat == ConstStrings.csv) { logWriter.Close(); }
                     }
             }
             catch (Exception ex)

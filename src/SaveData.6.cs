@@ -14,7 +14,6 @@ using Aspose.Email;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Mapi;
-using Aspose.Email.Mime;
 
 namespace WelraVia
 {
@@ -44,21 +43,21 @@ namespace WelraVia
 
                     NotesViewEntryCollection notesViewCollection = notesView.AllEntries;
 
-                    // The bar maximum is never set below 100, which keeps gN0GGjFB8n.Value =
+                    // The bar maximum is never set below 100, which keeps progressBar.Value =
                     // rowCount within range. For example, 12 entries give Maximum 100, and 250
                     // entries give Maximum 250. The control must be touched on its owning thread,
                     // which is why the Invoke branch exists.
-                    if (ykWG0R8TjF.InvokeRequired)
+                    if (folderTree.InvokeRequired)
                     {
-                        ykWG0R8TjF.Invoke((MethodInvoker)delegate
+                        folderTree.Invoke((MethodInvoker)delegate
                         {
                             if (notesViewCollection.Count > 100)
                             {
-                                gN0GGjFB8n.Maximum = notesViewCollection.Count;
+                                progressBar.Maximum = notesViewCollection.Count;
                             }
                             else
                             {
-                                gN0GGjFB8n.Maximum = 100;
+                                progressBar.Maximum = 100;
                             }
                         });
                     }
@@ -66,11 +65,11 @@ namespace WelraVia
                     {
                         if (notesViewCollection.Count > 100)
                         {
-                            gN0GGjFB8n.Maximum = notesViewCollection.Count;
+                            progressBar.Maximum = notesViewCollection.Count;
                         }
                         else
                         {
-                            gN0GGjFB8n.Maximum = 100;
+                            progressBar.Maximum = 100;
                         }
                     }
                     // When the target is "Outlook 365", at most 30 messages are processed. With
@@ -94,7 +93,7 @@ namespace WelraVia
                     // One MBOX file, named after the view, is opened before the loop and gets
                     // every message. It is disposed only after the loop ends, so no message may be
                     // written after that point.
-                    if (yjJGsL5qkv == "MBOX")
+                    if (exportFormat == "MBOX")
                     {
                         string mboxFilename = path + "\\" + tableName + ".mbox" ;
                         writer = new MboxrdStorageWriter(mboxFilename, true);
@@ -111,7 +110,7 @@ namespace WelraVia
                             // This flag is checked once at the top of each row. Setting it stops
                             // the export after the current message, and the writer is still
                             // disposed below.
-                            if (OZuGzV9png == true)
+                            if (isCancelled == true)
                             {
                                 break;
                             }
@@ -289,12 +288,12 @@ namespace WelraVia
                                 try
                                 {
                                     NotesDocument ndm = nvm.Document;
-                                    subject = noSQL(ndm.GetItemValue("Subject"));
-                                    to = noSQL(ndm.GetItemValue("ToRaw"));
-                                    cc = noSQL(ndm.GetItemValue("CCRaw"));
-                                    bcc = noSQL(ndm.GetItemValue("BCCRaw"));
-                                    from = noSQL(ndm.GetItemValue("SentByRaw"));
-                                    strTime = noSQL(ndm.GetItemValue("PostedDate"));
+                                    subject = Form1.GetItemText(ndm.GetItemValue("Subject"));
+                                    to = Form1.GetItemText(ndm.GetItemValue("ToRaw"));
+                                    cc = Form1.GetItemText(ndm.GetItemValue("CCRaw"));
+                                    bcc = Form1.GetItemText(ndm.GetItemValue("BCCRaw"));
+                                    from = Form1.GetItemText(ndm.GetItemValue("SentByRaw"));
+                                    strTime = Form1.GetItemText(ndm.GetItemValue("PostedDate"));
                                     try
                                     {
                                         if (from.Contains("CN="))
@@ -320,7 +319,7 @@ namespace WelraVia
                                     // as the message date.
                                     if (strTime == "" || strTime == null)
                                     {
-                                        strTime = noSQL(ndm.GetItemValue("$$ModCurDateTime"));
+                                        strTime = Form1.GetItemText(ndm.GetItemValue("$$ModCurDateTime"));
                                     }
 
 
@@ -399,12 +398,12 @@ namespace WelraVia
                             // parsed, check stays false, so messages with unparseable or empty
                             // dates are always exported even when the date filter is on.
                             bool check = false;
-                            if (DvnGgSH4al.Checked == true)
+                            if (checkBoxDateFilter.Checked == true)
                             {
                                 try
                                 {
                                     DateTime dt = System.DateTime.Parse(strTime);
-                                    if (isDateBetween(dt, kRGGDYvASt.Value, Yt4GvKV9nx.Value))
+                                    if (IsBetween(dt, dateTimePickerFrom.Value, dateTimePickerTo.Value))
                                     {
                                         check = false;
                                     }
@@ -419,16 +418,16 @@ namespace WelraVia
 
                             if (!check)
                             {
-                                if (yjJGsL5qkv == "MSG(Outlook)")
+                                if (exportFormat == "MSG(Outlook)")
                                 {
                                     // Every message is written to the same temporary EML file,
                                     // which is then added through AddMail. Each row overwrites the
                                     // previous one.
                                     string Eml_path = tempPath + "\\tempEmlAsMsgFile.eml";
-                                    createfile(Eml_path, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
+                                    CreateEmlFile(Eml_path, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
                                     AddMail(Eml_path);
                                 }
-                                else if (yjJGsL5qkv == "PST(MS Outlook)")
+                                else if (exportFormat == "PST(MS Outlook)")
                                 {
                                     string emailMessage = subject;
                                     emailMessage = RemoveSpecialCharacters(emailMessage);
@@ -443,20 +442,20 @@ namespace WelraVia
                                     {
                                         pathTowrite = path + @"\" + emailMessage.Substring(0, 50) + "_" + rowCount + ".msg";
                                     }
-                                    createfile(pathTowrite, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
+                                    CreateEmlFile(pathTowrite, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
                                 }
-                                else if (yjJGsL5qkv == "EML" || yjJGsL5qkv == "plain" || yjJGsL5qkv == "MSG")
+                                else if (exportFormat == "EML" || exportFormat == "plain" || exportFormat == "MSG")
                                 {
                                     string Eml_path = tempPath + "\\tempEmlAsMsgFile.eml";
-                                    createfile(Eml_path, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
+                                    CreateEmlFile(Eml_path, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
 
                                     string emailMessage = subject;
                                     emailMessage = RemoveSpecialCharacters(emailMessage);
 
-                                    string pathTowrite = path + @"\" + emailMessage + "_" + rowCount + "." + yjJGsL5qkv;
+                                    string pathTowrite = path + @"\" + emailMessage + "_" + rowCount + "." + exportFormat;
                                     if (pathTowrite.Length > 250)
                                     {
-                                        pathTowrite = path + @"\" + emailMessage.Substring(0, 50) + "_" + rowCount + "." + yjJGsL5qkv;
+                                        pathTowrite = path + @"\" + emailMessage.Substring(0, 50) + "_" + rowCount + "." + exportFormat;
                                     }
                                     try
                                     {
@@ -555,22 +554,22 @@ namespace WelraVia
                                         // The value "plain" is saved in HTML format, and "EML" in
                                         // the Emlx save type. The extension is the format name
                                         // itself, for example "_3.EML".
-                                        if (yjJGsL5qkv == "EML")
+                                        if (exportFormat == "EML")
                                         {
                                             message.Save(pathTowrite, SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
                                         }
-                                        else if (yjJGsL5qkv == "plain")
+                                        else if (exportFormat == "plain")
                                         {
                                             message.Save(pathTowrite, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
                                         }
-                                        else if (yjJGsL5qkv == "MSG")
+                                        else if (exportFormat == "MSG")
                                         {
                                             message.Save(pathTowrite, SaveOptions.CreateSaveOptions(MailMessageSaveType.OutlookMessageFormat));
                                         }
                                     }
                                     catch { }
                                 }
-                                else if (yjJGsL5qkv == "MBOX")
+                                else if (exportFormat == "MBOX")
                                 {
                                     try
                                     {
@@ -587,7 +586,7 @@ namespace WelraVia
                                             Eml_path = tempPath + @"\" + emailMessage.Substring(0, 50) + "_" + rowCount + ".msg";
                                         }
 
-                                        createfile(Eml_path, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
+                                        CreateEmlFile(Eml_path, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
                                         MailMessage mmMsg = MailMessage.Load(Eml_path);
                                         writer.WriteMessage(mmMsg);
 
@@ -600,25 +599,25 @@ namespace WelraVia
 
                             // rowCount never goes above countM. countM never goes above the view
                             // count, and that count never goes above the bar maximum.
-                            if (ykWG0R8TjF.InvokeRequired)
+                            if (folderTree.InvokeRequired)
                             {
-                                ykWG0R8TjF.Invoke((MethodInvoker)delegate
+                                folderTree.Invoke((MethodInvoker)delegate
                                 {
-                                    lkTGa2139e.Text = "Extracting " + subject;
-                                    gN0GGjFB8n.Value = (int)rowCount;
+                                    statusLabel.Text = "Extracting " + subject;
+                                    progressBar.Value = (int)rowCount;
                                 });
                             }
                             else
                             {
-                                lkTGa2139e.Text = "Extracting " + subject;
-                                gN0GGjFB8n.Value = (int)rowCount;
+                                statusLabel.Text = "Extracting " + subject;
+                                progressBar.Value = (int)rowCount;
                             }
                         }
                         catch { }
                     }
                     // The MBOX writer is disposed here only. If the loop or any earlier step
                     // throws outside the per-row catch, the writer is not disposed.
-                    if (yjJGsL5qkv == "MBOX")
+                    if (exportFormat == "MBOX")
                     {
                         try
                         {

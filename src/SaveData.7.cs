@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
 using System.IO;
-using Microsoft.Exchange.WebServices.Data;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -218,7 +217,7 @@ namespace WelraVia
 
             // Nothing is parsed or stored until a target folder has been set, which initFolder
             // does.
-            if (sokGyFT1UL != null)
+            if (destinationFolder != null)
             {
 
                 // The file is parsed twice, once by Mime and once by Aspose. A parse failure here
@@ -324,7 +323,7 @@ namespace WelraVia
                 }
                 // The message is stored even when entities is null. In that case it holds only
                 // what MapiMessage.FromMailMessage produced.
-                sokGyFT1UL.AddMessage(mapiMsg);
+                destinationFolder.AddMessage(mapiMsg);
 
             }
         }
@@ -339,6 +338,35 @@ namespace WelraVia
             using (var reader = new StreamReader(stream))
                 return reader.ReadToEnd();
 
+        }
+        /// <summary>
+        /// Gives the plain text of RTF bytes, read as ByteArrayToString reads them. Text that is
+        /// not RTF comes back as it is.
+        /// </summary>
+        private string extractTextFromRTF(byte[] data)
+        {
+            string text = ByteArrayToString(data);
+            if (text.StartsWith(@"{\rtf"))
+            {
+                text = System.Net.WebUtility.HtmlDecode(RemoveTags(new MarkupConverter.MarkupConverter1().ConvertRtfToHtml(text)));
+            }
+            return text;
+        }
+        /// <summary>
+        /// Strips markup tags (anything between angle brackets) from the text; null gives "".
+        /// </summary>
+        private string RemoveTags(string text)
+        {
+            return text == null ? "" : Regex.Replace(text, "<[^>]*>", "");
+        }
+        /// <summary>
+        /// Drops the characters a Windows file name may not hold, so the result is one file or
+        /// directory name; null gives "".
+        /// </summary>
+        internal static string RemoveSpecialCharacters(string name)
+        {
+            // Control characters and \ / : * ? " < > |
+            return name == null ? "" : Regex.Replace(name, "[\\x00-\\x1f\\\\/:*?\"<>|]", "");
         }
         /// <summary>
         /// Returns 0 for a null string instead of throwing.
@@ -429,15 +457,15 @@ namespace WelraVia
                     FolderPath = FolderPath.Replace(@"@@n", "");
                     FolderPath = FolderPath.Replace("\n", "");
                 }
-                // A null path throws here. The catch then leaves sokGyFT1UL unchanged.
+                // A null path throws here. The catch then leaves destinationFolder unchanged.
                 string[] names = FolderPath.Split(Path.DirectorySeparatorChar);
 
-                FolderInfo parentFolder = Vm5Gcp5MLi.RootFolder;
+                FolderInfo parentFolder = outputStorage.RootFolder;
 
 
                 foreach (string name in names)
                 {
-                    if (Vm5Gcp5MLi != null)
+                    if (outputStorage != null)
                     {
                         try
                         {
@@ -468,14 +496,14 @@ namespace WelraVia
 
                 // If a segment fails inside its own try, the walk continues from the last folder
                 // reached. That folder is still stored here.
-                sokGyFT1UL = parentFolder;
+                destinationFolder = parentFolder;
             }
             catch
             {
             }
             // The path returned is that of the stored folder. After a failure this can be a folder
             // set by an earlier call, and it throws if none was ever set.
-            string path = sokGyFT1UL.RetrieveFullPath();
+            string path = destinationFolder.RetrieveFullPath();
             return path;
 
         }
@@ -484,43 +512,43 @@ namespace WelraVia
         /// </summary>
         public void CreatePST(string Path, string PSTStoreName)
         {
-            // Both branches assign yLKGHbdLfd, so the PSTStoreName argument is always replaced.
-            if (QZoGK2vDMb.Checked == true)
+            // Both branches assign databasePath, so the PSTStoreName argument is always replaced.
+            if (checkBoxOption.Checked == true)
             {
-                PSTStoreName = yLKGHbdLfd;
+                PSTStoreName = databasePath;
             }
             else
             {
-                PSTStoreName = yLKGHbdLfd;
+                PSTStoreName = databasePath;
             }
 
             // A missing file is created in Unicode format. An existing file is opened instead, so
             // earlier content is kept.
             if (!System.IO.File.Exists(Path))
             {
-                Vm5Gcp5MLi = PersonalStorage.Create(Path, FileFormatVersion.Unicode);
+                outputStorage = PersonalStorage.Create(Path, FileFormatVersion.Unicode);
             }
             else
             {
-                Vm5Gcp5MLi = PersonalStorage.FromFile(Path, true);
+                outputStorage = PersonalStorage.FromFile(Path, true);
             }
             // The display name is changed and the predefined folders are created only when the
             // name is non-empty.
             if (PSTStoreName != "")
             {
 
-                Vm5Gcp5MLi.Store.ChangeDisplayName(PSTStoreName);
+                outputStorage.Store.ChangeDisplayName(PSTStoreName);
                 try
                 {
                     /// Create all Outlook predefinerd folders, to access them use folderName = "your_PST_path"\Calendar
-                    Vm5Gcp5MLi.CreatePredefinedFolder("Inbox", StandardIpmFolder.Appointments);
+                    outputStorage.CreatePredefinedFolder("Inbox", StandardIpmFolder.Appointments);
                     // These calls share one try, so the first one that throws stops the rest.
-                    Vm5Gcp5MLi.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.Contacts);
-                    Vm5Gcp5MLi.CreatePredefinedFolder("Drafts", StandardIpmFolder.Journal);
-                    Vm5Gcp5MLi.CreatePredefinedFolder("Sent Items", StandardIpmFolder.Inbox);
-                    Vm5Gcp5MLi.CreatePredefinedFolder("Outbox", StandardIpmFolder.Outbox);
-                    Vm5Gcp5MLi.CreatePredefinedFolder("Journal", StandardIpmFolder.SentItems);
-                    Vm5Gcp5MLi.CreatePredefinedFolder("Junk Email", StandardIpmFolder.Tasks);
+                    outputStorage.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.Contacts);
+                    outputStorage.CreatePredefinedFolder("Drafts", StandardIpmFolder.Journal);
+                    outputStorage.CreatePredefinedFolder("Sent Items", StandardIpmFolder.Inbox);
+                    outputStorage.CreatePredefinedFolder("Outbox", StandardIpmFolder.Outbox);
+                    outputStorage.CreatePredefinedFolder("Journal", StandardIpmFolder.SentItems);
+                    outputStorage.CreatePredefinedFolder("Junk Email", StandardIpmFolder.Tasks);
                 }
                 catch
                 {
@@ -530,6 +558,22 @@ namespace WelraVia
 
         }
         /// <summary>
+        /// Returns a store path in destinationPath that does not exist yet, so CreatePST starts an
+        /// empty store: the store name, then "_n" from fileCounter once that name is taken. The
+        /// path is kept in currentPstFilePath, whose size the split check reads.
+        /// </summary>
+        private string getPSTPath(string folder)
+        {
+            string name = destinationPath + "\\" + RemoveSpecialCharacters(DestinationStoreName + folder);
+            currentPstFilePath = name + ".pst";
+            while (File.Exists(currentPstFilePath))
+            {
+                fileCounter++;
+                currentPstFilePath = name + "_" + fileCounter + ".pst";
+            }
+            return currentPstFilePath;
+        }
+        /// <summary>
         /// Dispose Streams
         /// </summary>
         public void ReleaseStore()
@@ -537,7 +581,7 @@ namespace WelraVia
             try
             {
                 // Errors from disposing are ignored, including a store that was never created.
-                Vm5Gcp5MLi.Dispose();
+                outputStorage.Dispose();
             }
             catch
             {
@@ -583,11 +627,11 @@ namespace WelraVia
             }
 
             //********Add folder tot hte PST****
-            FolderInfo parentFolder = Vm5Gcp5MLi.RootFolder;
+            FolderInfo parentFolder = outputStorage.RootFolder;
 
             foreach (string folderName in names)
             {
-                if (Vm5Gcp5MLi != null)
+                if (outputStorage != null)
                 {
                     try
                     {
@@ -655,7 +699,7 @@ namespace WelraVia
                 }
             }
             // Returns the root folder's path, not the path of the folder just created.
-            return Vm5Gcp5MLi.RootFolder.RetrieveFullPath();
+            return outputStorage.RootFolder.RetrieveFullPath();
 
         }
         /// <summary>

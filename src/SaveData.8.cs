@@ -39,7 +39,7 @@ namespace WelraVia
                         // The root node's text is removed from anywhere in the path, not just from
                         // its start. That leaves a path relative to the root, whose first segment
                         // then hangs directly under Nodes[0].
-                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        fpath = fpath.Replace(folderTree.Nodes[0].Text, "");
                         // Splitting a path that starts or ends with a backslash gives empty
                         // segments, which the check below skips.
                         foreach (string folder in fpath.Split(folderchar))
@@ -59,14 +59,14 @@ namespace WelraVia
                                 int iconindex = GetIconIndex(str, fol.type);
                                 // Find searches the whole tree by key, so two folders sharing a
                                 // parent path reuse the parent node instead of adding a duplicate.
-                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                TreeNode[] treenodes = folderTree.Nodes.Find(currentNode, true);
                                 if (treenodes.Length == 0)
                                 {
                                     // node is null only for the first segment of a path, and that
                                     // segment goes straight under the root.
                                     if (node == null)
                                     {
-                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node = folderTree.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
                                         node.Checked = true;
                                         // fol.TreeNode is set only when this entry creates the
                                         // node. If the node already existed, fol.TreeNode keeps
@@ -102,7 +102,7 @@ namespace WelraVia
                     // entry that has a path.
                     if (fpath != null && fol.type.ToLower().Contains("pff"))
                     {
-                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        fpath = fpath.Replace(folderTree.Nodes[0].Text, "");
                         foreach (string folder in fpath.Split(folderchar))
                         {
                             if (folder != "")
@@ -112,12 +112,12 @@ namespace WelraVia
                                 str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
                                 currentNode = currentNode + str + folderchar;
                                 int iconindex = GetIconIndex(str, fol.type);
-                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                TreeNode[] treenodes = folderTree.Nodes.Find(currentNode, true);
                                 if (treenodes.Length == 0)
                                 {
                                     if (node == null)
                                     {
-                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node = folderTree.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
                                         node.Checked = true;
                                         fol.TreeNode = node;
                                     }
@@ -146,7 +146,7 @@ namespace WelraVia
                     string fpath = fol.folderpath;
                     if (fpath != null && fol.type.ToLower().Contains("imap"))
                     {
-                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        fpath = fpath.Replace(folderTree.Nodes[0].Text, "");
                         foreach (string folder in fpath.Split(folderchar))
                         {
                             if (folder != "")
@@ -156,12 +156,12 @@ namespace WelraVia
                                 str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
                                 currentNode = currentNode + str + folderchar;
                                 int iconindex = GetIconIndex(str, fol.type);
-                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                TreeNode[] treenodes = folderTree.Nodes.Find(currentNode, true);
                                 if (treenodes.Length == 0)
                                 {
                                     if (node == null)
                                     {
-                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node = folderTree.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
                                         node.Checked = true;
                                         fol.TreeNode = node;
                                     }
@@ -189,7 +189,7 @@ namespace WelraVia
                     string fpath = fol.folderpath;
                     if (fpath != null && fol.type.ToLower().Contains("pop3"))
                     {
-                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        fpath = fpath.Replace(folderTree.Nodes[0].Text, "");
                         foreach (string folder in fpath.Split(folderchar))
                         {
                             if (folder != "")
@@ -199,12 +199,12 @@ namespace WelraVia
                                 str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
                                 currentNode = currentNode + str + folderchar;
                                 int iconindex = GetIconIndex(str, fol.type);
-                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                TreeNode[] treenodes = folderTree.Nodes.Find(currentNode, true);
                                 if (treenodes.Length == 0)
                                 {
                                     if (node == null)
                                     {
-                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node = folderTree.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
                                         node.Checked = true;
                                         fol.TreeNode = node;
                                     }
@@ -233,7 +233,7 @@ namespace WelraVia
                     string fpath = fol.folderpath;
                     if (fpath != null && fol.type.ToLower().Contains("nsf"))
                     {
-                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        fpath = fpath.Replace(folderTree.Nodes[0].Text, "");
                         foreach (string folder in fpath.Split(folderchar))
                         {
                             if (folder != "")
@@ -243,12 +243,12 @@ namespace WelraVia
                                 str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
                                 currentNode = currentNode + str + folderchar;
                                 int iconindex = GetIconIndex(str, fol.type);
-                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                TreeNode[] treenodes = folderTree.Nodes.Find(currentNode, true);
                                 if (treenodes.Length == 0)
                                 {
                                     if (node == null)
                                     {
-                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node = folderTree.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
                                         node.Checked = true;
                                         fol.TreeNode = node;
                                     }
@@ -277,7 +277,7 @@ namespace WelraVia
                     string fpath = fol.folderpath;
                     if (fpath != null && fol.type.ToLower().Contains("ost"))
                     {
-                        fpath = fpath.Replace(treeView1.Nodes[0].Text, "");
+                        fpath = fpath.Replace(folderTree.Nodes[0].Text, "");
                         foreach (string folder in fpath.Split(folderchar))
                         {
                             if (folder != "")
@@ -287,12 +287,12 @@ namespace WelraVia
                                 str = str.Replace(Aspose.Email.Mail.SpecialFolders.DeletedItemsFolder.FolderName, "");
                                 currentNode = currentNode + str + folderchar;
                                 int iconindex = GetIconIndex(str, fol.type);
-                                TreeNode[] treenodes = treeView1.Nodes.Find(currentNode, true);
+                                TreeNode[] treenodes = folderTree.Nodes.Find(currentNode, true);
                                 if (treenodes.Length == 0)
                                 {
                                     if (node == null)
                                     {
-                                        node = treeView1.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
+                                        node = folderTree.Nodes[0].Nodes.Add(currentNode, str, iconindex, iconindex);
                                         node.Checked = true;
                                         fol.TreeNode = node;
                                     }
@@ -324,7 +324,7 @@ namespace WelraVia
         /// <summary>
         /// Fills the export option list, adds the root node, builds the tree and sets the split
         /// size. The root node has to exist before FolderTreeViewer runs, because that method reads
-        /// treeView1.Nodes[0].
+        /// folderTree.Nodes[0].
         /// </summary>
         private void SaveData_Load(object blah, EventArgs e)
         {
@@ -337,103 +337,103 @@ namespace WelraVia
 
             // The order of these Add calls sets the row order in the list, and SelectedIndex 0
             // depends on Emails being first.
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
             sa = new ExportDataOption();
             sa.ExportOption = "Contacts";
             sa.ExportDesc = "Export Contacts from Address Book";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
             sa = new ExportDataOption();
             sa.ExportOption = "Calendar";
             sa.ExportDesc = "Export Meetings & Appointments Data from Calendar";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
 
             sa = new ExportDataOption();
             sa.ExportOption = "Tasks";
             sa.ExportDesc = "Export Tasks and To-Do Items from Task Folder";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
 
             sa = new ExportDataOption();
             sa.ExportOption = "Journals";
             sa.ExportDesc = "Export Journals Data from Journal Folder";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
 
             sa = new ExportDataOption();
             sa.ExportOption = "Notes";
             sa.ExportDesc = "Export Notes and Reminders from Notes";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
 
             sa = new ExportDataOption();
             sa.ExportOption = "Sender Info";
             sa.ExportDesc = "Export Emails Sender Information in seperate files";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
             sa = new ExportDataOption();
             sa.ExportOption = "Receiver Info";
             sa.ExportDesc = "Export Emails Sender/Receiver Information in seperate files";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
             sa = new ExportDataOption();
             sa.ExportOption = "Inbox";
             sa.ExportDesc = "Generate a PST File only with Single Inbox Folder";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
 
             sa = new ExportDataOption();
             sa.ExportOption = "RTF";
             sa.ExportDesc = "Generate Different PST files for each Folder only with RTF Format";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
             sa = new ExportDataOption();
             sa.ExportOption = "Contacts";
             sa.ExportDesc = "Export Contacts from Address Book";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
             sa = new ExportDataOption();
             sa.ExportOption = "MHT";
             sa.ExportDesc = "Generate Single/Different PST files for each Folder only with MHT Format";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
             sa = new ExportDataOption();
             sa.ExportOption = "MSG";
             sa.ExportDesc = "Generate A PST files for each Email in an Organized folder only with MSG Format";
 
-            lexOpt.Add(sa);
+            exportOptions.Add(sa);
 
             
-            objectListView1.AddObjects(lexOpt);
+            messageListView.AddObjects(exportOptions);
             // Selecting row 0 runs objectListView1_SelectedIndexChanged, which checks that row,
-            // unchecks the rest and sets FolType from the row.
-            objectListView1.SelectedIndex = 0;
+            // unchecks the rest and sets exportFormat from the row.
+            messageListView.SelectedIndex = 0;
 
-            FolType = "emails";
+            exportFormat = "emails";
 
             // The root node's key and text are both the source path, and image index 10 is used
             // for its normal and selected states.
-            treeView1.Nodes.Add(SourceOSTPath, SourceOSTPath, 10, 10);
+            folderTree.Nodes.Add(SourceOSTPath, SourceOSTPath, 10, 10);
            
             FolderTreeViewer("notes");
-            treeView1.ExpandAll();
+            folderTree.ExpandAll();
 
             // FindString returns -1 when no item starts with "0", and SelectedIndex -1 leaves the
             // combo box with no selection.
-            int index = cboppsize.FindString("0");
-            cboppsize.SelectedIndex = index;
+            int index = comboBoxFormat.FindString("0");
+            comboBoxFormat.SelectedIndex = index;
         }
 
 
@@ -441,39 +441,39 @@ namespace WelraVia
 
         private void rbEmails_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "emails";
-            groupBox3.Visible = true;
+            exportFormat = "emails";
+            groupBoxSource.Visible = true;
         }
 
 
         private void rbContacts_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "Contacts";
-            groupBox3.Visible = false;
+            exportFormat = "Contacts";
+            groupBoxSource.Visible = false;
         }
 
         private void rbCalendar_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "Calendar";
-            groupBox3.Visible = false;
+            exportFormat = "Calendar";
+            groupBoxSource.Visible = false;
         }
 
         private void rbTasks_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "Tasks";
-            groupBox3.Visible = false;
+            exportFormat = "Tasks";
+            groupBoxSource.Visible = false;
         }
 
         private void rbJournals_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "Journals";
-            groupBox3.Visible = false;
+            exportFormat = "Journals";
+            groupBoxSource.Visible = false;
         }
 
         private void rbNotes_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "Notes";
-            groupBox3.Visible = false;
+            exportFormat = "Notes";
+            groupBoxSource.Visible = false;
         }
 
         private void cboppsize_SelectedIndexChanged(object sender, EventArgs e)
@@ -483,14 +483,14 @@ namespace WelraVia
 
         private void rbMHT_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "MHT";
-            groupBox3.Visible = false;
+            exportFormat = "MHT";
+            groupBoxSource.Visible = false;
         }
 
         private void rbMSG_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "MSG";
-            groupBox3.Visible = false;
+            exportFormat = "MSG";
+            groupBoxSource.Visible = false;
         }
 
 
@@ -504,20 +504,20 @@ namespace WelraVia
                 // Convert.ToInt32 throws a FormatException on non-numeric text and an
                 // OverflowException on values outside the Int32 range, and both cases end in the
                 // catch below.
-                if ((cboppsize.Text != "") && Convert.ToInt32(cboppsize.Text) < 0)
+                if ((comboBoxFormat.Text != "") && Convert.ToInt32(comboBoxFormat.Text) < 0)
                 {
                     MessageBox.Show("You entered negative number..Please enter only positive number", "Alert");
                     // Setting Text to "0" raises TextChanged again. "0" passes the check, so this
                     // does not loop.
-                    cboppsize.Text = "0";
-                    cboppsize.Focus();
+                    comboBoxFormat.Text = "0";
+                    comboBoxFormat.Focus();
                 }
             }
             catch
             {
                 MessageBox.Show("You entered invalid characters..Please enter only positive number", "Alert");
-                cboppsize.Text = "0";
-                cboppsize.Focus();
+                comboBoxFormat.Text = "0";
+                comboBoxFormat.Focus();
             }
         }
 
@@ -533,8 +533,8 @@ namespace WelraVia
 
         private void rbMIME_CheckedChanged(object sender, EventArgs e)
         {
-            FolType = "MIME";
-            groupBox3.Visible = false;
+            exportFormat = "MIME";
+            groupBoxSource.Visible = false;
         }
 
         private void checkBox17_CheckedChanged(object sender, EventArgs e)
@@ -546,38 +546,96 @@ namespace WelraVia
         }
 
         /// <summary>
+        /// Lets the user pick the destination folder and shows it in the path box.
+        /// </summary>
+        private void Button1_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+            {
+                destinationPath = folderBrowserDialog.SelectedPath;
+                pathTextBox.Text = destinationPath;
+            }
+        }
+
+        /// <summary>
+        /// Closing asks a running mail export to stop after its current message; the form still
+        /// closes.
+        /// </summary>
+        private void SaveData_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            isCancelled = true;
+        }
+
+        private void Label3_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void CheckBox2_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void DateTimePicker1_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Image index in imageListFolders for a tree segment: the well-known mail folders by
+        /// name, then calendar and contact folders by type, otherwise 0.
+        /// </summary>
+        private int GetIconIndex(string segment, string folderType)
+        {
+            string name = segment.ToLower();
+            string type = (folderType ?? "").ToLower();
+            if (name.Contains("inbox"))
+                return 1;
+            if (name.Contains("outbox"))
+                return 5;
+            if (name.Contains("sent"))
+                return 6;
+            if (name.Contains("draft"))
+                return 7;
+            if (name.Contains("deleted") || name.Contains("trash"))
+                return 8;
+            if (type.Contains("appointment"))
+                return 2;
+            if (type.Contains("contact"))
+                return 3;
+            return 0;
+        }
+
+        /// <summary>
         /// Makes the list act as a single choice: the selected row becomes the only checked row,
-        /// and FolType follows it.
+        /// and exportFormat follows it.
         /// </summary>
         private void objectListView1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            OLVListItem row = objectListView1.SelectedItem;
+            OLVListItem row = messageListView.SelectedItem;
             if (row != null)
             {
                 row.Checked = true;
                 // This copies every object in the list, so removing the selected one leaves
                 // exactly the rows to uncheck.
-                var allOtherRows = ObjectListView.EnumerableToArray(objectListView1.Objects, true);
+                var allOtherRows = ObjectListView.EnumerableToArray(messageListView.Objects, true);
                 allOtherRows.Remove(row.RowObject);
-                objectListView1.UncheckObjects(allOtherRows);
+                messageListView.UncheckObjects(allOtherRows);
             }
 
-            object item = objectListView1.SelectedObject;
+            object item = messageListView.SelectedObject;
             if (item == null)
                 return;
             ExportDataOption exportData = ((ExportDataOption)item);
-            // FolType is lowercased here, so the comparison below has to use lowercase "emails".
+            // exportFormat is lowercased here, so the comparison below has to use lowercase "emails".
             // The radio button handlers, by contrast, assign mixed-case values.
-            FolType = exportData.ExportOption.ToLower();
+            exportFormat = exportData.ExportOption.ToLower();
 
-            if (FolType == "emails")
+            if (exportFormat == "emails")
             {
-                // Split size settings (groupBox3) only apply to email export.
-                groupBox3.Enabled = true;
+                // Split size settings (groupBoxSource) only apply to email export.
+                groupBoxSource.Enabled = true;
             }
             else
             {
-                groupBox3.Enabled = false;
+                groupBoxSource.Enabled = false;
             }
         }
 
@@ -590,26 +648,26 @@ namespace WelraVia
             var row = e.Item as OLVListItem;
             if (row != null && e.Item.Checked)
             {
-                // Setting SelectedItem raises SelectedIndexChanged, which also updates FolType and
-                // groupBox3 for the newly checked row.
-                objectListView1.SelectedItem = row;
-                var allOtherRows = ObjectListView.EnumerableToArray(objectListView1.Objects, true);
+                // Setting SelectedItem raises SelectedIndexChanged, which also updates exportFormat and
+                // groupBoxSource for the newly checked row.
+                messageListView.SelectedItem = row;
+                var allOtherRows = ObjectListView.EnumerableToArray(messageListView.Objects, true);
                 allOtherRows.Remove(row.RowObject);
-                objectListView1.UncheckObjects(allOtherRows);
+                messageListView.UncheckObjects(allOtherRows);
             }
         }
 
         /// <summary>
         /// Every BeginUpdate needs a matching EndUpdate, or the tree stops redrawing.
         /// </summary>
-        private void treeView1_BeforeExpand()
+        private void BeginTreeUpdate()
         {
-            treeView1.BeginUpdate();
+            folderTree.BeginUpdate();
         }
 
-        private void treeView1_AfterExpand()
+        private void EndTreeUpdate()
         {
-            treeView1.EndUpdate();
+            folderTree.EndUpdate();
         }
 
         /// <summary>
@@ -618,27 +676,27 @@ namespace WelraVia
         /// </summary>
         private void UpdateStatus()
         {
-            ExitBtn.Enabled = true;
-            treeView1.Enabled = true;
-            groupBox2.Enabled = true;
-            groupBox3.Enabled = true;
-            groupBox4.Enabled = true;
+            buttonConvert.Enabled = true;
+            folderTree.Enabled = true;
+            groupBoxDateRange.Enabled = true;
+            groupBoxSource.Enabled = true;
+            destinationGroupBox.Enabled = true;
             // Resetting the progress bar and status text to empty lets the next run start from a
             // clean display.
-            maintbar.Value = 0;
-            FolderNameStatus.Text = "";
-            waitPanel.Visible = false;
-            // Stopping the loading circle matches hiding waitPanel on the line before, so the busy
+            progressBar.Value = 0;
+            folderLinkLabel.Text = "";
+            panelProgress.Visible = false;
+            // Stopping the loading circle matches hiding panelProgress on the line before, so the busy
             // indicator is fully cleared.
-            big.Active = false;
-            ExitBtn.Text = "Exit";
+            loadingCircle.Active = false;
+            buttonConvert.Text = "Exit";
 
-            lblcaption.Text = "Folder(s) Conversion Completed Successfully.";
-            MessageBox.Show("Folder(s) Conversion Completed Successfully.", pd.pd_title);
+            statusLabel.Text = "Folder(s) Conversion Completed Successfully.";
+            MessageBox.Show("Folder(s) Conversion Completed Successfully.", ProductInfo.pd_title);
             // Process.Start with a folder path opens it in Windows Explorer. It throws if
-            // Save_Path does not exist, and that happens after the success message has already
+            // destinationPath does not exist, and that happens after the success message has already
             // been shown.
-            System.Diagnostics.Process.Start(Save_Path);
+            System.Diagnostics.Process.Start(destinationPath);
         }
     }
 }

@@ -6,11 +6,18 @@ namespace WelraVia {
 	
 	
 		private sealed partial class ProgressTicker {
+			public SaveData.TaskExportState Host;
+			public int rowCount;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public void RefreshProgress() {
 				Host.Owner.progressBar.Value = rowCount;
 				Host.Owner.statusLabel.Text = StringTable.Decryptor.GetString(9598) + rowCount.ToString() + StringTable.Decryptor.GetString(9632) + Host.subject;
 			}
+		}
+
+		private sealed class TaskExportState {
+			public SaveData Owner;
+			public string subject;
 		}
 
 		private sealed class CalendarExportState {
