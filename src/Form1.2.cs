@@ -45,7 +45,7 @@ namespace WelraVia
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToggleSelectedChecks()
         {
-            foreach (Welbelix.OLVListItem olvi in messageListView.SelectedItems)
+            foreach (Paravit.OLVListItem olvi in messageListView.SelectedItems)
             {
                 olvi.Checked = !olvi.Checked;
 
@@ -479,7 +479,7 @@ namespace WelraVia
             aboutbox.Owner = this;
             aboutbox.pd = product;
             aboutbox.StartPosition = FormStartPosition.CenterParent;
-            aboutbox.FormClosed += EvaluationsClosed;
+            aboutbox.FormClosed += OnDialogClosed;
             aboutbox.ShowDialog();
         }
 

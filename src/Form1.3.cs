@@ -18,45 +18,45 @@ namespace WelraVia
             TreeNode tn = null;
             // When the selected file does not exist, no session is opened and the method falls
             // straight through to the reset block and the completion message.
-            if (File.Exists(WQaOfgTZfZ))
+            if (File.Exists(filterText))
             {
-                if (Bf9b98DJps.InvokeRequired)
+                if (folderTree.InvokeRequired)
                 {
-                    Bf9b98DJps.Invoke((MethodInvoker)delegate ()
+                    folderTree.Invoke((MethodInvoker)delegate ()
                     {
-                        Bf9b98DJps.Nodes.Clear();
-                        yh7OR4JX7F.Visible = true;
-                        vO6OFAOOBG.Text = EntryPrg.SelectMail.ToString();
-                        q2xOUExRbi.Active = true;
-                        tn = Bf9b98DJps.Nodes.Add(WQaOfgTZfZ);
+                        folderTree.Nodes.Clear();
+                        buttonPanel.Visible = true;
+                        infoLabel2.Text = EntryPrg.SelectMail.ToString();
+                        loadingCircle.Active = true;
+                        tn = folderTree.Nodes.Add(filterText);
                     });
                 }
                 else
                 {
-                    Bf9b98DJps.Nodes.Clear();
-                    yh7OR4JX7F.Visible = true;
-                    vO6OFAOOBG.Text = EntryPrg.SelectMail.ToString();
-                    q2xOUExRbi.Active = true;
-                    tn = Bf9b98DJps.Nodes.Add(WQaOfgTZfZ);
+                    folderTree.Nodes.Clear();
+                    buttonPanel.Visible = true;
+                    infoLabel2.Text = EntryPrg.SelectMail.ToString();
+                    loadingCircle.Active = true;
+                    tn = folderTree.Nodes.Add(filterText);
                 }
                 try
                 {
-                    completePanel();
-                    pVQOW9BAl3 = new NotesSession();
+                    ApplyAsposeLicense();
+                    notesSession = new NotesSession();
                     // The Notes session must be initialized before GetDatabase; an empty string is
                     // passed as the argument.
-                    pVQOW9BAl3.Initialize("");
+                    notesSession.Initialize("");
                     // ConvertMime is switched off before the database is opened, so that setting
                     // applies to everything read through this session.
-                    pVQOW9BAl3.ConvertMime = false;
+                    notesSession.ConvertMime = false;
                     // An empty server argument with the file path opens the database by path; a
                     // null result skips the whole view loop.
-                    wjuO3AAuw3 = pVQOW9BAl3.GetDatabase("", WQaOfgTZfZ, false);
-                    if (wjuO3AAuw3 != null)
+                    notesDatabase = notesSession.GetDatabase("", filterText, false);
+                    if (notesDatabase != null)
                     {
                         // Views comes back as an untyped COM array; if the cast fails, views is
                         // null and the foreach throws, which lands in the outer catch.
-                        object[] views = wjuO3AAuw3.Views as object[];
+                        object[] views = notesDatabase.Views as object[];
                         foreach (object view in views)
                         {
                             // Each view is handled in its own try, so one failing view shows a
@@ -64,55 +64,55 @@ namespace WelraVia
                             try
                             {
                                 NotesView nView = view as NotesView;
-                                // D8FOTIF0mw holds the current view name and is rewritten below
+                                // currentViewName holds the current view name and is rewritten below
                                 // with a prefix, so it stays valid only for this iteration.
-                                D8FOTIF0mw = nView.Name;
+                                currentViewName = nView.Name;
                                 FolderList folde_node = new FolderList();
 
                                 object viewaliases = nView.Aliases;
 
                                 folde_node.foldername = nView.Name;
                                 folde_node.record = nView.EntryCount;
-                                if (Bf9b98DJps.InvokeRequired)
+                                if (folderTree.InvokeRequired)
                                 {
-                                    Bf9b98DJps.Invoke((MethodInvoker)delegate ()
+                                    folderTree.Invoke((MethodInvoker)delegate ()
                                     {
-                                        H7AbzIOgkh.Text = "[Prepared folders:" + folde_node.foldername.ToString() + "]";
+                                        statusLabel.Text = "[Prepared folders:" + folde_node.foldername.ToString() + "]";
                                     });
                                 }
                                 else
                                 {
-                                    H7AbzIOgkh.Text = "[Prepared folders:" + folde_node.foldername.ToString() + "]";
+                                    statusLabel.Text = "[Prepared folders:" + folde_node.foldername.ToString() + "]";
                                 }
-                                // Views that emptyFolder rejects are neither added to ugrOjCbKxR
+                                // Views that ContainsExcludedTerm rejects are neither added to folders
                                 // nor shown in the tree.
-                                if (!emptyFolder(D8FOTIF0mw))
+                                if (!ContainsExcludedTerm(currentViewName))
                                 {
                                     // Both branches test the same list of exact names; names in
                                     // the list keep their path unchanged, while all other names
                                     // are given the 归档目录 prefix.
-                                    if (D8FOTIF0mw.Contains("(全部文档)"))
+                                    if (currentViewName.Contains("(全部文档)"))
                                     {
-                                        if (D8FOTIF0mw == "所有公共文档|{e194c1e8-cacc-45b1-b1d9-fb07df41df73}\\日记|{c475af63-5227-49b7-91d9-461f24d27529}" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\正在发送" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\已发布" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\存档" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\我的文件夹" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\任务" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\日记" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\正在发送\\日历" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\任务\\已完成" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\正在发送\\作废" ||
-                                            D8FOTIF0mw == "已归档|{50F6C273-E5F5-4188-8B53-C10C5DF3FCAA}")
+                                        if (currentViewName == "所有公共文档|{e194c1e8-cacc-45b1-b1d9-fb07df41df73}\\日记|{c475af63-5227-49b7-91d9-461f24d27529}" ||
+                                            currentViewName == "所有公共文档|Internet 邮件" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\正在发送" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\已发布" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\存档" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\我的文件夹" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\任务" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\日记" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\正在发送\\日历" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\任务\\已完成" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\正在发送\\作废" ||
+                                            currentViewName == "已归档|{50F6C273-E5F5-4188-8B53-C10C5DF3FCAA}")
                                         {
-                                            folde_node.folderpath = D8FOTIF0mw;
+                                            folde_node.folderpath = currentViewName;
                                             // The folder class is computed from the raw view name,
                                             // before any prefix is added, so the prefix never
                                             // affects the classification.
-                                            folde_node.type = getFolderClass(D8FOTIF0mw);
+                                            folde_node.type = getFolderClass(currentViewName);
 
-                                            ugrOjCbKxR.Add(folde_node);
+                                            folders.Add(folde_node);
 
                                             String tipath = folde_node.folderpath;
                                             // The same three markers that getFolderClass removes
@@ -128,13 +128,13 @@ namespace WelraVia
                                         }
                                         else
                                         {
-                                            folde_node.type = getFolderClass(D8FOTIF0mw);
+                                            folde_node.type = getFolderClass(currentViewName);
                                             // In this branch the prefix is joined with no
                                             // backslash, so the prefix and the first path segment
                                             // end up in a single tree node.
-                                            D8FOTIF0mw = @"归档目录" + D8FOTIF0mw;
-                                            folde_node.folderpath = D8FOTIF0mw;
-                                            ugrOjCbKxR.Add(folde_node);
+                                            currentViewName = @"归档目录" + currentViewName;
+                                            folde_node.folderpath = currentViewName;
+                                            folders.Add(folde_node);
 
                                             String tipath2 = folde_node.folderpath;
                                             tipath2 = tipath2.Replace("(全部文档)", "");
@@ -145,23 +145,23 @@ namespace WelraVia
                                     }
                                     else
                                     {
-                                        if (D8FOTIF0mw == "所有公共文档|{e194c1e8-cacc-45b1-b1d9-fb07df41df73}\\日记|{c475af63-5227-49b7-91d9-461f24d27529}" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\正在发送" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\已发布" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\存档" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\我的文件夹" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\任务" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\日记" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\正在发送\\日历" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\任务\\已完成" ||
-                                            D8FOTIF0mw == "所有公共文档|Internet 邮件\\正在发送\\作废" ||
-                                            D8FOTIF0mw == "已归档|{50F6C273-E5F5-4188-8B53-C10C5DF3FCAA}")
+                                        if (currentViewName == "所有公共文档|{e194c1e8-cacc-45b1-b1d9-fb07df41df73}\\日记|{c475af63-5227-49b7-91d9-461f24d27529}" ||
+                                            currentViewName == "所有公共文档|Internet 邮件" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\正在发送" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\已发布" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\存档" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\我的文件夹" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\任务" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\日记" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\正在发送\\日历" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\任务\\已完成" ||
+                                            currentViewName == "所有公共文档|Internet 邮件\\正在发送\\作废" ||
+                                            currentViewName == "已归档|{50F6C273-E5F5-4188-8B53-C10C5DF3FCAA}")
                                         {
-                                            folde_node.folderpath = D8FOTIF0mw;
-                                            folde_node.type = getFolderClass(D8FOTIF0mw);
+                                            folde_node.folderpath = currentViewName;
+                                            folde_node.type = getFolderClass(currentViewName);
 
-                                            ugrOjCbKxR.Add(folde_node);
+                                            folders.Add(folde_node);
 
                                             String tipath = folde_node.folderpath;
                                             tipath = tipath.Replace("(全部文档)", "");
@@ -171,13 +171,13 @@ namespace WelraVia
                                         }
                                         else
                                         {
-                                            folde_node.type = getFolderClass(D8FOTIF0mw);
+                                            folde_node.type = getFolderClass(currentViewName);
                                             // Here a backslash follows the prefix, so 归档目录 becomes
                                             // its own top-level node with the view's segments
                                             // below it.
-                                            D8FOTIF0mw = @"归档目录\" + D8FOTIF0mw;
-                                            folde_node.folderpath = D8FOTIF0mw;
-                                            ugrOjCbKxR.Add(folde_node);
+                                            currentViewName = @"归档目录\" + currentViewName;
+                                            folde_node.folderpath = currentViewName;
+                                            folders.Add(folde_node);
                                             String tipath3 = folde_node.folderpath;
                                             tipath3 = tipath3.Replace("(全部文档)", "");
                                             tipath3 = tipath3.Replace("所有公共文档|", "");
@@ -203,35 +203,35 @@ namespace WelraVia
 
             // This reset block always runs, whether the file existed and whether loading failed,
             // so the UI always leaves the loading state.
-            if (Bf9b98DJps.InvokeRequired)
+            if (folderTree.InvokeRequired)
             {
-                Bf9b98DJps.Invoke((MethodInvoker)delegate ()
+                folderTree.Invoke((MethodInvoker)delegate ()
                 {
-                    mllbCM5cVd.Value = 0;
+                    progressBar.Value = 0;
                     // The tree is sorted and expanded only once, after all nodes are in place,
                     // rather than after each insert.
-                    Bf9b98DJps.Sort();
-                    Bf9b98DJps.ExpandAll();
-                    H7AbzIOgkh.Text = "";
-                    H7AbzIOgkh.Visible = false;
-                    yh7OR4JX7F.Visible = false;
-                    vO6OFAOOBG.Text = EntryPrg.CompletesSearching.ToString();
-                    q2xOUExRbi.Active = false;
+                    folderTree.Sort();
+                    folderTree.ExpandAll();
+                    statusLabel.Text = "";
+                    statusLabel.Visible = false;
+                    buttonPanel.Visible = false;
+                    infoLabel2.Text = EntryPrg.CompletesSearching.ToString();
+                    loadingCircle.Active = false;
                 });
             }
             else
             {
-                mllbCM5cVd.Value = 0;
-                Bf9b98DJps.Sort();
-                Bf9b98DJps.ExpandAll();
-                H7AbzIOgkh.Text = "";
-                H7AbzIOgkh.Visible = false;
-                yh7OR4JX7F.Visible = false;
-                vO6OFAOOBG.Text = EntryPrg.CompletesSearching.ToString();
-                q2xOUExRbi.Active = false;
+                progressBar.Value = 0;
+                folderTree.Sort();
+                folderTree.ExpandAll();
+                statusLabel.Text = "";
+                statusLabel.Visible = false;
+                buttonPanel.Visible = false;
+                infoLabel2.Text = EntryPrg.CompletesSearching.ToString();
+                loadingCircle.Active = false;
             }
             // The completion message is shown even when loading failed or the file was missing.
-            MessageBox.Show(EntryPrg.LoadingComplete.ToString(), pd.pd_title);
+            MessageBox.Show(EntryPrg.LoadingComplete.ToString(), product.pd_title);
 
         }
         
@@ -415,9 +415,9 @@ namespace WelraVia
                     // icon.
                     imageIndex = getImageIndex(subPath);
 
-                    if (Bf9b98DJps.InvokeRequired)
+                    if (folderTree.InvokeRequired)
                     {
-                        Bf9b98DJps.Invoke((MethodInvoker)delegate ()
+                        folderTree.Invoke((MethodInvoker)delegate ()
                         {
                             // The first missing segment goes under the root only when no ancestor
                             // was found; otherwise it is added beneath the last found or created

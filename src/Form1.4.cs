@@ -293,6 +293,7 @@ namespace WelraVia
                 // name with every ".knsf" removed, e.g. "Archive.KNSF" becomes "archive". Other
                 // extensions are kept, so "Box.KNDF" becomes "box.kndf".
                 filterText = add_fileadd_filedlg.FileName;
+                folders = new System.Collections.Generic.List<FolderList>();
                 string selectedold2 = add_fileadd_filedlg.SafeFileName;
                 selectedold2 = selectedold2.ToLower();
                 selectedold2 = selectedold2.ToLower();
@@ -308,12 +309,12 @@ namespace WelraVia
                 {
                     try
                     {
-                        // OnLoadFileDoWork runs on a thread-pool thread. No completion handler is
+                        // BackgroundThreadWorker runs on a thread-pool thread. No completion handler is
                         // attached here, and an error while starting the worker is ignored. The
                         // status text below is set anyway, and it may appear after the work has
                         // already begun.
                         BackgroundWorker worker_load_knsf_kndf = new BackgroundWorker();
-                        worker_load_knsf_kndf.DoWork += new DoWorkEventHandler(OnLoadFileDoWork);
+                        worker_load_knsf_kndf.DoWork += new DoWorkEventHandler(BackgroundThreadWorker);
                         worker_load_knsf_kndf.RunWorkerAsync();
                     }
                     catch { }

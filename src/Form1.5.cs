@@ -19,40 +19,40 @@ namespace WelraVia
         {
             // IndexOf returns -1 when the clicked button is not in the bar's collection, and that
             // value falls through to the default branch.
-            int ButtonIndex = QHFbiWUi0D.Buttons.IndexOf(args.SelectedButton);
+            int ButtonIndex = outlookBar.Buttons.IndexOf(args.SelectedButton);
 
             switch (ButtonIndex)
             {
                 case 0:
-                    lyJahqer1p(新建任务.flag_bar1);
-                    PClb3KPRFh.Text = 新建任务.left_path1;
+                    BuildFolderTree(新建任务.flag_bar1);
+                    pathLabel.Text = 新建任务.left_path1;
                     break;
                 case 1:
-                    lyJahqer1p(新建任务.flag_bar2);
-                    PClb3KPRFh.Text = 新建任务.left_path2;
+                    BuildFolderTree(新建任务.flag_bar2);
+                    pathLabel.Text = 新建任务.left_path2;
                     break;
                 case 2:
-                    lyJahqer1p(新建任务.flag_bar3);
-                    PClb3KPRFh.Text = 新建任务.left_path3;
+                    BuildFolderTree(新建任务.flag_bar3);
+                    pathLabel.Text = 新建任务.left_path3;
                     break;
                 case 3:
-                    lyJahqer1p(新建任务.flag_bar4);
-                    PClb3KPRFh.Text = 新建任务.left_path4;
+                    BuildFolderTree(新建任务.flag_bar4);
+                    pathLabel.Text = 新建任务.left_path4;
                     break;
                 case 4:
-                    lyJahqer1p(新建任务.flag_bar5);
-                    PClb3KPRFh.Text = 新建任务.left_path5;
+                    BuildFolderTree(新建任务.flag_bar5);
+                    pathLabel.Text = 新建任务.left_path5;
                     break;
                 case 5:
-                    lyJahqer1p(新建任务.flag_bar6);
-                    PClb3KPRFh.Text = 新建任务.left_path6;
+                    BuildFolderTree(新建任务.flag_bar6);
+                    pathLabel.Text = 新建任务.left_path6;
                     break;
                 // Any index from 6 upward, or -1, lands here. It reuses the first button's flag
                 // but shows left_path7, so the flag and the path label do not come from the same
                 // pair.
                 default:
-                    lyJahqer1p(新建任务.flag_bar1);
-                    PClb3KPRFh.Text = 新建任务.left_path7;
+                    BuildFolderTree(新建任务.flag_bar1);
+                    pathLabel.Text = 新建任务.left_path7;
                     break;
             }
         }
@@ -66,39 +66,39 @@ namespace WelraVia
         {
             // DoWork normally runs on a pool thread, so UI changes have to be marshalled through
             // Invoke. The else branch covers a direct call made on the UI thread.
-            if (Bf9b98DJps.InvokeRequired)
+            if (folderTree.InvokeRequired)
             {
-                Bf9b98DJps.Invoke(new MethodInvoker(VxmbENSuoW));
+                folderTree.Invoke(new MethodInvoker(ShowLoading));
             }
             else
             {
-                Bf9b98DJps.Enabled = false;
-                yh7OR4JX7F.Visible = true;
-                q2xOUExRbi.Active = true;
-                vO6OFAOOBG.Text = 新建任务.pvTy7FrHKL_0;
+                folderTree.Enabled = false;
+                buttonPanel.Visible = true;
+                loadingCircle.Active = true;
+                infoLabel2.Text = 新建任务.pvTy7FrHKL_0;
             }
             // Runs on the worker thread and can take a long time. The restore block below runs
             // once this returns, because cYua2s4bjs catches its own exceptions.
-            cYua2s4bjs(yD0ONPFQAc);
-            if (Bf9b98DJps.InvokeRequired)
+            cYua2s4bjs(currentFolder);
+            if (folderTree.InvokeRequired)
             {
-                Bf9b98DJps.Invoke(new MethodInvoker(M4FbRpo8be));
+                folderTree.Invoke(new MethodInvoker(HideLoading));
             }
             else
             {
-                Bf9b98DJps.Enabled = true;
-                yh7OR4JX7F.Visible = false;
-                q2xOUExRbi.Active = false;
-                PBrOt6sw1Q.Visible = false;
-                vO6OFAOOBG.Text = 新建任务.pvTy7FrHKL_0;
-                H7AbzIOgkh.Text = "";
-                PBrOt6sw1Q.Visible = false;
+                folderTree.Enabled = true;
+                buttonPanel.Visible = false;
+                loadingCircle.Active = false;
+                stopButton.Visible = false;
+                infoLabel2.Text = 新建任务.pvTy7FrHKL_0;
+                statusLabel.Text = "";
+                stopButton.Visible = false;
             }
         }
         /// <summary>
         /// Sends the folder to a loader based on its name. The checks run in order and the first
-        /// match wins, so a name that contains both the mail flag and the calendar flag is loaded
-        /// as mail.
+        /// match wins, so a name that contains both the flag_Mail marker and the calendar flag goes
+        /// to the contact loader BuildList.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void cYua2s4bjs(global::WelraVia.FolderList folder)
@@ -110,37 +110,37 @@ namespace WelraVia
                 {
                     return;
                 }
-                D8FOTIF0mw = folder.foldername;
-                if (D8FOTIF0mw.IndexOf(新建任务.flag_Mail) != -1)
+                currentViewName = folder.foldername;
+                if (currentViewName.IndexOf(新建任务.flag_Mail) != -1)
                 {
-                    doXaVMuPh4(D8FOTIF0mw);
+                    BuildList(currentViewName);
                 }
-                else if (D8FOTIF0mw.IndexOf(新建任务.flag_Calendar) != -1)
+                else if (currentViewName.IndexOf(新建任务.flag_Calendar) != -1)
                 {
-                    S25ajEmkMH(D8FOTIF0mw);
+                    S25ajEmkMH(currentViewName);
                 }
-                else if (D8FOTIF0mw == 新建任务.flag_Calendar1)
+                else if (currentViewName == 新建任务.flag_Calendar1)
                 {
-                    S25ajEmkMH(D8FOTIF0mw);
+                    S25ajEmkMH(currentViewName);
                 }
-                else if (D8FOTIF0mw.IndexOf(新建任务.flag_Task) != -1)
+                else if (currentViewName.IndexOf(新建任务.flag_Task) != -1)
                 {
-                    khOasUDhFM(D8FOTIF0mw);
+                    khOasUDhFM(currentViewName);
                 }
-                else if (D8FOTIF0mw.IndexOf(新建任务.flag_Note) != -1)
+                else if (currentViewName.IndexOf(新建任务.flag_Note) != -1)
                 {
-                    khOasUDhFM(D8FOTIF0mw);
+                    khOasUDhFM(currentViewName);
                 }
                 else
                 {
-                    QNCaNu93J1(D8FOTIF0mw);
+                    LoadMessagesFromView(currentViewName);
                 }
             }
             catch (Exception ex)
             {
                 // Errors are reported in a message box and swallowed. Because this usually runs on
                 // the worker thread, the box is not owned by the form.
-                MessageBox.Show(ex.Message, pd.pd_title);
+                MessageBox.Show(ex.Message, product.pd_title);
             }
         }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -177,9 +177,9 @@ namespace WelraVia
         {
             try
             {
-                if (wjuO3AAuw3 != null)
+                if (notesDatabase != null)
                 {
-                    NotesView view = wjuO3AAuw3.GetView(viewName);
+                    NotesView view = notesDatabase.GetView(viewName);
                     view.EntryCount.ToString();
                     NotesViewEntryCollection entries = view.AllEntries;
                     entries.Count.ToString();
@@ -199,20 +199,20 @@ namespace WelraVia
                     // and the progress bar setup below is skipped. When the method is called
                     // directly on the UI thread, only the progress bar is set up, and only for
                     // more than 100 entries.
-                    if (Bf9b98DJps.InvokeRequired)
+                    if (folderTree.InvokeRequired)
                     {
-                        Bf9b98DJps.Invoke((MethodInvoker)(() =>
+                        folderTree.Invoke((MethodInvoker)(() =>
                         {
-                            TreeNode tn = Bf9b98DJps.SelectedNode;
-                            FolderList f = (FolderList)tn.Tag;
+                            TreeNode tn = folderTree.SelectedNode;
+                            FolderList f = currentFolder;
                             string strTitle = @"->" + f.foldername + @":" + entries.Count.ToString();
                             tn.Text = strTitle;
                         }));
                     }
                     else if (entries.Count > 100)
                     {
-                        mllbCM5cVd.Maximum = entries.Count;
-                        PBrOt6sw1Q.Visible = true;
+                        progressBar.Maximum = entries.Count;
+                        stopButton.Visible = true;
                     }
 
                     // Notes view entries are indexed from 1, so the loop runs from 1 to Count
@@ -223,14 +223,14 @@ namespace WelraVia
                         attachmentNames = "";
                         NotesViewEntry entry = entries.GetNthEntry(rowCount);
                         NotesDocument document = entry.Document;
-                        from = Go1aWObdm0(document.GetItemValue(新建任务.Calendar_from));
-                        location = Go1aWObdm0(document.GetItemValue(新建任务.Calendar_lacations));
-                        subject = Go1aWObdm0(document.GetItemValue(新建任务.Calendar_subject));
-                        startDate = Go1aWObdm0(document.GetItemValue(新建任务.Calendar_date1));
-                        endDate = Go1aWObdm0(document.GetItemValue(新建任务.Calendar_date2));
-                        startTimeZone = Go1aWObdm0(document.GetItemValue(新建任务.Calendar_timezone1));
-                        endTimeZone = Go1aWObdm0(document.GetItemValue(新建任务.Calendar_timezone2));
-                        body = Go1aWObdm0(document.GetItemValue(新建任务.Calendar_body));
+                        from = GetItemText(document.GetItemValue(新建任务.Calendar_from));
+                        location = GetItemText(document.GetItemValue(新建任务.Calendar_lacations));
+                        subject = GetItemText(document.GetItemValue(新建任务.Calendar_subject));
+                        startDate = GetItemText(document.GetItemValue(新建任务.Calendar_date1));
+                        endDate = GetItemText(document.GetItemValue(新建任务.Calendar_date2));
+                        startTimeZone = GetItemText(document.GetItemValue(新建任务.Calendar_timezone1));
+                        endTimeZone = GetItemText(document.GetItemValue(新建任务.Calendar_timezone2));
+                        body = GetItemText(document.GetItemValue(新建任务.Calendar_body));
                         attachments = new List<AttachmentList>();
                         // Only items named Calendar_attachmentname are treated as attachments.
                         // Only the first value of each such item is extracted.
@@ -244,11 +244,11 @@ namespace WelraVia
                                     object[] values = (object[])item.Values;
                                     attachmentNames = attachmentNames + values[0].ToString() + ";";
                                     string fileName = values[0].ToString();
-                                    // Each entry gets its own folder, named BL2O1NZQwO plus the
+                                    // Each entry gets its own folder, named attachmentBasePath plus the
                                     // row number, so files with the same name from different
                                     // entries do not overwrite each other. CreateDirectory does
                                     // nothing if the folder already exists.
-                                    string folderPath = BL2O1NZQwO + rowCount.ToString();
+                                    string folderPath = attachmentBasePath + rowCount.ToString();
                                     Directory.CreateDirectory(folderPath);
                                     // Throws an IOException for a name that is unsafe to use. That
                                     // exception ends the whole view load through the outer catch.
@@ -268,45 +268,45 @@ namespace WelraVia
                         // A new header object is created for every row. The Invoke call below is
                         // synchronous, so the lambda reads this row's object before the next
                         // iteration replaces the field.
-                        tujOAMyC2S = new clsMessageHeader();
-                        tujOAMyC2S.no = count;
-                        tujOAMyC2S.szFrom = from;
-                        tujOAMyC2S.locations = location;
-                        tujOAMyC2S.szSubject = subject;
-                        tujOAMyC2S.htmlbody = body;
+                        selectedHeader = new clsMessageHeader();
+                        selectedHeader.no = count;
+                        selectedHeader.szFrom = from;
+                        selectedHeader.locations = location;
+                        selectedHeader.szSubject = subject;
+                        selectedHeader.htmlbody = body;
                         // dateText is never assigned in this method, so szDate is always the empty
                         // string for calendar rows.
-                        tujOAMyC2S.szDate = dateText;
-                        tujOAMyC2S.startdate = startDate;
-                        tujOAMyC2S.enddate = endDate;
-                        tujOAMyC2S.szTYPE = 新建任务.flag_Calendar2;
+                        selectedHeader.szDate = dateText;
+                        selectedHeader.startdate = startDate;
+                        selectedHeader.enddate = endDate;
+                        selectedHeader.szTYPE = 新建任务.flag_Calendar2;
                         if (attachments.Count > 0)
                         {
-                            tujOAMyC2S.szATTSTAT = 新建任务.flag_att;
-                            tujOAMyC2S.List_Attachment = attachments;
+                            selectedHeader.szATTSTAT = 新建任务.flag_att;
+                            selectedHeader.List_Attachment = attachments;
                         }
                         else
-                            tujOAMyC2S.szATTSTAT = 新建任务.flag_att1;
-                        tujOAMyC2S.startdate_timezone = startTimeZone;
-                        tujOAMyC2S.enddate_timezone = endTimeZone;
-                        // This loader does not clear eo5Ol86DPN first, unlike the task loader, so
+                            selectedHeader.szATTSTAT = 新建任务.flag_att1;
+                        selectedHeader.startdate_timezone = startTimeZone;
+                        selectedHeader.enddate_timezone = endTimeZone;
+                        // This loader does not clear filteredHeaders first, unlike the task loader, so
                         // the rows are appended to whatever is already in it.
-                        eo5Ol86DPN.Add(tujOAMyC2S);
-                        if (bbRby9gFH5.InvokeRequired)
+                        filteredHeaders.Add(selectedHeader);
+                        if (messageListView.InvokeRequired)
                         {
-                            bbRby9gFH5.Invoke((MethodInvoker)(() =>
+                            messageListView.Invoke((MethodInvoker)(() =>
                             {
-                                bbRby9gFH5.AddObject(tujOAMyC2S);
+                                messageListView.AddObject(selectedHeader);
                                 // If the progress bar was never set up, either because there were
                                 // 100 entries or fewer or because of the worker-thread path, this
                                 // assignment can exceed Maximum and throw, which ends the load.
-                                mllbCM5cVd.Value = rowCount;
+                                progressBar.Value = rowCount;
                             }));
                         }
                         else
                         {
-                            bbRby9gFH5.AddObject(tujOAMyC2S);
-                            mllbCM5cVd.Value = rowCount;
+                            messageListView.AddObject(selectedHeader);
+                            progressBar.Value = rowCount;
                         }
                     }
                 }
@@ -323,13 +323,13 @@ namespace WelraVia
         {
             try
             {
-                if (eo5Ol86DPN.Count > 0)
+                if (filteredHeaders.Count > 0)
                 {
-                    eo5Ol86DPN = new List<clsMessageHeader>();
+                    filteredHeaders = new List<clsMessageHeader>();
                 }
-                if (wjuO3AAuw3 != null)
+                if (notesDatabase != null)
                 {
-                    NotesView view = wjuO3AAuw3.GetView(viewName);
+                    NotesView view = notesDatabase.GetView(viewName);
                     view.EntryCount.ToString();
                     NotesViewEntryCollection entries = view.AllEntries;
                     entries.Count.ToString();
@@ -344,12 +344,12 @@ namespace WelraVia
                     string endTimeZone = "";
                     int count = 0;
                     List<AttachmentList> attachments = new List<AttachmentList>();
-                    if (Bf9b98DJps.InvokeRequired)
+                    if (folderTree.InvokeRequired)
                     {
-                        Bf9b98DJps.Invoke((MethodInvoker)(() =>
+                        folderTree.Invoke((MethodInvoker)(() =>
                         {
-                            TreeNode t = Bf9b98DJps.SelectedNode;
-                            FolderList f = (FolderList)t.Tag;
+                            TreeNode t = folderTree.SelectedNode;
+                            FolderList f = currentFolder;
                             string strTitle = @"->" + f.foldername + @":" + entries.Count.ToString();
                             t.Text = strTitle;
                         }));
@@ -357,14 +357,14 @@ namespace WelraVia
                     else
                         if (entries.Count > 100)
                     {
-                        mllbCM5cVd.Maximum = entries.Count;
-                        PBrOt6sw1Q.Visible = true;
+                        progressBar.Maximum = entries.Count;
+                        stopButton.Visible = true;
                     }
                     for (int rowCount = 1; rowCount <= entries.Count; rowCount++)
                     {
                         // Checked once per entry, so cancelling stops before the next document,
                         // and the rows loaded so far are kept.
-                        if (lrvOewSXcy)
+                        if (isCancelRequested)
                         {
                             break;
                         }
@@ -422,7 +422,7 @@ namespace WelraVia
 										object[] values = (object[])embeddedItem.Values;
 										attachmentNames = attachmentNames + values[0].ToString() + ";";
 										string fileName = values[0].ToString();
-										string folderPath = BL2O1NZQwO + rowCount.ToString();
+										string folderPath = attachmentBasePath + rowCount.ToString();
 										Directory.CreateDirectory(folderPath);
 										string filePath = GetAttachmentPath(folderPath, values[0].ToString());
 
@@ -437,37 +437,37 @@ namespace WelraVia
 							}
                         }
                         count++;
-                        tujOAMyC2S = new clsMessageHeader();
-                        tujOAMyC2S.no = count;
-                        tujOAMyC2S.szFrom = from;
-                        tujOAMyC2S.szSubject = subject;
-                        tujOAMyC2S.htmlbody = body;
-                        tujOAMyC2S.szDate = dateText;
-                        tujOAMyC2S.startdate = startDate;
-                        tujOAMyC2S.enddate = endDate;
-                        tujOAMyC2S.szTYPE = 新建任务.flag_Task2;
+                        selectedHeader = new clsMessageHeader();
+                        selectedHeader.no = count;
+                        selectedHeader.szFrom = from;
+                        selectedHeader.szSubject = subject;
+                        selectedHeader.htmlbody = body;
+                        selectedHeader.szDate = dateText;
+                        selectedHeader.startdate = startDate;
+                        selectedHeader.enddate = endDate;
+                        selectedHeader.szTYPE = 新建任务.flag_Task2;
                         if (attachments.Count > 0)
                         {
-                            tujOAMyC2S.szATTSTAT = 新建任务.flag_att;
-                            tujOAMyC2S.List_Attachment = attachments;
+                            selectedHeader.szATTSTAT = 新建任务.flag_att;
+                            selectedHeader.List_Attachment = attachments;
                         }
                         else
-                            tujOAMyC2S.szATTSTAT = 新建任务.flag_att1;
-                        tujOAMyC2S.startdate_timezone = startTimeZone;
-                        tujOAMyC2S.enddate_timezone = endTimeZone;
-                        eo5Ol86DPN.Add(tujOAMyC2S);
-                        if (bbRby9gFH5.InvokeRequired)
+                            selectedHeader.szATTSTAT = 新建任务.flag_att1;
+                        selectedHeader.startdate_timezone = startTimeZone;
+                        selectedHeader.enddate_timezone = endTimeZone;
+                        filteredHeaders.Add(selectedHeader);
+                        if (messageListView.InvokeRequired)
                         {
-                            bbRby9gFH5.Invoke((MethodInvoker)(() =>
+                            messageListView.Invoke((MethodInvoker)(() =>
                             {
-                                bbRby9gFH5.AddObject(tujOAMyC2S);
-                                mllbCM5cVd.Value = rowCount;
+                                messageListView.AddObject(selectedHeader);
+                                progressBar.Value = rowCount;
                             }));
                         }
                         else
                         {
-                            bbRby9gFH5.AddObject(tujOAMyC2S);
-                            mllbCM5cVd.Value = rowCount;
+                            messageListView.AddObject(selectedHeader);
+                            progressBar.Value = rowCount;
                         }
                     }
                 }

@@ -6,17 +6,14 @@ using Domino;
 using Aspose.Email.Mail;
 using MRG.Controls.UI;
 using Aspose.Email;
-using Aspose.Email.Mail.Ost;
-using Aspose.Email.Mail.Pst;
 using Paravit;
-using Microsoft.Exchange.WebServices.Data;
 
 namespace WelraVia
 {
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Fills MessageHeaders and the on-screen list from every entry of the named view in dbCur.
+        /// Fills filteredHeaders and the on-screen list from every entry of the named view in notesDatabase.
         /// Each entry becomes one contact row whose fields default to "" when they can't be read.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -26,22 +23,22 @@ namespace WelraVia
             {
                 // A new list is assigned instead of clearing the old one, so the list object from
                 // an earlier load is left as it was. An empty list is simply kept.
-                if (MessageHeaders.Count > 0)
+                if (filteredHeaders.Count > 0)
                 {
-                    MessageHeaders = new List<clsMessageHeader>();
+                    filteredHeaders = new List<clsMessageHeader>();
                 }
                 // With no open database the method returns without loading anything and shows no
                 // message.
-                if (dbCur != null)
+                if (notesDatabase != null)
                 {
                     NotesView myView;
-                    myView = dbCur.GetView(name);
+                    myView = notesDatabase.GetView(name);
                     // AllEntries is read once, and its Count sets both the loop bound and the
                     // progress range.
                     NotesViewEntryCollection myVC = myView.AllEntries;
-                    if (files.InvokeRequired)
+                    if (folderTree.InvokeRequired)
                     {
-                        files.Invoke(
+                        folderTree.Invoke(
                             (MethodInvoker)delegate ()
                             {
                             });
@@ -52,11 +49,11 @@ namespace WelraVia
                         // with more than 100 entries.
                         if (myVC.Count > 100)
                         {
-                            filesLoadProgressBar.Maximum = myVC.Count;
+                            progressBar.Maximum = myVC.Count;
                         }
                         if (myVC.Count > 100)
                         {
-                            toggleListsHidden.Visible = true;
+                            stopButton.Visible = true;
                         }
                     }
                     // Notes view entry collections are 1-based, so GetNthEntry runs from 1 to
@@ -65,8 +62,8 @@ namespace WelraVia
                     for (int rowCount = 1; rowCount <= myVC.Count; rowCount++)
                     {
                         // Cancellation is checked once per row. Rows already added stay in
-                        // MessageHeaders and on screen.
-                        if (userCancel)
+                        // filteredHeaders and on screen.
+                        if (isCancelRequested)
                         {
                             break;
                         }
@@ -145,82 +142,82 @@ namespace WelraVia
                                 {
                                     NotesDocument rowDocNum = rowEntry.Document;
 
-                                    htmlbody = FixItemToText(rowDocNum.GetItemValue("Body"));
-                                    ShortName = FixItemToText(rowDocNum.GetItemValue("z_FormalName1"));
+                                    htmlbody = GetItemText(rowDocNum.GetItemValue("Body"));
+                                    ShortName = GetItemText(rowDocNum.GetItemValue("z_FormalName1"));
                                     // The Subject item is stored as the company name, and it is
                                     // also used below as the row's subject column.
-                                    CompanyName = FixItemToText(rowDocNum.GetItemValue("Subject"));
+                                    CompanyName = GetItemText(rowDocNum.GetItemValue("Subject"));
                                     // JobTitle and Title (below) both read the same "Title" item,
                                     // so they always hold the same value.
-                                    JobTitle = FixItemToText(rowDocNum.GetItemValue("Title"));
-                                    Department = FixItemToText(rowDocNum.GetItemValue("Department"));
+                                    JobTitle = GetItemText(rowDocNum.GetItemValue("Title"));
+                                    Department = GetItemText(rowDocNum.GetItemValue("Department"));
 
-                                    Location = FixItemToText(rowDocNum.GetItemValue("Location"));
-                                    Comment = FixItemToText(rowDocNum.GetItemValue("Comment"));
-                                    Assistant = FixItemToText(rowDocNum.GetItemValue("Assistant"));
-                                    Manager = FixItemToText(rowDocNum.GetItemValue("Manager"));
-                                    Spouse = FixItemToText(rowDocNum.GetItemValue("Spouse"));
+                                    Location = GetItemText(rowDocNum.GetItemValue("Location"));
+                                    Comment = GetItemText(rowDocNum.GetItemValue("Comment"));
+                                    Assistant = GetItemText(rowDocNum.GetItemValue("Assistant"));
+                                    Manager = GetItemText(rowDocNum.GetItemValue("Manager"));
+                                    Spouse = GetItemText(rowDocNum.GetItemValue("Spouse"));
 
                                     // Children is filled from the z_NickName1 item, not from an
                                     // item named Children.
-                                    Children = FixItemToText(rowDocNum.GetItemValue("z_NickName1"));
-                                    OfficePhoneNumber = FixItemToText(rowDocNum.GetItemValue("OfficePhoneNumber"));
-                                    OfficeFAXPhoneNumber = FixItemToText(rowDocNum.GetItemValue("OfficeFAXPhoneNumber"));
-                                    CellPhoneNumber = FixItemToText(rowDocNum.GetItemValue("CellPhoneNumber"));
+                                    Children = GetItemText(rowDocNum.GetItemValue("z_NickName1"));
+                                    OfficePhoneNumber = GetItemText(rowDocNum.GetItemValue("OfficePhoneNumber"));
+                                    OfficeFAXPhoneNumber = GetItemText(rowDocNum.GetItemValue("OfficeFAXPhoneNumber"));
+                                    CellPhoneNumber = GetItemText(rowDocNum.GetItemValue("CellPhoneNumber"));
 
-                                    PhoneNumber_6 = FixItemToText(rowDocNum.GetItemValue("PhoneNumber_6"));
+                                    PhoneNumber_6 = GetItemText(rowDocNum.GetItemValue("PhoneNumber_6"));
                                     // PhoneNumber holds the HomePhoneNumber item.
-                                    PhoneNumber = FixItemToText(rowDocNum.GetItemValue("HomePhoneNumber"));
-                                    HomeFAXPhoneNumber = FixItemToText(rowDocNum.GetItemValue("HomeFAXPhoneNumber"));
-                                    WebSite = FixItemToText(rowDocNum.GetItemValue("WebSite"));
-                                    OfficeZIP = FixItemToText(rowDocNum.GetItemValue("OfficeZIP"));
+                                    PhoneNumber = GetItemText(rowDocNum.GetItemValue("HomePhoneNumber"));
+                                    HomeFAXPhoneNumber = GetItemText(rowDocNum.GetItemValue("HomeFAXPhoneNumber"));
+                                    WebSite = GetItemText(rowDocNum.GetItemValue("WebSite"));
+                                    OfficeZIP = GetItemText(rowDocNum.GetItemValue("OfficeZIP"));
 
-                                    OfficeCountry = FixItemToText(rowDocNum.GetItemValue("OfficeCountry"));
+                                    OfficeCountry = GetItemText(rowDocNum.GetItemValue("OfficeCountry"));
                                     // Zip holds the PostalCode item.
-                                    Zip = FixItemToText(rowDocNum.GetItemValue("PostalCode"));
-                                    country = FixItemToText(rowDocNum.GetItemValue("Country"));
-                                    Birthday = FixItemToText(rowDocNum.GetItemValue("Birthday"));//Narozeniny
-                                    Form = FixItemToText(rowDocNum.GetItemValue("Form"));
+                                    Zip = GetItemText(rowDocNum.GetItemValue("PostalCode"));
+                                    country = GetItemText(rowDocNum.GetItemValue("Country"));
+                                    Birthday = GetItemText(rowDocNum.GetItemValue("Birthday"));//Narozeniny
+                                    Form = GetItemText(rowDocNum.GetItemValue("Form"));
 
-                                    HomeAddress = FixItemToText(rowDocNum.GetItemValue("HomeAddress"));
-                                    FullName = FixItemToText(rowDocNum.GetItemValue("FullName"));
-                                    AreaCodeFromLoc = FixItemToText(rowDocNum.GetItemValue("AreaCodeFromLoc"));
-                                    MiscPhone1 = FixItemToText(rowDocNum.GetItemValue("MiscPhone1"));
-                                    MiscPhone2 = FixItemToText(rowDocNum.GetItemValue("MiscPhone2"));
+                                    HomeAddress = GetItemText(rowDocNum.GetItemValue("HomeAddress"));
+                                    FullName = GetItemText(rowDocNum.GetItemValue("FullName"));
+                                    AreaCodeFromLoc = GetItemText(rowDocNum.GetItemValue("AreaCodeFromLoc"));
+                                    MiscPhone1 = GetItemText(rowDocNum.GetItemValue("MiscPhone1"));
+                                    MiscPhone2 = GetItemText(rowDocNum.GetItemValue("MiscPhone2"));
 
-                                    MiscPhone3 = FixItemToText(rowDocNum.GetItemValue("MiscPhone3"));
-                                    PersPager = FixItemToText(rowDocNum.GetItemValue("PersPager"));
-                                    Anniversary = FixItemToText(rowDocNum.GetItemValue("Anniversary"));
+                                    MiscPhone3 = GetItemText(rowDocNum.GetItemValue("MiscPhone3"));
+                                    PersPager = GetItemText(rowDocNum.GetItemValue("PersPager"));
+                                    Anniversary = GetItemText(rowDocNum.GetItemValue("Anniversary"));
 
-                                    AltFullNameSort = FixItemToText(rowDocNum.GetItemValue("AltFullNameSort"));
+                                    AltFullNameSort = GetItemText(rowDocNum.GetItemValue("AltFullNameSort"));
 
-                                    MailDomain = FixItemToText(rowDocNum.GetItemValue("MailDomain")); // domena
-                                    MailSystem = FixItemToText(rowDocNum.GetItemValue("MailSystem"));
-                                    NameDisplayPref = FixItemToText(rowDocNum.GetItemValue("NameDisplayPref"));
-                                    Title = FixItemToText(rowDocNum.GetItemValue("Title"));
-                                    Suffix = FixItemToText(rowDocNum.GetItemValue("Suffix"));
+                                    MailDomain = GetItemText(rowDocNum.GetItemValue("MailDomain")); // domena
+                                    MailSystem = GetItemText(rowDocNum.GetItemValue("MailSystem"));
+                                    NameDisplayPref = GetItemText(rowDocNum.GetItemValue("NameDisplayPref"));
+                                    Title = GetItemText(rowDocNum.GetItemValue("Title"));
+                                    Suffix = GetItemText(rowDocNum.GetItemValue("Suffix"));
 
-                                    Categories = FixItemToText(rowDocNum.GetItemValue("Categories"));
-                                    OfficeStreetAddress = FixItemToText(rowDocNum.GetItemValue("OfficeStreetAddress"));
-                                    OfficeCity = FixItemToText(rowDocNum.GetItemValue("OfficeCity"));
-                                    OfficeState = FixItemToText(rowDocNum.GetItemValue("OfficeState"));
-                                    StreetAddress = FixItemToText(rowDocNum.GetItemValue("StreetAddress"));
+                                    Categories = GetItemText(rowDocNum.GetItemValue("Categories"));
+                                    OfficeStreetAddress = GetItemText(rowDocNum.GetItemValue("OfficeStreetAddress"));
+                                    OfficeCity = GetItemText(rowDocNum.GetItemValue("OfficeCity"));
+                                    OfficeState = GetItemText(rowDocNum.GetItemValue("OfficeState"));
+                                    StreetAddress = GetItemText(rowDocNum.GetItemValue("StreetAddress"));
 
-                                    City = FixItemToText(rowDocNum.GetItemValue("City"));
-                                    State = FixItemToText(rowDocNum.GetItemValue("State"));
-                                    FirstName = FixItemToText(rowDocNum.GetItemValue("FirstName"));
-                                    MiddleInitial = FixItemToText(rowDocNum.GetItemValue("MiddleInitial"));
-                                    LastName = FixItemToText(rowDocNum.GetItemValue("LastName"));
+                                    City = GetItemText(rowDocNum.GetItemValue("City"));
+                                    State = GetItemText(rowDocNum.GetItemValue("State"));
+                                    FirstName = GetItemText(rowDocNum.GetItemValue("FirstName"));
+                                    MiddleInitial = GetItemText(rowDocNum.GetItemValue("MiddleInitial"));
+                                    LastName = GetItemText(rowDocNum.GetItemValue("LastName"));
 
-                                    MailAddress = FixItemToText(rowDocNum.GetItemValue("EmailAddress")); //mail
-                                    AltFullName = FixItemToText(rowDocNum.GetItemValue("AltFullName"));
-                                    AltFullNameLanguage = FixItemToText(rowDocNum.GetItemValue("AltFullNameLanguage"));
-                                    InternetAddress = FixItemToText(rowDocNum.GetItemValue("InternetAddress"));
-                                    BusinessAddress = FixItemToText(rowDocNum.GetItemValue("BusinessAddress"));
+                                    MailAddress = GetItemText(rowDocNum.GetItemValue("EmailAddress")); //mail
+                                    AltFullName = GetItemText(rowDocNum.GetItemValue("AltFullName"));
+                                    AltFullNameLanguage = GetItemText(rowDocNum.GetItemValue("AltFullNameLanguage"));
+                                    InternetAddress = GetItemText(rowDocNum.GetItemValue("InternetAddress"));
+                                    BusinessAddress = GetItemText(rowDocNum.GetItemValue("BusinessAddress"));
 
                                     // The _ModifiedInThisFile item becomes the row's date column
                                     // (szDate).
-                                    szDate2 = FixItemToText(rowDocNum.GetItemValue("_ModifiedInThisFile"));
+                                    szDate2 = GetItemText(rowDocNum.GetItemValue("_ModifiedInThisFile"));
                                     if (rowDocNum.HasEmbedded)
                                     {
                                         object[] attachments = (object[])rowDocNum.Items;
@@ -242,122 +239,122 @@ namespace WelraVia
                             // The entry reference is dropped before the next GetNthEntry call.
                             rowEntry = null;
 
-                            // Creates a new object for each message to be added in the list before such object is added to messageHeaders
-                            msgHeader = new clsMessageHeader();
+                            // Creates a new object for each message to be added in the list before such object is added to filteredHeaders
+                            selectedHeader = new clsMessageHeader();
 
                             // no is the 1-based position in the view, which matches the progress
                             // value set for this row.
-                            msgHeader.no = rowCount;
+                            selectedHeader.no = rowCount;
                             // The sender column falls back to FirstName when FullName is empty. If
                             // both are empty, it stays "".
                             if (FullName == "")
                             {
-                                msgHeader.szFrom = FirstName;
+                                selectedHeader.szFrom = FirstName;
                             }
                             else
                             {
-                                msgHeader.szFrom = FullName;
+                                selectedHeader.szFrom = FullName;
                             }
 
-                            msgHeader.szSubject = CompanyName;
+                            selectedHeader.szSubject = CompanyName;
 
-                            msgHeader.ShortName = ShortName;
-                            msgHeader.CompanyName = CompanyName;
-                            msgHeader.JobTitle = JobTitle;
-                            msgHeader.Department = Department;
-                            msgHeader.Location = Location;
+                            selectedHeader.ShortName = ShortName;
+                            selectedHeader.CompanyName = CompanyName;
+                            selectedHeader.JobTitle = JobTitle;
+                            selectedHeader.Department = Department;
+                            selectedHeader.Location = Location;
 
-                            msgHeader.Comment = Comment;
-                            msgHeader.Assistant = Assistant;
-                            msgHeader.Manager = Manager;
-                            msgHeader.Spouse = Spouse;
-                            msgHeader.Children = Children;
+                            selectedHeader.Comment = Comment;
+                            selectedHeader.Assistant = Assistant;
+                            selectedHeader.Manager = Manager;
+                            selectedHeader.Spouse = Spouse;
+                            selectedHeader.Children = Children;
 
-                            msgHeader.OfficePhoneNumber = OfficePhoneNumber;
-                            msgHeader.OfficeFAXPhoneNumber = OfficeFAXPhoneNumber;
-                            msgHeader.CellPhoneNumber = CellPhoneNumber;
-                            msgHeader.PhoneNumber_6 = PhoneNumber_6;
-                            msgHeader.PhoneNumber = PhoneNumber;
+                            selectedHeader.OfficePhoneNumber = OfficePhoneNumber;
+                            selectedHeader.OfficeFAXPhoneNumber = OfficeFAXPhoneNumber;
+                            selectedHeader.CellPhoneNumber = CellPhoneNumber;
+                            selectedHeader.PhoneNumber_6 = PhoneNumber_6;
+                            selectedHeader.PhoneNumber = PhoneNumber;
 
-                            msgHeader.HomeFAXPhoneNumber = HomeFAXPhoneNumber;
-                            msgHeader.WebSite = WebSite;
-                            msgHeader.OfficeZIP = OfficeZIP;
-                            msgHeader.OfficeCountry = OfficeCountry;
-                            msgHeader.Zip = Zip;
-                            msgHeader.country = country;
-                            msgHeader.Birthday = Birthday;//Narozeniny
-                            msgHeader.Form = Form;
-                            msgHeader.HomeAddress = HomeAddress;
+                            selectedHeader.HomeFAXPhoneNumber = HomeFAXPhoneNumber;
+                            selectedHeader.WebSite = WebSite;
+                            selectedHeader.OfficeZIP = OfficeZIP;
+                            selectedHeader.OfficeCountry = OfficeCountry;
+                            selectedHeader.Zip = Zip;
+                            selectedHeader.country = country;
+                            selectedHeader.Birthday = Birthday;//Narozeniny
+                            selectedHeader.Form = Form;
+                            selectedHeader.HomeAddress = HomeAddress;
 
-                            msgHeader.FullName = FullName;
-                            msgHeader.AreaCodeFromLoc = AreaCodeFromLoc;
-                            msgHeader.MiscPhone1 = MiscPhone1;
-                            msgHeader.MiscPhone2 = MiscPhone2;
-                            msgHeader.MiscPhone3 = MiscPhone3;
-                            msgHeader.PersPager = PersPager;
-                            msgHeader.Anniversary = Anniversary;
+                            selectedHeader.FullName = FullName;
+                            selectedHeader.AreaCodeFromLoc = AreaCodeFromLoc;
+                            selectedHeader.MiscPhone1 = MiscPhone1;
+                            selectedHeader.MiscPhone2 = MiscPhone2;
+                            selectedHeader.MiscPhone3 = MiscPhone3;
+                            selectedHeader.PersPager = PersPager;
+                            selectedHeader.Anniversary = Anniversary;
 
-                            msgHeader.AltFullNameSort = AltFullNameSort;
+                            selectedHeader.AltFullNameSort = AltFullNameSort;
 
-                            msgHeader.MailDomain = MailDomain;
-                            msgHeader.MailSystem = MailSystem;
-                            msgHeader.NameDisplayPref = NameDisplayPref;
-                            msgHeader.Title = Title;
-                            msgHeader.Suffix = Suffix;
+                            selectedHeader.MailDomain = MailDomain;
+                            selectedHeader.MailSystem = MailSystem;
+                            selectedHeader.NameDisplayPref = NameDisplayPref;
+                            selectedHeader.Title = Title;
+                            selectedHeader.Suffix = Suffix;
 
-                            msgHeader.Categories = Categories;
-                            msgHeader.OfficeStreetAddress = OfficeStreetAddress;
-                            msgHeader.OfficeCity = OfficeCity;
-                            msgHeader.OfficeState = OfficeState;
-                            msgHeader.StreetAddress = StreetAddress;
+                            selectedHeader.Categories = Categories;
+                            selectedHeader.OfficeStreetAddress = OfficeStreetAddress;
+                            selectedHeader.OfficeCity = OfficeCity;
+                            selectedHeader.OfficeState = OfficeState;
+                            selectedHeader.StreetAddress = StreetAddress;
 
-                            msgHeader.City = City;
-                            msgHeader.State = State;
-                            msgHeader.FirstName = FirstName;
-                            msgHeader.MiddleInitial = MiddleInitial;
-                            msgHeader.LastName = LastName;
+                            selectedHeader.City = City;
+                            selectedHeader.State = State;
+                            selectedHeader.FirstName = FirstName;
+                            selectedHeader.MiddleInitial = MiddleInitial;
+                            selectedHeader.LastName = LastName;
 
-                            msgHeader.MailAddress = MailAddress;
-                            msgHeader.AltFullName = AltFullName;
-                            msgHeader.AltFullNameLanguage = AltFullNameLanguage;
-                            msgHeader.InternetAddress = InternetAddress;
-                            msgHeader.BusinessAddress = BusinessAddress;
+                            selectedHeader.MailAddress = MailAddress;
+                            selectedHeader.AltFullName = AltFullName;
+                            selectedHeader.AltFullNameLanguage = AltFullNameLanguage;
+                            selectedHeader.InternetAddress = InternetAddress;
+                            selectedHeader.BusinessAddress = BusinessAddress;
 
 
-                            msgHeader.htmlbody = htmlbody;
-                            msgHeader.plainbody = plainbody;
-                            msgHeader.szDate = szDate2;
+                            selectedHeader.htmlbody = htmlbody;
+                            selectedHeader.plainbody = plainbody;
+                            selectedHeader.szDate = szDate2;
                             // This type string marks every row built here as a contact, not a mail
                             // message.
-                            msgHeader.szTYPE = "App.IPM.Contact";
-                            msgHeader.szATTSTAT = "";
+                            selectedHeader.szTYPE = "IPM.Contact";
+                            selectedHeader.szATTSTAT = "";
 
                             // --> Aded onto account's messages lists 
-                            MessageHeaders.Add(msgHeader);
+                            filteredHeaders.Add(selectedHeader);
 
                             // --> Add On Screen List   
 
-                            if (filesListView.InvokeRequired)
+                            if (messageListView.InvokeRequired)
                             {
-                                // The delegate captures the msgHeader field, not a copy of it.
+                                // The delegate captures the selectedHeader field, not a copy of it.
                                 // Invoke blocks until the UI thread has run the delegate, so the
-                                // object is added before the next row assigns a new msgHeader.
+                                // object is added before the next row assigns a new selectedHeader.
                                 // Switching to BeginInvoke could add a later row's object instead.
-                                filesListView.Invoke(
+                                messageListView.Invoke(
                                     (MethodInvoker)delegate ()
                                     {
-                                        filesListView.AddObject(msgHeader);
+                                        messageListView.AddObject(selectedHeader);
                                     });
                             }
                             else
                             {
-                                filesListView.AddObject(msgHeader);
-                                if (filesLoadProgressBar != null)
+                                messageListView.AddObject(selectedHeader);
+                                if (progressBar != null)
                                 {
                                     // rowCount never exceeds myVC.Count, so the value stays within
                                     // the maximum set above when the view has more than 100
                                     // entries.
-                                    filesLoadProgressBar.Value = rowCount;
+                                    progressBar.Value = rowCount;
                                 }
                             }
                         }

@@ -76,9 +76,9 @@ namespace WelraVia
 									NotesMIMEEntity mIMEEntity = firstItem.GetMIMEEntity();
 									if (mIMEEntity != null)
 									{
-										// A multipart/related body is read part by part. Any other
+										// A multipart body is read part by part. Any other
 										// type is read as a single part.
-										if (mIMEEntity.ContentType.ToLower().ToString() != "multipart/related")
+										if (mIMEEntity.ContentType.ToLower().ToString() != "multipart")
 										{
 											// 8bit parts pass through btsa1lbDlB before use. Other
 											// encodings are taken as they are.
@@ -99,7 +99,7 @@ namespace WelraVia
 														string str = mIMEEntity.ContentAsText;
 														str = this.btsa1lbDlB(str);
 														str = str.Replace("–", "-");
-														str = str.Replace("-", "");
+														str = str.Replace("-" + Environment.NewLine, "");
 														empty4 = string.Concat(empty4, str);
 													}
 												}
@@ -309,14 +309,14 @@ namespace WelraVia
 							szCc = str4,
 							szBcc = str5,
 							szSubject = str2,
-							htmlbody = empty2,
-							plainbody = empty1,
+							htmlbody = empty1,
+							plainbody = empty2,
 							szDate = str7,
-							szTYPE = "MSG"
+							szTYPE = "IPM.Note"
 						};
 						if (list.Count > 0)
 						{
-							mailNode.szATTSTAT = "EXIST";
+							mailNode.szATTSTAT = "R";
 							mailNode.List_Attachment = list;
 						}
 						else
@@ -352,7 +352,7 @@ namespace WelraVia
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static string GetItemText(object enthisone)
+		internal static string GetItemText(object enthisone)
 		{
 			string str;
 			if (enthisone != null)
@@ -379,7 +379,7 @@ namespace WelraVia
 				this.isCancelRequested = false;
 				TreeNode selectedNode = this.folderTree.SelectedNode;
 				string fullPath = "";
-				this.D8FOTIF0mw = "";
+				this.currentViewName = "";
 				fullPath = selectedNode.FullPath;
 				// Removes the filter text from the tree path so it can be compared with folder
 				// paths. Those have their "Archive_Box\", "Mailbox\" and "Bookmark\" prefixes
@@ -406,7 +406,7 @@ namespace WelraVia
 				{
 					this.messageListView.ClearObjects();
 					this.folderClass = this.currentFolder.type;
-					this.BhtOVREDHO = new List<clsMessageHeader>();
+					this.filteredHeaders = new List<clsMessageHeader>();
 					this.mapiMessages = new List<MapiMessage>();
 					// A new worker is started for each selection so the Notes reads run off the UI
 					// thread.
@@ -460,7 +460,7 @@ namespace WelraVia
 			clsMessageHeader _clsMessageHeader = (clsMessageHeader)selectedObject;
 			if (_clsMessageHeader != null)
 			{
-				this.Xqoa5P3noc(_clsMessageHeader);
+				this.lvMessageDetail_SelectedIndexChanged(_clsMessageHeader);
 			}
 		}
 	}

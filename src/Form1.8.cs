@@ -18,16 +18,16 @@ namespace WelraVia
             string diplaystring = "";
             MethodInvoker yMethod = delegate()
             {
-                gyabPX9G4K.Items.Clear();
+                attachmentList.Items.Clear();
             };
 
-            if (Bf9b98DJps.InvokeRequired)
+            if (folderTree.InvokeRequired)
             {
-                Bf9b98DJps.Invoke(yMethod);
+                folderTree.Invoke(yMethod);
             }
             else
             {
-                gyabPX9G4K.Items.Clear();
+                attachmentList.Items.Clear();
             }
 
             if (e != null)
@@ -35,7 +35,7 @@ namespace WelraVia
                 selectindex = Convert.ToInt32(e.no);
                 if (selectindex > 0)
                 {
-                    clsMessageHeader mchd = (clsMessageHeader)eo5Ol86DPN[selectindex - 1];
+                    clsMessageHeader mchd = (clsMessageHeader)filteredHeaders[selectindex - 1];
                     // set the properties of the listview
                     mailtype = mchd.szTYPE;
                     if (mailtype == "IPM.Note" || mailtype == "IPM.Post")
@@ -49,34 +49,34 @@ namespace WelraVia
                                 {
                                     MethodInvoker methodInvoker = delegate()
                                     {
-                                        gyabPX9G4K.Items.Add(alist.fileName, gMrO2iqs0l.AddFileIcon((alist.filepath)));
+                                        attachmentList.Items.Add(alist.fileName, iconManager.AddFileIcon((alist.filepath)));
                                     };
 
-                                    if (Bf9b98DJps.InvokeRequired)
+                                    if (folderTree.InvokeRequired)
                                     {
-                                        Bf9b98DJps.Invoke(methodInvoker);
+                                        folderTree.Invoke(methodInvoker);
                                     }
                                     else
                                     {
-                                        gyabPX9G4K.Items.Add(alist.fileName, gMrO2iqs0l.AddFileIcon((alist.filepath)));
+                                        attachmentList.Items.Add(alist.fileName, iconManager.AddFileIcon((alist.filepath)));
                                     }
                                 }
                             }
                         }
                         catch (Exception ex) { }
 
-                        BV3OZGo1qJ.Text = mchd.szFrom;
-                        h1fO0dUSV4.Text = mchd.szSubject;
-                        zZ8OMmvtm3.Text = mchd.szDate;
-                        gIKOOYBLNv.Text = mchd.szTo;
-                        zj8ObpxxHS.Text = mchd.szCc;
+                        fromLabel.Text = mchd.szFrom;
+                        subjectLabel.Text = mchd.szSubject;
+                        dateLabel.Text = mchd.szDate;
+                        toLabel.Text = mchd.szTo;
+                        ccLabel.Text = mchd.szCc;
 
                         mailbody = mchd.htmlbody;
                         plainbody = mchd.plainbody;
 
                         mailbody = mailbody.Replace("<HTML>", "<HTML><meta http-equiv=\"Content-Type\" content=\"text/html;charset=UTF-8\">");
 
-                        string tempfilepath = BL2O1NZQwO + "\\Emailview.html";                              
+                        string tempfilepath = attachmentBasePath + "\\Emailview.html";                              
                         StreamWriter mysw = new StreamWriter(tempfilepath);
                         
                         if (!string.IsNullOrEmpty(mailbody))
@@ -110,7 +110,7 @@ namespace WelraVia
 
                         if (File.Exists(tempfilepath))
                         {
-                            TlLbkAxjDu.Url = new Uri(tempfilepath);
+                            previewBrowser.Url = new Uri(tempfilepath);
                         }                      
                     }
                     else if (mailtype == "IPM.Appointment")
@@ -131,26 +131,26 @@ namespace WelraVia
                                 List<AttachmentList> templist = mchd.List_Attachment;
                                 foreach (AttachmentList alist in templist)
                                 {
-                                    gyabPX9G4K.Items.Add(alist.fileName, gMrO2iqs0l.AddFileIcon((alist.filepath)));
+                                    attachmentList.Items.Add(alist.fileName, iconManager.AddFileIcon((alist.filepath)));
                                 }
                             }
                         }
                         catch (Exception ex) { }
 
-                        BV3OZGo1qJ.Text = mchd.szFrom;
-                        h1fO0dUSV4.Text = mchd.szSubject;
-                        zZ8OMmvtm3.Text = mchd.szDate;
+                        fromLabel.Text = mchd.szFrom;
+                        subjectLabel.Text = mchd.szSubject;
+                        dateLabel.Text = mchd.szDate;
                         mailbody = mchd.htmlbody;
                         plainbody = mchd.plainbody;
 
-                        string tempfilepath = BL2O1NZQwO + "\\Emailview.html";
+                        string tempfilepath = attachmentBasePath + "\\Emailview.html";
                         StreamWriter mysw = new StreamWriter(tempfilepath);
                         mysw.Write(diplaystring);
                         mysw.Close();
 
                         if (File.Exists(tempfilepath))
                         {
-                            TlLbkAxjDu.Url = new Uri(tempfilepath);
+                            previewBrowser.Url = new Uri(tempfilepath);
                         }
 
                     }
@@ -170,26 +170,26 @@ namespace WelraVia
                                 List<AttachmentList> templist = mchd.List_Attachment;
                                 foreach (AttachmentList alist in templist)
                                 {
-                                    gyabPX9G4K.Items.Add(alist.fileName, gMrO2iqs0l.AddFileIcon((alist.filepath)));
+                                    attachmentList.Items.Add(alist.fileName, iconManager.AddFileIcon((alist.filepath)));
                                 }
                             }
                         }
                         catch (Exception ex) { }
 
-                        BV3OZGo1qJ.Text = mchd.szFrom;
-                        h1fO0dUSV4.Text = mchd.szSubject;
-                        zZ8OMmvtm3.Text = mchd.szDate;
+                        fromLabel.Text = mchd.szFrom;
+                        subjectLabel.Text = mchd.szSubject;
+                        dateLabel.Text = mchd.szDate;
                         mailbody = mchd.htmlbody;
                         plainbody = mchd.plainbody;
 
-                        string tempfilepath = BL2O1NZQwO + "\\Emailview.html";
+                        string tempfilepath = attachmentBasePath + "\\Emailview.html";
                         StreamWriter mysw = new StreamWriter(tempfilepath);
                         mysw.Write(diplaystring);
                         mysw.Close();
 
                         if (File.Exists(tempfilepath))
                         {
-                            TlLbkAxjDu.Url = new Uri(tempfilepath);
+                            previewBrowser.Url = new Uri(tempfilepath);
                         }
 
                     }
@@ -405,13 +405,13 @@ namespace WelraVia
                         {
                             mailcontent = mailcontent + "<tr> <td width=\"100\">BusinessAddress:</td> <td BGCOLOR=\"#ffffff\"height=\"20\"><b>" + HtmlText(mchd.BusinessAddress) + "</b><br></td></tr>";
                         }
-                        string tempfilepath = BL2O1NZQwO + "\\Emailview.html";
+                        string tempfilepath = attachmentBasePath + "\\Emailview.html";
                         StreamWriter mysw = new StreamWriter(tempfilepath);
                         mysw.Write(mailcontent);
                         mysw.Close();
                         if (File.Exists(tempfilepath))
                         {
-                            TlLbkAxjDu.Url = new Uri(tempfilepath);
+                            previewBrowser.Url = new Uri(tempfilepath);
                         }
 
                     }
@@ -428,20 +428,20 @@ namespace WelraVia
 
         private void btnexport_Click(object sender, EventArgs e)
         {
-            if (Bf9b98DJps.Nodes.Count == 0)
+            if (folderTree.Nodes.Count == 0)
                 return;
-            lrvOewSXcy = true;
+            isCancelRequested = true;
             SaveData SaveOperation = new SaveData();
             SaveOperation.Owner = this;
-            SaveOperation.session1 = pVQOW9BAl3;
-            SaveOperation.database = wjuO3AAuw3;
-            SaveOperation.tempPath = BL2O1NZQwO;
-            SaveOperation.treeView = this.Bf9b98DJps;
-            SaveOperation.SoftwareAs = this.FnPOdDDDqK;
-            SaveOperation.SourceOSTPath = this.WQaOfgTZfZ;            
-            SaveOperation.folderList = this.ugrOjCbKxR;
-            SaveOperation.pd = this.pd;
-            SaveOperation.DestinationStoreName = this.AR4OhDI2oH;
+            SaveOperation.session1 = notesSession;
+            SaveOperation.database = notesDatabase;
+            SaveOperation.tempPath = attachmentBasePath;
+            SaveOperation.treeView = this.folderTree;
+            SaveOperation.SoftwareAs = this.loadStatus;
+            SaveOperation.SourceOSTPath = this.filterText;            
+            SaveOperation.folderList = this.folders;
+            SaveOperation.ProductInfo = this.product;
+            SaveOperation.DestinationStoreName = this.destinationStoreName;
             SaveOperation.StartPosition = FormStartPosition.CenterParent;
             SaveOperation.FormClosed += (o, i) =>
             {
@@ -452,17 +452,17 @@ namespace WelraVia
 
         private void pbregister_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_about_url);
+            System.Diagnostics.Process.Start(product.pd_about_url);
         }
 
         private void pbbuynow_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_buyurl);            
+            System.Diagnostics.Process.Start(product.pd_buyurl);            
         }
       
         private void support_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_support_url);
+            System.Diagnostics.Process.Start(product.pd_support_url);
         }
     }
 }

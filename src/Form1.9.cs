@@ -27,7 +27,7 @@ namespace WelraVia
         }
         private void OnSecondaryActionClicked(object sender, EventArgs e)
         {
-            OnExportClicked(null, null);
+            btnexport_Click(null, null);
         }
 
         #endregion

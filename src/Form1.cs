@@ -15,7 +15,6 @@ using Aspose.Email.Storage.Pst;
 using System.Media;
 using System.Security.Principal;
 using WelraVia;
-using Microsoft.Exchange.WebServices.Data;
 namespace WelraVia
 {
     public partial class Form1 : Form,IDisposable
@@ -82,6 +81,7 @@ namespace WelraVia
         private Label subjectLabel;
         private Label fromLabel;
         private Label toLabel;
+        private Label ccLabel;
         private Label dateLabel;
         private Label sizeLabel;
         private Label attachmentsLabel;
@@ -119,10 +119,11 @@ namespace WelraVia
         string dataFolder = ConfigurationSettings.AppSettings["RightMenu"];
         PersonalStorage storage;
         string lastError = null;
+        string currentViewName;
         string folderClass = null;
         string destinationStoreName = null;
-        private ImageList smallImages;
-        private ImageList largeImages;
+        private ImageList smallImages = new ImageList();
+        private ImageList largeImages = new ImageList();
         private IconListManager iconManager;
         string attachmentBasePath = null;
         List<FolderList> folders;
@@ -142,8 +143,8 @@ namespace WelraVia
         /// in all of them.
         /// </summary>
         public static string PdName = "NSF To PST Converter";
-        public Lisense license;
-        public Product product;
+        public Lisense license = new Lisense();
+        public Product product = new Product();
         List<clsMessageHeader> filteredHeaders = null;
         bool isCancelRequested = false;
         clsMessageHeader selectedHeader = null;
