@@ -208,6 +208,7 @@ namespace WelraVia
             this.messageListView.Dock = DockStyle.Fill;
             this.messageListView.View = View.Details;
             this.messageListView.FullRowSelect = true;
+            this.messageListView.CheckBoxes = true;
             this.messageListView.HideSelection = false;
             this.messageListView.MultiSelect = false;
             this.messageListView.SmallImageList = this.messageImages;

@@ -12,5 +12,59 @@ namespace WelraVia.Properties {
 				return defaultInstance;
 			}
 		}
+		
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+		public string Office365Host {
+			get {
+				return ((string)(this["Office365Host"]));
+			}
+		}
+		
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("1143")]
+		public int Office365Port {
+			get {
+				return ((int)(this["Office365Port"]));
+			}
+		}
+		
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("False")]
+		public bool Office365Ssl {
+			get {
+				return ((bool)(this["Office365Ssl"]));
+			}
+		}
+		
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+		public string GmailHost {
+			get {
+				return ((string)(this["GmailHost"]));
+			}
+		}
+		
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("1143")]
+		public int GmailPort {
+			get {
+				return ((int)(this["GmailPort"]));
+			}
+		}
+		
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("False")]
+		public bool GmailSsl {
+			get {
+				return ((bool)(this["GmailSsl"]));
+			}
+		}
 	}
 }
