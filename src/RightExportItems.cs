@@ -51,16 +51,13 @@ namespace WelraVia
                 MessageBox.Show("Please select a destination folder.", pd.pd_title);
                 return;
             }
-            List<clsMessageHeader> rows = objectListView1.Items.OfType<OLVListItem>().Where(item => item.Checked).Select(item => (clsMessageHeader)item.RowObject).ToList();
-            if (rows.Count == 0)
+            List<OLVListItem> chosen = objectListView1.Items.OfType<OLVListItem>().Where(item => item.Checked).ToList();
+            if (chosen.Count == 0)
             {
-                rows = objectListView1.Objects.Cast<clsMessageHeader>().ToList();
+                chosen = objectListView1.Items.OfType<OLVListItem>().ToList();
             }
-            // The edition rule of the export writers: only "Pro" exports more than 30 items.
-            if (SoftwareAs != "Pro" && rows.Count > 30)
-            {
-                rows = rows.GetRange(0, 30);
-            }
+            // The edition rule of the export writers: only "Pro" exports items past the first 30 of a folder.
+            List<clsMessageHeader> rows = chosen.Where(item => SoftwareAs == "Pro" || item.Index < 30).Select(item => (clsMessageHeader)item.RowObject).ToList();
             string destination = pathTextBox.Text;
             string format = radioButtonPst.Checked ? "PST" : radioButtonMsg.Checked ? "MSG" : radioButtonEml.Checked ? "EML" : "MBOX";
             buttonStart.Enabled = false;

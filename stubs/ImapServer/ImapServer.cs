@@ -15,8 +15,8 @@ namespace WelraVia.Stubs
 {
     public sealed class ImapServer : IDisposable
     {
-        const string Caps = "IMAP4rev1 LITERAL+ ID ENABLE NAMESPACE";
-        static readonly string[] Authed = { "NAMESPACE", "ENABLE", "LIST", "LSUB", "CREATE", "SELECT", "EXAMINE", "STATUS", "APPEND", "CLOSE", "CHECK" };
+        const string Caps = "IMAP4rev1 LITERAL+ NAMESPACE";
+        static readonly string[] Authed = { "NAMESPACE", "LIST", "CREATE", "SELECT", "EXAMINE", "APPEND" };
         static readonly object Gate = new object();
         readonly string root;
         readonly TcpListener listener;
@@ -65,7 +65,7 @@ namespace WelraVia.Stubs
             using (NetworkStream net = client.GetStream())
             {
                 var input = new BufferedStream(net);
-                string user = null, selected = null;
+                string user = null;
 
                 void Send(string line)
                 {
@@ -140,8 +140,7 @@ namespace WelraVia.Stubs
                                     reply = "OK CAPABILITY completed";
                                     break;
                                 case "NOOP":
-                                case "CHECK":
-                                    reply = "OK " + cmd + " completed";
+                                    reply = "OK NOOP completed";
                                     break;
                                 case "LOGOUT":
                                     Send("* BYE ImapServer logging out");
@@ -151,20 +150,11 @@ namespace WelraVia.Stubs
                                     user = a.Count > 1 ? Str(a[0]) : null;
                                     reply = user == null ? "BAD LOGIN needs a user and a password" : "OK LOGIN completed";
                                     break;
-                                case "ID":
-                                    Send("* ID NIL");
-                                    reply = "OK ID completed";
-                                    break;
                                 case "NAMESPACE":
                                     Send("* NAMESPACE ((\"\" \"/\")) NIL NIL");
                                     reply = "OK NAMESPACE completed";
                                     break;
-                                case "ENABLE":
-                                    Send("* ENABLED");
-                                    reply = "OK ENABLE completed";
-                                    break;
                                 case "LIST":
-                                case "LSUB":
                                     string pattern = Str(a[0]) + Str(a[1]);
                                     if (Str(a[1]) == "") Send("* " + cmd + " (\\Noselect) \"/\" \"\"");
                                     else
@@ -186,7 +176,6 @@ namespace WelraVia.Stubs
                                     break;
                                 case "SELECT":
                                 case "EXAMINE":
-                                case "STATUS":
                                     string folder = Norm(Str(a[0]));
                                     if (!Exists(user, folder))
                                     {
@@ -194,21 +183,12 @@ namespace WelraVia.Stubs
                                         break;
                                     }
                                     int[] uids = Uids(Dir(user, folder));
-                                    var values = new Dictionary<string, int> { ["MESSAGES"] = uids.Length, ["RECENT"] = 0, ["UIDNEXT"] = uids.DefaultIfEmpty(0).Max() + 1, ["UIDVALIDITY"] = 1 };
-                                    if (cmd == "STATUS")
-                                    {
-                                        var items = a.Skip(1).OfType<string>().Select(s => s.ToUpperInvariant()).Where(values.ContainsKey);
-                                        Send("* STATUS " + Quote(folder) + " (" + string.Join(" ", items.Select(s => s + " " + values[s])) + ")");
-                                        reply = "OK STATUS completed";
-                                        break;
-                                    }
                                     Send("* FLAGS (\\Answered \\Flagged \\Deleted \\Seen \\Draft)");
                                     Send("* " + uids.Length + " EXISTS");
                                     Send("* 0 RECENT");
                                     Send("* OK [UIDVALIDITY 1] UIDs valid");
-                                    Send("* OK [UIDNEXT " + values["UIDNEXT"] + "] Predicted next UID");
+                                    Send("* OK [UIDNEXT " + (uids.DefaultIfEmpty(0).Max() + 1) + "] Predicted next UID");
                                     Send("* OK [PERMANENTFLAGS ()] No permanent flags");
-                                    selected = folder;
                                     reply = "OK [" + (cmd == "SELECT" ? "READ-WRITE" : "READ-ONLY") + "] " + cmd + " completed";
                                     break;
                                 case "APPEND":   // mailbox [flags] [date] literal; flags and date are not kept
@@ -225,10 +205,6 @@ namespace WelraVia.Stubs
                                         }
                                         reply = "OK APPEND completed";
                                     }
-                                    break;
-                                case "CLOSE":
-                                    reply = selected == null ? "NO No mailbox selected" : "OK CLOSE completed";
-                                    selected = null;
                                     break;
                             }
                         }

@@ -27,7 +27,7 @@ namespace WelraVia.Tests
             string message = null;
             TestUi.Run(form =>
             {
-                LoadAndList(form, TestUi.SamplePath, "($Inbox)");
+                LoadAndList(form, TestUi.SamplePath, "($Inbox)", 2);
                 message = RunDialog(form, "OnRightExportClicked", dlg =>
                 {
                     TestUi.Get<RadioButton>(dlg, format).Checked = true;
@@ -48,7 +48,7 @@ namespace WelraVia.Tests
             string refused = null, message = null;
             TestUi.Run(form =>
             {
-                LoadAndList(form, TestUi.SamplePath, "($Inbox)");
+                LoadAndList(form, TestUi.SamplePath, "($Inbox)", 2);
                 refused = RunDialog(form, "OnRightExportClicked", dlg => { });
                 TestUi.Get<FastObjectListView>(form, "messageListView").Items[1].Checked = true;
                 message = RunDialog(form, "OnRightExportClicked", dlg =>
@@ -114,14 +114,14 @@ namespace WelraVia.Tests
             string db = Path.Combine(NewDir(), "big.xml");
             File.WriteAllText(db, "<database><view name=\"Big\">" + string.Concat(Enumerable.Range(1, 35).Select(i =>
                 "<document><item name=\"Subject\"><value>Item " + i + "</value></item><item name=\"Body\"><value>x</value></item></document>")) + "</view></database>");
-            string dest = NewDir(), root = NewDir();
+            string dest = NewDir(), root = NewDir(), capped = NewDir();
             using (ImapServer server = new ImapServer(root, 0))
             {
                 server.Start();
                 SetSetting("Office365Port", server.Port);
                 TestUi.Run(form =>
                 {
-                    LoadAndList(form, db, "Big");
+                    LoadAndList(form, db, "Big", 35);
                     Assert.Equal(35, TestUi.Get<FastObjectListView>(form, "messageListView").Items.Count);
                     RunDialog(form, "OnRightExportClicked", dlg =>
                     {
@@ -129,21 +129,26 @@ namespace WelraVia.Tests
                         TestUi.Get<TextBox>(dlg, "pathTextBox").Text = dest;
                     });
                     RunDialog(form, "OnOffice365Clicked", dlg => Account(dlg));
+                    foreach (ListViewItem row in TestUi.Get<FastObjectListView>(form, "messageListView").Items)
+                        row.Checked = row.Index >= 30;
+                    RunDialog(form, "OnRightExportClicked", dlg =>
+                    {
+                        TestUi.Get<RadioButton>(dlg, "radioButtonEml").Checked = true;
+                        TestUi.Get<TextBox>(dlg, "pathTextBox").Text = capped;
+                    });
                 });
             }
+            Assert.Empty(Items(capped));
             Assert.Equal(30, Items(dest).Length);
             Assert.Equal(30, Directory.GetFiles(root, "*.eml", SearchOption.AllDirectories).Length);
         }
 
-        /// <summary>Opens path through Form1's Open command, then selects the view's tree node (if any) and waits for its rows.</summary>
-        private static void LoadAndList(Form1 form, string path, string view)
+        /// <summary>Opens path through Form1's Open command, then lists the view (if any).</summary>
+        private static void LoadAndList(Form1 form, string path, string view, int rows = 0)
         {
             TestUi.Open(form, path);
-            if (view == null)
-                return;
-            TreeView tree = TestUi.Get<TreeView>(form, "folderTree");
-            tree.SelectedNode = tree.Nodes.Find("归档目录\\" + view + "\\", true).Single();
-            TestUi.WaitFor(() => tree.Enabled && TestUi.Get<FastObjectListView>(form, "messageListView").Items.Count > 0);
+            if (view != null)
+                Form1Tests.List(form, view, rows);
         }
 
         private static bool startEnabled;

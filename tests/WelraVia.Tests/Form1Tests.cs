@@ -16,7 +16,7 @@ namespace WelraVia.Tests
         private static string ViewHtml => File.ReadAllText(Path.Combine(Path.GetTempPath(), "Emailview.html"));
 
         /// <summary>Selects the view's tree node and waits until its rows are listed.</summary>
-        private static List<clsMessageHeader> List(Form1 form, string view, int rows)
+        internal static List<clsMessageHeader> List(Form1 form, string view, int rows)
         {
             TreeView tree = Get<TreeView>(form, "folderTree");
             tree.SelectedNode = tree.Nodes.Find("归档目录\\" + view + "\\", true).Single();

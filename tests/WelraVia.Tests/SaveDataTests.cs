@@ -10,8 +10,6 @@ namespace WelraVia.Tests
     /// <summary>Job 7: the export dialog (SaveData) as Form1's Export command opens it.</summary>
     public class SaveDataTests
     {
-        // TestUi.SamplePath follows the shadow copy of the test assembly, which has no Data folder.
-        private static string Sample => File.Exists(TestUi.SamplePath) ? TestUi.SamplePath : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "sample.xml");
 
         /// <summary>
         /// Opens the sample database as a user does, then runs act in the export dialog that
@@ -21,7 +19,7 @@ namespace WelraVia.Tests
         {
             TestUi.Run(form =>
             {
-                TestUi.Open(form, Sample);
+                TestUi.Open(form, TestUi.SamplePath);
                 lock (TestUi.Messages) TestUi.Messages.Clear();
                 Exception error = null;
                 TestUi.OnDialog = dialog =>
