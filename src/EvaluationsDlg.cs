@@ -8,18 +8,53 @@ namespace WelraVia
     public class EvaluationsDlg : Form
     {
         public Product pd;
-        private Label infoLabel = new Label { Bounds = new Rectangle(20, 20, 300, 60) };
 
         public EvaluationsDlg()
         {
-            Text = "Evaluation";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            ClientSize = new Size(340, 130);
-            Button okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Bounds = new Rectangle(240, 90, 80, 26) };
-            Controls.Add(infoLabel);
-            Controls.Add(okButton);
-            AcceptButton = okButton;
-            Load += (s, e) => infoLabel.Text = pd.pd_title + Environment.NewLine + "Version " + pd.pd_version;
+            InitializeComponent();
         }
+
+        private void EvaluationsDlg_Load(object sender, EventArgs e)
+        {
+            infoLabel.Text = pd.pd_title + Environment.NewLine + "Version " + pd.pd_version;
+        }
+
+        private void InitializeComponent()
+        {
+            this.infoLabel = new System.Windows.Forms.Label();
+            this.okButton = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // infoLabel
+            // 
+            this.infoLabel.Location = new System.Drawing.Point(20, 20);
+            this.infoLabel.Name = "infoLabel";
+            this.infoLabel.Size = new System.Drawing.Size(300, 60);
+            this.infoLabel.TabIndex = 0;
+            // 
+            // okButton
+            // 
+            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.okButton.Location = new System.Drawing.Point(240, 90);
+            this.okButton.Name = "okButton";
+            this.okButton.Size = new System.Drawing.Size(80, 26);
+            this.okButton.TabIndex = 1;
+            this.okButton.Text = "OK";
+            // 
+            // EvaluationsDlg
+            // 
+            this.AcceptButton = this.okButton;
+            this.ClientSize = new System.Drawing.Size(340, 130);
+            this.Controls.Add(this.infoLabel);
+            this.Controls.Add(this.okButton);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "EvaluationsDlg";
+            this.Text = "Evaluation";
+            this.Load += new System.EventHandler(this.EvaluationsDlg_Load);
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.Label infoLabel;
+        private System.Windows.Forms.Button okButton;
     }
 }

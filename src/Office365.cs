@@ -129,7 +129,7 @@ namespace WelraVia
                         }
                     }
                     NotesViewEntryCollection entries = database.GetView(fol.foldername).AllEntries;
-                    // The edition rule of the export writers: only "Pro" uploads more than 30 items a folder.
+                    // The cap of SaveData's task and calendar writers: unless SoftwareAs is "Pro", at most 30 items a folder are uploaded.
                     int count = SoftwareAs != "Pro" && entries.Count > 30 ? 30 : entries.Count;
                     Invoke((MethodInvoker)delegate { progressBar.Maximum = count; });
                     for (int rowCount = 1; rowCount <= count; rowCount++)

@@ -56,7 +56,7 @@ namespace WelraVia
             {
                 chosen = objectListView1.Items.OfType<OLVListItem>().ToList();
             }
-            // The edition rule of the export writers: only "Pro" exports items past the first 30 of a folder.
+            // The cap of SaveData's task and calendar writers: unless SoftwareAs is "Pro", only the first 30 rows are exported.
             List<clsMessageHeader> rows = chosen.Where(item => SoftwareAs == "Pro" || item.Index < 30).Select(item => (clsMessageHeader)item.RowObject).ToList();
             string destination = pathTextBox.Text;
             string format = radioButtonPst.Checked ? "PST" : radioButtonMsg.Checked ? "MSG" : radioButtonEml.Checked ? "EML" : "MBOX";

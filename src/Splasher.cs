@@ -50,13 +50,47 @@ namespace WelraVia
     {
         public frmSplash()
         {
-            FormBorderStyle = FormBorderStyle.None;
-            StartPosition = FormStartPosition.CenterScreen;
-            ShowInTaskbar = false;
-            Size = new Size(400, 160);
-            BackColor = Color.SteelBlue;
-            Controls.Add(new Label { Text = Form1.PdName, Font = new Font(Font.FontFamily, 16), ForeColor = Color.White, Bounds = new Rectangle(20, 30, 360, 40) });
-            Controls.Add(new Label { Name = "statusLabel", ForeColor = Color.White, Bounds = new Rectangle(20, 110, 360, 24) });
+            InitializeComponent();
         }
+
+        private void InitializeComponent()
+        {
+            this.titleLabel = new System.Windows.Forms.Label();
+            this.statusLabel = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // titleLabel
+            // 
+            this.titleLabel.Font = new System.Drawing.Font(this.Font.FontFamily, 16F);
+            this.titleLabel.ForeColor = System.Drawing.Color.White;
+            this.titleLabel.Location = new System.Drawing.Point(20, 30);
+            this.titleLabel.Name = "titleLabel";
+            this.titleLabel.Size = new System.Drawing.Size(360, 40);
+            this.titleLabel.TabIndex = 0;
+            this.titleLabel.Text = Form1.PdName;
+            // 
+            // statusLabel
+            // 
+            this.statusLabel.ForeColor = System.Drawing.Color.White;
+            this.statusLabel.Location = new System.Drawing.Point(20, 110);
+            this.statusLabel.Name = "statusLabel";
+            this.statusLabel.Size = new System.Drawing.Size(360, 24);
+            this.statusLabel.TabIndex = 1;
+            // 
+            // frmSplash
+            // 
+            this.BackColor = System.Drawing.Color.SteelBlue;
+            this.ClientSize = new System.Drawing.Size(400, 160);
+            this.Controls.Add(this.titleLabel);
+            this.Controls.Add(this.statusLabel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "frmSplash";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.Label titleLabel;
+        private System.Windows.Forms.Label statusLabel;
     }
 }

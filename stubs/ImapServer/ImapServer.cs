@@ -16,7 +16,7 @@ namespace WelraVia.Stubs
     public sealed class ImapServer : IDisposable
     {
         const string Caps = "IMAP4rev1 LITERAL+ NAMESPACE";
-        static readonly string[] Authed = { "NAMESPACE", "LIST", "CREATE", "SELECT", "EXAMINE", "APPEND" };
+        static readonly string[] Authed = { "NAMESPACE", "LIST", "CREATE", "APPEND" };
         static readonly object Gate = new object();
         readonly string root;
         readonly TcpListener listener;
@@ -139,9 +139,6 @@ namespace WelraVia.Stubs
                                     Send("* CAPABILITY " + Caps);
                                     reply = "OK CAPABILITY completed";
                                     break;
-                                case "NOOP":
-                                    reply = "OK NOOP completed";
-                                    break;
                                 case "LOGOUT":
                                     Send("* BYE ImapServer logging out");
                                     Send(tag + " OK LOGOUT completed");
@@ -155,15 +152,10 @@ namespace WelraVia.Stubs
                                     reply = "OK NAMESPACE completed";
                                     break;
                                 case "LIST":
-                                    string pattern = Str(a[0]) + Str(a[1]);
-                                    if (Str(a[1]) == "") Send("* " + cmd + " (\\Noselect) \"/\" \"\"");
-                                    else
-                                    {
-                                        var re = new Regex("^" + Regex.Escape(Norm(pattern)).Replace(@"\*", ".*").Replace("%", "[^/]*") + "$");
-                                        foreach (string f in Folders(user).Where(f => re.IsMatch(f)))
-                                            Send("* " + cmd + " () \"/\" " + Quote(f));
-                                    }
-                                    reply = "OK " + cmd + " completed";
+                                    var re = new Regex("^" + Regex.Escape(Norm(Str(a[0]) + Str(a[1]))).Replace(@"\*", ".*").Replace("%", "[^/]*") + "$");
+                                    foreach (string f in Folders(user).Where(f => re.IsMatch(f)))
+                                        Send("* LIST () \"/\" " + Quote(f));
+                                    reply = "OK LIST completed";
                                     break;
                                 case "CREATE":
                                     string name = Norm(Str(a[0]));
@@ -173,23 +165,6 @@ namespace WelraVia.Stubs
                                         Directory.CreateDirectory(Dir(user, name));
                                         reply = "OK CREATE completed";
                                     }
-                                    break;
-                                case "SELECT":
-                                case "EXAMINE":
-                                    string folder = Norm(Str(a[0]));
-                                    if (!Exists(user, folder))
-                                    {
-                                        reply = "NO Mailbox does not exist";
-                                        break;
-                                    }
-                                    int[] uids = Uids(Dir(user, folder));
-                                    Send("* FLAGS (\\Answered \\Flagged \\Deleted \\Seen \\Draft)");
-                                    Send("* " + uids.Length + " EXISTS");
-                                    Send("* 0 RECENT");
-                                    Send("* OK [UIDVALIDITY 1] UIDs valid");
-                                    Send("* OK [UIDNEXT " + (uids.DefaultIfEmpty(0).Max() + 1) + "] Predicted next UID");
-                                    Send("* OK [PERMANENTFLAGS ()] No permanent flags");
-                                    reply = "OK [" + (cmd == "SELECT" ? "READ-WRITE" : "READ-ONLY") + "] " + cmd + " completed";
                                     break;
                                 case "APPEND":   // mailbox [flags] [date] literal; flags and date are not kept
                                     string box = Norm(Str(a[0]));

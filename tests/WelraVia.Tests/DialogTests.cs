@@ -13,7 +13,7 @@ using Xunit;
 
 namespace WelraVia.Tests
 {
-    /// <summary>Jobs 8-10: the RightExportItems, Office365 and GMailMigration dialogs, opened through Form1's handlers.</summary>
+    /// <summary>Jobs 8-10: the RightExportItems, Office365 and GMailMigration dialogs, opened through Form1's toolbar buttons.</summary>
     public class DialogTests
     {
         [Theory]
@@ -28,7 +28,7 @@ namespace WelraVia.Tests
             TestUi.Run(form =>
             {
                 LoadAndList(form, TestUi.SamplePath, "($Inbox)", 2);
-                message = RunDialog(form, "OnRightExportClicked", dlg =>
+                message = RunDialog(form, "printToolButton", dlg =>
                 {
                     TestUi.Get<RadioButton>(dlg, format).Checked = true;
                     TestUi.Get<TextBox>(dlg, "pathTextBox").Text = dest;
@@ -49,9 +49,9 @@ namespace WelraVia.Tests
             TestUi.Run(form =>
             {
                 LoadAndList(form, TestUi.SamplePath, "($Inbox)", 2);
-                refused = RunDialog(form, "OnRightExportClicked", dlg => { });
+                refused = RunDialog(form, "printToolButton", dlg => { });
                 TestUi.Get<FastObjectListView>(form, "messageListView").Items[1].Checked = true;
-                message = RunDialog(form, "OnRightExportClicked", dlg =>
+                message = RunDialog(form, "printToolButton", dlg =>
                 {
                     TestUi.Get<RadioButton>(dlg, "radioButtonEml").Checked = true;
                     TestUi.Get<TextBox>(dlg, "pathTextBox").Text = dest;
@@ -63,9 +63,9 @@ namespace WelraVia.Tests
         }
 
         [Theory]
-        [InlineData("OnOffice365Clicked", "Office365Port", "GmailPort")]
-        [InlineData("OnGMailClicked", "GmailPort", "Office365Port")]
-        public void MigrationUploadsEachCheckedFolder(string handler, string portSetting, string otherPortSetting)
+        [InlineData("importToolButton", "Office365Port", "GmailPort")]
+        [InlineData("extraToolButton", "GmailPort", "Office365Port")]
+        public void MigrationUploadsEachCheckedFolder(string button, string portSetting, string otherPortSetting)
         {
             string root = NewDir();
             string message = null;
@@ -77,7 +77,7 @@ namespace WelraVia.Tests
                 TestUi.Run(form =>
                 {
                     LoadAndList(form, TestUi.SamplePath, null);
-                    message = RunDialog(form, handler, dlg =>
+                    message = RunDialog(form, button, dlg =>
                     {
                         Account(dlg);
                         TestUi.Get<TreeView>(dlg, "folderTree").Nodes.Find("($Contacts)", true).Single().Checked = false;
@@ -102,7 +102,7 @@ namespace WelraVia.Tests
             TestUi.Run(form =>
             {
                 LoadAndList(form, TestUi.SamplePath, null);
-                message = RunDialog(form, "OnOffice365Clicked", dlg => Account(dlg));
+                message = RunDialog(form, "importToolButton", dlg => Account(dlg));
             });
             Assert.StartsWith("Migration failed", message);
             Assert.True(startEnabled);
@@ -111,9 +111,7 @@ namespace WelraVia.Tests
         [Fact]
         public void EditionCapsEachFolderAt30Items()
         {
-            string db = Path.Combine(NewDir(), "big.xml");
-            File.WriteAllText(db, "<database><view name=\"Big\">" + string.Concat(Enumerable.Range(1, 35).Select(i =>
-                "<document><item name=\"Subject\"><value>Item " + i + "</value></item><item name=\"Body\"><value>x</value></item></document>")) + "</view></database>");
+            string db = TestUi.BigDatabase(35);
             string dest = NewDir(), root = NewDir(), capped = NewDir();
             using (ImapServer server = new ImapServer(root, 0))
             {
@@ -123,15 +121,15 @@ namespace WelraVia.Tests
                 {
                     LoadAndList(form, db, "Big", 35);
                     Assert.Equal(35, TestUi.Get<FastObjectListView>(form, "messageListView").Items.Count);
-                    RunDialog(form, "OnRightExportClicked", dlg =>
+                    RunDialog(form, "printToolButton", dlg =>
                     {
                         TestUi.Get<RadioButton>(dlg, "radioButtonEml").Checked = true;
                         TestUi.Get<TextBox>(dlg, "pathTextBox").Text = dest;
                     });
-                    RunDialog(form, "OnOffice365Clicked", dlg => Account(dlg));
+                    RunDialog(form, "importToolButton", dlg => Account(dlg));
                     foreach (ListViewItem row in TestUi.Get<FastObjectListView>(form, "messageListView").Items)
                         row.Checked = row.Index >= 30;
-                    RunDialog(form, "OnRightExportClicked", dlg =>
+                    RunDialog(form, "printToolButton", dlg =>
                     {
                         TestUi.Get<RadioButton>(dlg, "radioButtonEml").Checked = true;
                         TestUi.Get<TextBox>(dlg, "pathTextBox").Text = capped;
@@ -154,10 +152,10 @@ namespace WelraVia.Tests
         private static bool startEnabled;
 
         /// <summary>
-        /// Runs one of Form1's dialog handlers; once the dialog shows, fill sets it up, Start is
+        /// Clicks one of Form1's toolbar buttons; once its dialog shows, fill sets it up, Start is
         /// clicked, and the dialog closes after the next message box. Returns that message.
         /// </summary>
-        private static string RunDialog(Form1 form, string handler, Action<Form> fill)
+        private static string RunDialog(Form1 form, string button, Action<Form> fill)
         {
             string message = null;
             TestUi.OnDialog = dlg =>
@@ -177,7 +175,7 @@ namespace WelraVia.Tests
                     dlg.Close();
                 }
             };
-            TestUi.Call(form, handler, null, null);
+            TestUi.Get<ToolStripButton>(form, button).PerformClick();
             return message;
         }
 

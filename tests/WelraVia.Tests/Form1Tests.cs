@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +25,13 @@ namespace WelraVia.Tests
             return Get<List<clsMessageHeader>>(form, "filteredHeaders");
         }
 
+        /// <summary>Clicks the Outlook bar's button at index, as the mouse does.</summary>
+        private static void Click(OutlookStyleControls.OutlookBar bar, int index)
+        {
+            typeof(OutlookStyleControls.OutlookBar).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, index * 32 + 10, 0) });
+        }
+
         private static void Preview(Form1 form, int row)
         {
             Get<ListView>(form, "messageListView").Items[row].Selected = true;
@@ -42,13 +49,14 @@ namespace WelraVia.Tests
                 Assert.Equal(new[] { "($Calendar)", "($Contacts)", "($Inbox)", "($ToDo)" }, root.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(4, Get<List<FolderList>>(form, "folders").Count);
 
-                // A missing file still ends with the completion message.
+                // A file gone once chosen: Open clears the tree, no root is added for the missing
+                // file, and the load still ends with the completion message.
+                string gone = Path.Combine(Path.GetTempPath(), "gone-" + Guid.NewGuid().ToString("N") + ".xml");
+                File.Copy(TestUi.SamplePath, gone);
                 lock (TestUi.Messages) TestUi.Messages.Clear();
-                TestUi.Set(form, "filterText", TestUi.SamplePath + ".missing");
-                Task load = Task.Run(() => TestUi.Call(form, "BackgroundThreadWorker", null, null));
-                TestUi.WaitFor(() => load.IsCompleted);
-                load.Wait();
-                Assert.Contains(EntryPrg.LoadingComplete, TestUi.Messages);
+                TestUi.Open(form, gone, () => File.Delete(gone));
+                Assert.Empty(Get<TreeView>(form, "folderTree").Nodes);
+                Assert.Empty(Get<List<FolderList>>(form, "folders"));
             });
         }
 
@@ -73,7 +81,10 @@ namespace WelraVia.Tests
             {
                 TestUi.Open(form, TestUi.SamplePath);
                 OutlookStyleControls.OutlookBar bar = Get<OutlookStyleControls.OutlookBar>(form, "outlookBar");
-                TestUi.Call(form, "RqParOUyDs", bar, new OutlookStyleControls.OutlookBar.ButtonClickEventArgs(bar.Buttons[0]));
+                // A mouse click on the bar's second button, then on its first ("All Folders").
+                Click(bar, 1);
+                Assert.Equal(新建任务.left_path2, Get<Label>(form, "pathLabel").Text);
+                Click(bar, 0);
                 TreeNode root = Get<TreeView>(form, "folderTree").Nodes[0];
                 Assert.Equal("归档目录", root.Nodes.Cast<TreeNode>().Single().Text);
                 Assert.Equal(4, root.Nodes[0].Nodes.Count);
@@ -107,10 +118,22 @@ namespace WelraVia.Tests
         {
             TestUi.Run(form =>
             {
-                TestUi.Open(form, TestUi.SamplePath);
-                TestUi.Set(form, "filteredHeaders", new List<clsMessageHeader>());
-                TestUi.Call(form, "OnWorkStarted", null, EventArgs.Empty);
-                TestUi.Call(form, "LoadMessagesFromView", "($Inbox)");
+                TestUi.Open(form, TestUi.BigDatabase(150));
+                // The loader shows the Stop button for a view of over 100 entries; it is clicked
+                // as soon as it shows, before the first entry is read.
+                Button stop = Get<Button>(form, "stopButton");
+                bool clicked = false;
+                stop.VisibleChanged += (s, e) =>
+                {
+                    if (stop.Visible && !clicked)
+                    {
+                        clicked = true;
+                        stop.PerformClick();
+                    }
+                };
+                TreeView tree = Get<TreeView>(form, "folderTree");
+                tree.SelectedNode = tree.Nodes.Find("归档目录\\Big\\", true).Single();
+                TestUi.WaitFor(() => clicked && tree.Enabled);
                 Assert.Empty(Get<List<clsMessageHeader>>(form, "filteredHeaders"));
             });
         }

@@ -13,7 +13,7 @@ namespace WelraVia.Tests
 
         /// <summary>
         /// Opens the sample database as a user does, then runs act in the export dialog that
-        /// Form1's Export command shows; act's failure is rethrown after the dialog closes.
+        /// Form1's Export button shows; act's failure is rethrown after the dialog closes.
         /// </summary>
         private static void WithExportDialog(Action<SaveData> act)
         {
@@ -22,13 +22,16 @@ namespace WelraVia.Tests
                 TestUi.Open(form, TestUi.SamplePath);
                 lock (TestUi.Messages) TestUi.Messages.Clear();
                 Exception error = null;
+                bool shown = false;
                 TestUi.OnDialog = dialog =>
                 {
+                    shown = true;
                     try { act((SaveData)dialog); }
                     catch (Exception ex) { error = ex; }
                     finally { if (dialog.Visible) dialog.Close(); }
                 };
-                TestUi.Call(form, "btnexport_Click", null, EventArgs.Empty);
+                TestUi.Get<ToolStripButton>(form, "exportToolButton").PerformClick();
+                Assert.True(shown);
                 if (error != null)
                     throw error;
             });

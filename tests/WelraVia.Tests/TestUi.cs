@@ -77,10 +77,11 @@ namespace WelraVia.Tests
         }
 
         /// <summary>
-        /// Opens a database the way a user does: the toolbar's Open handler, the file dialog
-        /// filled in with path, then waits for the load's completion message.
+        /// Opens a database the way a user does: the toolbar's Open button, the file dialog
+        /// filled in with path, then waits for the load's completion message. chosen, if given,
+        /// runs once the dialog has accepted the file, before the program goes on with it.
         /// </summary>
-        public static void Open(Form1 form, string path)
+        public static void Open(Form1 form, string path, Action chosen = null)
         {
             OnDialog = dialog =>
             {
@@ -88,10 +89,20 @@ namespace WelraVia.Tests
                 Control label = controls.First(c => c is Label && c.Text == "File name:");
                 controls.OfType<ComboBox>().First(c => c.Top == label.Top).Text = path;
                 controls.OfType<Button>().First(c => c.Text == "Open").PerformClick();
+                chosen?.Invoke();
             };
-            Call(form, "OnOpenFileClicked", null, EventArgs.Empty);
+            Get<ToolStripButton>(form, "openToolButton").PerformClick();
             WaitFor(() => { lock (Messages) return Messages.Contains(EntryPrg.LoadingComplete); });
             OnDialog = null;
+        }
+
+        /// <summary>Writes a database with one view, "Big", of documents numbered "Item 1" to "Item n"; returns its path.</summary>
+        public static string BigDatabase(int documents)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "big-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(path, "<database><view name=\"Big\">" + string.Concat(Enumerable.Range(1, documents).Select(i =>
+                "<document><item name=\"Subject\"><value>Item " + i + "</value></item><item name=\"Body\"><value>x</value></item></document>")) + "</view></database>");
+            return path;
         }
 
         /// <summary>Processes window messages until condition holds; throws after timeoutMs.</summary>
@@ -122,20 +133,6 @@ namespace WelraVia.Tests
                 f.SetValue(obj, value);
             else
                 ((PropertyInfo)member).SetValue(obj, value);
-        }
-
-        /// <summary>Calls a method (any access) of obj by name.</summary>
-        public static object Call(object obj, string name, params object[] args)
-        {
-            try
-            {
-                return obj.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(obj, args);
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-                throw;
-            }
         }
 
         private static MemberInfo Member(object obj, string name)
