@@ -37,13 +37,10 @@ namespace WelraVia.Tests
 
         private static readonly HashSet<Form> seen = new HashSet<Form>();
 
-        /// <summary>Message boxes answered during the current Run (lock Messages to use).</summary>
-        private static readonly List<Form> answered = new List<Form>();
-
         /// <summary>Creates and shows a Form1 on an STA thread, runs test with it, then disposes it.</summary>
         public static void Run(Action<Form1> test, int timeoutSeconds = 180)
         {
-            lock (Messages) { Messages.Clear(); answered.Clear(); }
+            lock (Messages) Messages.Clear();
             Answer = DialogResult.Yes;
             OnDialog = null;
             Exception error = null;
@@ -108,16 +105,11 @@ namespace WelraVia.Tests
             return path;
         }
 
-        /// <summary>
-        /// Processes window messages until condition holds and every answered message box has
-        /// closed (its handle destroyed), as a user waits for a box to go; throws after timeoutMs.
-        /// Mono's X11 driver can lock up when a box shown on another thread is still closing
-        /// while this thread opens windows.
-        /// </summary>
+        /// <summary>Processes window messages until condition holds; throws after timeoutMs.</summary>
         public static void WaitFor(Func<bool> condition, int timeoutMs = 30000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-            while (!condition() || Closing())
+            while (!condition())
             {
                 if (DateTime.Now > end)
                     throw new TimeoutException("condition not met in " + timeoutMs + " ms");
@@ -143,11 +135,6 @@ namespace WelraVia.Tests
                 ((PropertyInfo)member).SetValue(obj, value);
         }
 
-        private static bool Closing()
-        {
-            lock (Messages) return answered.Any(f => f.IsHandleCreated);
-        }
-
         private static MemberInfo Member(object obj, string name)
         {
             for (Type t = obj.GetType(); t != null; t = t.BaseType)
@@ -171,11 +158,7 @@ namespace WelraVia.Tests
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text != null)
                 {
-                    lock (Messages)
-                    {
-                        Messages.Add((string)text.GetValue(form));
-                        answered.Add(form);
-                    }
+                    lock (Messages) Messages.Add((string)text.GetValue(form));
                     DialogResult answer = Answer;
                     form.BeginInvoke((MethodInvoker)(() => form.DialogResult = answer));
                 }
