@@ -195,10 +195,8 @@ namespace WelraVia
                     string endTimeZone = "";
                     int count = 0;
                     List<AttachmentList> attachments = new List<AttachmentList>();
-                    // On the worker thread only the tree node title is updated to "->name:count",
-                    // and the progress bar setup below is skipped. When the method is called
-                    // directly on the UI thread, only the progress bar is set up, and only for
-                    // more than 100 entries.
+                    // On the worker thread the tree node title is updated to "->name:count". On
+                    // either thread the progress bar is set up only for more than 100 entries.
                     if (folderTree.InvokeRequired)
                     {
                         folderTree.Invoke((MethodInvoker)(() =>
@@ -207,6 +205,11 @@ namespace WelraVia
                             FolderList f = currentFolder;
                             string strTitle = @"->" + f.foldername + @":" + entries.Count.ToString();
                             tn.Text = strTitle;
+                            if (entries.Count > 100)
+                            {
+                                progressBar.Maximum = entries.Count;
+                                stopButton.Visible = true;
+                            }
                         }));
                     }
                     else if (entries.Count > 100)
@@ -297,9 +300,6 @@ namespace WelraVia
                             messageListView.Invoke((MethodInvoker)(() =>
                             {
                                 messageListView.AddObject(selectedHeader);
-                                // If the progress bar was never set up, either because there were
-                                // 100 entries or fewer or because of the worker-thread path, this
-                                // assignment can exceed Maximum and throw, which ends the load.
                                 progressBar.Value = rowCount;
                             }));
                         }
@@ -352,6 +352,11 @@ namespace WelraVia
                             FolderList f = currentFolder;
                             string strTitle = @"->" + f.foldername + @":" + entries.Count.ToString();
                             t.Text = strTitle;
+                            if (entries.Count > 100)
+                            {
+                                progressBar.Maximum = entries.Count;
+                                stopButton.Visible = true;
+                            }
                         }));
                     }
                     else

@@ -138,6 +138,18 @@ namespace WelraVia.Tests
             });
         }
 
+        [Theory]
+        [InlineData("($Calendar)")]
+        [InlineData("($ToDo)")]
+        public void AViewOfOver100EntriesLoadsWhole(string view)
+        {
+            TestUi.Run(form =>
+            {
+                TestUi.Open(form, TestUi.BigDatabase(150, view));
+                Assert.Equal(150, List(form, view, 150).Count);
+            });
+        }
+
         [Fact]
         public void SelectingARowPreviewsItByKind()
         {

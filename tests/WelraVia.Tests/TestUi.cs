@@ -96,11 +96,11 @@ namespace WelraVia.Tests
             OnDialog = null;
         }
 
-        /// <summary>Writes a database with one view, "Big", of documents numbered "Item 1" to "Item n"; returns its path.</summary>
-        public static string BigDatabase(int documents)
+        /// <summary>Writes a database with one view (named view) of documents numbered "Item 1" to "Item n"; returns its path.</summary>
+        public static string BigDatabase(int documents, string view = "Big")
         {
             string path = Path.Combine(Path.GetTempPath(), "big-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(path, "<database><view name=\"Big\">" + string.Concat(Enumerable.Range(1, documents).Select(i =>
+            File.WriteAllText(path, "<database><view name=\"" + view + "\">" + string.Concat(Enumerable.Range(1, documents).Select(i =>
                 "<document><item name=\"Subject\"><value>Item " + i + "</value></item><item name=\"Body\"><value>x</value></item></document>")) + "</view></database>");
             return path;
         }
