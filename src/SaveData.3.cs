@@ -184,6 +184,7 @@ namespace WelraVia
                             string[] SubKeys = rk.GetSubKeyNames();
                             for (int i = 0; i < SubKeys.Length; i++)
                             {
+                                double.TryParse(SubKeys[i], out FolderValue1);
                                 if (FolderValue1 > MaxValue)
                                     MaxValue = FolderValue1;
                             }
@@ -430,14 +431,15 @@ namespace WelraVia
                                         try
                                         {
                                             // The export runs only if AddFolder and initFolder did
-                                            // not throw. Any failure in this chain silently skips
-                                            // the folder.
+                                            // not throw. Any failure in this chain skips the
+                                            // folder and its message is shown.
                                             AddFolder(fol.folderpath, fol.type);
                                             initFolder(fol.folderpath.ToString());
                                             NSFDataExport(fol.foldername, "");
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
+                                            MessageBox.Show(ex.Message, ProductInfo.pd_title);
                                         }
                                     }
                                     else if (exportFormat == StringTable.Decryptor.GetString(1778) || exportFormat == StringTable.Decryptor.GetString(9370) || exportFormat == StringTable.Decryptor.GetString(9380) || exportFormat == StringTable.Decryptor.GetString(9390))
@@ -526,7 +528,7 @@ namespace WelraVia
                         }
                     }
                     // The completion path runs even when folders failed, because their errors were
-                    // swallowed above. The dialog blocks this worker until it is dismissed, so the
+                    // caught above (in archive mode each one is shown). The dialog blocks this worker until it is dismissed, so the
                     // output folder opens and the store is released only after the user closes it.
                     if (buttonConvert.InvokeRequired)
                     {
@@ -534,7 +536,7 @@ namespace WelraVia
                         {
                             buttonConvert.Enabled = true;
                             folderTree.Enabled = true;
-                            groupBoxSource.Enabled = true;
+                            groupBoxSource.Enabled = exportFormat == "emails";
                             groupBoxDateRange.Enabled = true;
                             destinationGroupBox.Enabled = true;
                             progressBar.Value = 0;
@@ -551,7 +553,7 @@ namespace WelraVia
                     {
                         buttonConvert.Enabled = true;
                         folderTree.Enabled = true;
-                        groupBoxSource.Enabled = true;
+                        groupBoxSource.Enabled = exportFormat == "emails";
                         groupBoxDateRange.Enabled = true;
                         destinationGroupBox.Enabled = true;
                         progressBar.Value = 0;
@@ -587,7 +589,7 @@ namespace WelraVia
                         {
                             buttonConvert.Enabled = true;
                             folderTree.Enabled = true;
-                            groupBoxSource.Enabled = true;
+                            groupBoxSource.Enabled = exportFormat == "emails";
                             groupBoxDateRange.Enabled = true;
                             destinationGroupBox.Enabled = true;
                             progressBar.Value = 0;
@@ -601,7 +603,7 @@ namespace WelraVia
                     {
                         buttonConvert.Enabled = true;
                         folderTree.Enabled = true;
-                        groupBoxSource.Enabled = true;
+                        groupBoxSource.Enabled = exportFormat == "emails";
                         groupBoxDateRange.Enabled = true;
                         destinationGroupBox.Enabled = true;
                         progressBar.Value = 0;

@@ -22,8 +22,8 @@ namespace WelraVia
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ExportTasks(string viewname, string exportpath)
         {
-            // Any exception outside the per-entry handler ends the whole export silently, so the
-            // caller gets no signal that it stopped early.
+            // Any exception outside the per-entry handler ends the whole export, and its message
+            // is shown.
             try
             {
                 // With no open database nothing is exported and the progress bar is left
@@ -102,9 +102,9 @@ namespace WelraVia
                         // progress update is skipped too.
                         try
                         {
-                            // The attachment list is cleared for each entry so names from the
-                            // previous document are not carried into this one.
-                            attachments = "";
+                            // The item texts and the attachment list are cleared for each entry
+                            // so values from the previous document are not carried into this one.
+                            attachments = startdate = duedate = subject = body = categories = location = companies = surrogatesubject = "";
 
                             NotesViewEntry noteId1 = entryNoteId.GetNthEntry(rowCount);
                             NotesDocument noteId = noteId1.Document;
@@ -166,6 +166,7 @@ namespace WelraVia
                                     try
                                     {
                                         mapiTask.Subject = subject;
+                                        mapiTask.Body = body;
                                         // Start and due dates are parsed in separate try blocks,
                                         // so a bad start date does not stop the due date from
                                         // being set. DateTime.Parse uses the current culture, and
@@ -263,7 +264,7 @@ namespace WelraVia
                                 // characters of the cleaned subject.
                                 if (filename.Length > 250)
                                 {
-                                    filename = exportpath + "\\" + filenamewithoutspl.Substring(0, 50) + " (" + rowCount.ToString() + ").msg";
+                                    filename = exportpath + "\\" + filenamewithoutspl.Substring(0, Math.Min(50, filenamewithoutspl.Length)) + " (" + rowCount.ToString() + ").msg";
 
                                 }
 
@@ -275,6 +276,7 @@ namespace WelraVia
                                     try
                                     {
                                         mapiTask.Subject = subject;
+                                        mapiTask.Body = body;
                                         try
                                         {
                                             if (startdate!="")
@@ -357,8 +359,9 @@ namespace WelraVia
                     #endregion
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, ProductInfo.pd_title);
             }
         }
 
@@ -540,15 +543,15 @@ namespace WelraVia
                                 }
                                 filenamewithoutspl = RemoveSpecialCharacters(filenamewithoutspl);
 
-                                // The format string itself ends the name, e.g. subject "Meeting",
-                                // row 2 and "MSG2" give "Meeting (2)MSG2".
-                                string filename = exportpath + "\\" + filenamewithoutspl + " (" + rowCount.ToString() + ")" + exportFormat;
+                                // "MSG2" files end in .ics and "MSG4" files in .msg, e.g. subject
+                                // "Meeting", row 2 and "MSG2" give "Meeting (2).ics".
+                                string filename = exportpath + "\\" + filenamewithoutspl + " (" + rowCount.ToString() + ")" + (exportFormat == "MSG2" ? ".ics" : ".msg");
 
                                 // Paths over 250 characters are rebuilt from the first 50
                                 // characters of the cleaned subject.
                                 if (filename.Length > 250)
                                 {
-                                    filename = exportpath + "\\" + filenamewithoutspl.Substring(0, 50) + " (" + rowCount.ToString() + ")" + exportFormat;
+                                    filename = exportpath + "\\" + filenamewithoutspl.Substring(0, Math.Min(50, filenamewithoutspl.Length)) + " (" + rowCount.ToString() + ")" + (exportFormat == "MSG2" ? ".ics" : ".msg");
 
                                 }
 
@@ -557,6 +560,7 @@ namespace WelraVia
                                 {
                                     mapiCalendar.Subject = subject;
                                     mapiCalendar.Location = location;
+                                    mapiCalendar.Body = body;
                                     try
                                     {
                                         if (startdate != "")
@@ -647,8 +651,9 @@ namespace WelraVia
                     #endregion
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, ProductInfo.pd_title);
             }
         }
 

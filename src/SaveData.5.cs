@@ -15,8 +15,8 @@ namespace WelraVia
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void newth(string db, string destination)
         {
-            // Any exception that escapes the per-entry handling ends the whole export without a
-            // message. Entries already written stay in the output.
+            // Any exception that escapes the per-entry handling ends the whole export, and its
+            // message is shown. Entries already written stay in the output.
             try
             {
                 string num;
@@ -228,38 +228,40 @@ namespace WelraVia
                                  // An unrecognised exportFormat reads the entry but writes nothing.
                                  if (exportFormat == ConstStrings.csv)
                                  {
-                                     // Every value is wrapped in quotation marks and separated by
-                                     // commas, giving one line per entry. The concatenation order
-                                     // below is the column order and must stay in step with the
-                                     // header. Example: nickname "Al" and company "Acme" begin the
-                                     // row with "Al","Acme", followed by the title column.
-                                     newString = ConstStrings.quotations + nickname + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + company + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     // Every value is wrapped in quotation marks, any quotation mark
+                                     // inside it doubled, and separated by commas, giving one record
+                                     // per entry; a line break inside a value stays in its field. The
+                                     // concatenation order below is the column order and must stay in
+                                     // step with the header. Example: nickname "Al" and company "Acme"
+                                     // begin the row with "Al","Acme", followed by the title column.
+                                     Func<string, string> quoted = value => value.Replace(ConstStrings.quotations, ConstStrings.quotations + ConstStrings.quotations);
+                                     newString = ConstStrings.quotations + quoted(nickname) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(company) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvnickname = newString;
-                                     newString = csvnickname + title + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + department + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_address + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvnickname + quoted(title) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(department) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(home_address) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvhome = newString;
-                                     newString = csvhome + body + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + category + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + callback + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + assistant + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + children + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvhome + quoted(body) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(category) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(callback) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(assistant) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(children) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvbody = newString;
-                                     newString = csvbody + business + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + businessfax + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + car + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + business2 + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvbody + quoted(business) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(businessfax) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(car) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(business2) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvbusiness = newString;
-                                     newString = csvbusiness + home + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_fax + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + homepage + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + biz_postalcode + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvbusiness + quoted(home) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(home_fax) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(homepage) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(biz_postalcode) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvhomestringpart = newString;
-                                     newString = csvhomestringpart + biz_country + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_postalcode + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_country + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + birthday + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + display_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvhomestringpart + quoted(biz_country) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(home_postalcode) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(home_country) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(birthday) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(display_name) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvstringpart1 = newString;
-                                     newString = csvstringpart1 + email + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + first_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + gender + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + tdd + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvstringpart1 + quoted(email) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(first_name) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(gender) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(tdd) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvstringpart2 = newString;
-                                     newString = csvstringpart2 + hobby + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + profession + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + pager + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + anniversary + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvstringpart2 + quoted(hobby) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(profession) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(pager) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(anniversary) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvstringpart3 = newString;
-                                     newString = csvstringpart3 + keywords + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + language + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + office_loc + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvstringpart3 + quoted(keywords) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(language) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(office_loc) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvstringpart4 = newString;
-                                     newString = csvstringpart4 + manager + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + initials + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + last_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + mail + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + biz_street + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + biz_city + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvstringpart4 + quoted(manager) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(initials) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(last_name) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(mail) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(biz_street) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(biz_city) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvstringpart5 = newString;
-                                     newString = csvstringpart5 + biz_state + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_street + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_city + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + home_state + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + customerfirst_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvstringpart5 + quoted(biz_state) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(home_street) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(home_city) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(home_state) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(customerfirst_name) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvstringpart6 = newString;
-                                     newString = csvstringpart6 + customerinitials + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + customerlast_name + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + customermail + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + other_phone + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + other_fax + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + othermail + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
+                                     newString = csvstringpart6 + quoted(customerinitials) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(customerlast_name) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(customermail) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(other_phone) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(other_fax) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(othermail) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations;
                                      string csvstringpart7 = newString;
                                      // The last column closes its quotation marks with no trailing
                                      // comma. The line ending then ends the record.
-                                     newString = csvstringpart7 + bizmail + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + homemail + ConstStrings.quotations;
+                                     newString = csvstringpart7 + quoted(bizmail) + ConstStrings.quotations + ConstStrings.comma + ConstStrings.quotations + quoted(homemail) + ConstStrings.quotations;
                                      newString += System.Environment.NewLine;
                                      // Rows are written straight to the open stream as each entry
                                      // is processed, so an entry that fails later in its own
@@ -279,7 +281,7 @@ namespace WelraVia
                                      if (department != ""){cont.ProfessionalInfo.DepartmentName = department;}
                                      if (home_address != "") { cont.PhysicalAddresses.HomeAddress.Address = home_address; }
                                      if (body != "") { cont.Body = body; }
-                                     if (assistant != "") { cont.PersonalInfo.SpouseName = assistant; }
+                                     if (assistant != "") { cont.ProfessionalInfo.Assistant = assistant; }
                                      // A comma-separated children value becomes one array element
                                      // per name. Example: "Ann,Bob" gives two children, "Ann" and
                                      // "Bob".
@@ -393,7 +395,7 @@ namespace WelraVia
                                      // row suffix and extension.
                                      if (filename.Length > 250)
                                      {
-                                         filename = destination + ConstStrings.bs + tempfirstname.Substring(0,50) + ConstStrings.uscore + rowCount.ToString() + ConstStrings.vcfext;
+                                         filename = destination + ConstStrings.bs + tempfirstname.Substring(0, Math.Min(50, tempfirstname.Length)) + ConstStrings.uscore + rowCount.ToString() + ConstStrings.vcfext;
                                      }
                                      // The property mapping below matches the one in the store
                                      // branch. A change to one branch has to be repeated in the
@@ -405,7 +407,7 @@ namespace WelraVia
                                      if (department != "") { cont.ProfessionalInfo.DepartmentName = department; }
                                      if (home_address != "") { cont.PhysicalAddresses.HomeAddress.Address = home_address; }
                                      if (body != "") { cont.Body = body; }
-                                     if (assistant != "") { cont.PersonalInfo.SpouseName = assistant; }
+                                     if (assistant != "") { cont.ProfessionalInfo.Assistant = assistant; }
                                      if (children != "") { cont.PersonalInfo.Children = children.Split(','); }
                                      if (business != "") { cont.Telephones.BusinessTelephoneNumber = business; }
                                      if (businessfax != "") { cont.ElectronicAddresses.BusinessFax.FaxNumber = businessfax; }
@@ -482,7 +484,7 @@ namespace WelraVia
                                      string filename = destination + ConstStrings.bs + tempfirstname + ConstStrings.uscore + rowCount.ToString() + ConstStrings.iext;
                                      if (filename.Length > 250)
                                      {
-                                         filename = destination + ConstStrings.bs + tempfirstname.Substring(0, 50) + ConstStrings.uscore + rowCount.ToString() + ConstStrings.iext;
+                                         filename = destination + ConstStrings.bs + tempfirstname.Substring(0, Math.Min(50, tempfirstname.Length)) + ConstStrings.uscore + rowCount.ToString() + ConstStrings.iext;
                                      }
                                     // The same property mapping and override order apply as in the
                                     // other contact branches.
@@ -493,7 +495,7 @@ namespace WelraVia
                                      if (department != "") { cont.ProfessionalInfo.DepartmentName = department; }
                                      if (home_address != "") { cont.PhysicalAddresses.HomeAddress.Address = home_address; }
                                      if (body != "") { cont.Body = body; }
-                                     if (assistant != "") { cont.PersonalInfo.SpouseName = assistant; }
+                                     if (assistant != "") { cont.ProfessionalInfo.Assistant = assistant; }
                                      if (children != "") { cont.PersonalInfo.Children = children.Split(','); }
                                      if (business != "") { cont.Telephones.BusinessTelephoneNumber = business; }
                                      if (businessfax != "") { cont.ElectronicAddresses.BusinessFax.FaxNumber = businessfax; }
@@ -574,6 +576,7 @@ namespace WelraVia
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, ProductInfo.pd_title);
             }
         }
     }

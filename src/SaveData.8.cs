@@ -679,7 +679,7 @@ namespace WelraVia
             buttonConvert.Enabled = true;
             folderTree.Enabled = true;
             groupBoxDateRange.Enabled = true;
-            groupBoxSource.Enabled = true;
+            groupBoxSource.Enabled = exportFormat == "emails";
             destinationGroupBox.Enabled = true;
             // Resetting the progress bar and status text to empty lets the next run start from a
             // clean display.

@@ -11,7 +11,7 @@ namespace Aspose.Email.Mapi
 
     public class MapiContactNamePropertySet { public string Nickname, GivenName, Initials, Surname; }
 
-    public class MapiContactProfessionalPropertySet { public string CompanyName, Title, DepartmentName; }
+    public class MapiContactProfessionalPropertySet { public string CompanyName, Title, DepartmentName, Assistant; }
 
     public class MapiContactAddress { public string Address, Street, City, StateOrProvince, PostalCode, Country; }
 
@@ -86,6 +86,7 @@ namespace Aspose.Email.Mapi
             line("TEL;TYPE=HOME,FAX", ElectronicAddresses.HomeFax.FaxNumber);
             line("EMAIL;TYPE=INTERNET", ElectronicAddresses.Email1.EmailAddress);
             line("URL", PersonalInfo.PersonalHomePage);
+            line("X-ASSISTANT", MapiCalendar.Escape(ProfessionalInfo.Assistant));
             line("X-SPOUSE", MapiCalendar.Escape(PersonalInfo.SpouseName));
             foreach (string child in PersonalInfo.Children ?? new string[0]) line("X-CHILD", MapiCalendar.Escape(child));
             if (Events.Birthday != default(DateTime)) line("BDAY", Events.Birthday.ToString("yyyy-MM-dd"));
@@ -112,6 +113,7 @@ namespace Aspose.Email.Mapi
                 NickName = NameInfo.Nickname, GivenName = NameInfo.GivenName, Initials = NameInfo.Initials, SurName = NameInfo.Surname,
                 CompanyMain = new MsgKit.ContactCompanyMain { Name = ProfessionalInfo.CompanyName },
                 Title = ProfessionalInfo.Title, DepartmentName = ProfessionalInfo.DepartmentName,
+                Assistant = new MsgKit.ContactAssistant { Name = ProfessionalInfo.Assistant },
                 Home = new MsgKit.ContactHome
                 {
                     Address = PhysicalAddresses.HomeAddress.Address, Street = PhysicalAddresses.HomeAddress.Street, City = PhysicalAddresses.HomeAddress.City,

@@ -9,6 +9,7 @@ namespace Aspose.Email.Mapi
     public class MapiTask : MapiMessageItemBase
     {
         public string Subject { get; set; }
+        public string Body { get; set; }
         public DateTime StartDate { get; set; }
         public DateTime DueDate { get; set; }
 
@@ -18,6 +19,7 @@ namespace Aspose.Email.Mapi
         {
             using (var task = new MsgKit.Task(NoSender, Subject ?? ""))
             {
+                task.BodyText = Body;
                 if (StartDate != default(DateTime)) task.StartDate = StartDate;
                 if (DueDate != default(DateTime)) task.DueDate = DueDate;
                 WithAttachments(task).Save(stream);
