@@ -139,12 +139,10 @@ namespace WelraVia
                                             {
                                                 NotesMIMEEntity next_mime;
                                                 // This is a depth-first walk of the MIME tree: first
-                                                // the child, then the next sibling, then the
-                                                // parent's next sibling. It climbs only one level,
-                                                // so a part that is the last one nested two or more
-                                                // levels deep ends the walk early. Plain parts are
-                                                // appended to the text body and html parts to the
-                                                // HTML body.
+                                                // the child, then the next sibling, then the next
+                                                // sibling of the nearest ancestor that has one. Plain
+                                                // parts are appended to the text body and html parts
+                                                // to the HTML body.
                                                 for (NotesMIMEEntity mime = nm_body_entity_mail.GetFirstChildEntity(); mime != null; mime = next_mime)
                                                 {
 
@@ -188,6 +186,10 @@ namespace WelraVia
                                                         if (next_mime == null)
                                                         {
                                                             next_mime = mime.GetParentEntity();
+                                                            while (next_mime != null && next_mime.GetNextSibling() == null)
+                                                            {
+                                                                next_mime = next_mime.GetParentEntity();
+                                                            }
                                                             if (next_mime != null)
                                                             {
                                                                 next_mime = next_mime.GetNextSibling();
@@ -256,7 +258,7 @@ namespace WelraVia
                                                 // When the body has no MIME entity (rich text), the
                                                 // item values are used as the HTML/RTF fallback. If
                                                 // reading them throws, the fallback stays empty.
-                                                html_mail = ndm_mail_body.Values.ToString();
+                                                html_mail = ndm_mail_body.Text;
                                             }
                                             catch { }
                                         }
@@ -299,11 +301,9 @@ namespace WelraVia
                                         if (from.Contains("CN="))
                                         {
                                             // This keeps the display name from a canonical
-                                            // "CN=name/OU=.../O=..." sender. The lazy group can
-                                            // match an empty string, in which case from becomes
-                                            // empty. After that, anything from the first "/"
-                                            // onward is removed.
-                                            Regex regExp = new Regex(".CN=(.*?)");
+                                            // "CN=name/OU=.../O=..." sender: the text after "CN=",
+                                            // then anything from the first "/" onward is removed.
+                                            Regex regExp = new Regex("CN=(.*)");
                                             Match match = regExp.Match(from);
                                             from = match.Groups[1].ToString();
                                             if (from.Contains("/"))
@@ -363,14 +363,14 @@ namespace WelraVia
                             nvm = null;
 
 
-                            // For a non-empty plain body, spaces, line breaks, tabs and control
-                            // characters are removed, so words end up joined together. Form feed
+                            // For a non-empty plain body, line breaks, tabs and control characters
+                            // are removed, so words on either side of them are joined. Form feed
                             // becomes ".". Earlier line breaks survive only as the <br/> markers
-                            // inserted above.
+                            // inserted above. The body is then written as text, or else the HTML
+                            // kept in rtf_mail as HTML.
                             if (!String.IsNullOrEmpty(text_mail))
                             {
-                                type = "plain";
-                                text_mail = text_mail.Replace("\x20", "");
+                                type = "TXT";
                                 text_mail = text_mail.Replace("\n", "");
                                 text_mail = text_mail.Replace("\r", "");
                                 text_mail = text_mail.Replace("\b", "");
@@ -390,7 +390,7 @@ namespace WelraVia
                             }
                             else
                             {
-                                type = "rtf";
+                                type = "HTML";
                                 text_mail = rtf_mail;
                             }
 
@@ -433,14 +433,11 @@ namespace WelraVia
                                     emailMessage = RemoveSpecialCharacters(emailMessage);
                                     // The file name is the cleaned subject plus the row number,
                                     // which keeps names unique. When the path is longer than 250
-                                    // characters, the subject is cut to 50 characters. This
-                                    // assumes the cleaned subject is at least 50 characters long,
-                                    // which holds only when path is shorter than about 190
-                                    // characters.
+                                    // characters, the subject is cut to at most 50 characters.
                                     string pathTowrite = path + @"\" + emailMessage + "_" + rowCount + ".msg";
                                     if (pathTowrite.Length > 250)
                                     {
-                                        pathTowrite = path + @"\" + emailMessage.Substring(0, 50) + "_" + rowCount + ".msg";
+                                        pathTowrite = path + @"\" + emailMessage.Substring(0, Math.Min(50, emailMessage.Length)) + "_" + rowCount + ".msg";
                                     }
                                     CreateEmlFile(pathTowrite, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);
                                 }
@@ -455,7 +452,7 @@ namespace WelraVia
                                     string pathTowrite = path + @"\" + emailMessage + "_" + rowCount + "." + exportFormat;
                                     if (pathTowrite.Length > 250)
                                     {
-                                        pathTowrite = path + @"\" + emailMessage.Substring(0, 50) + "_" + rowCount + "." + exportFormat;
+                                        pathTowrite = path + @"\" + emailMessage.Substring(0, Math.Min(50, emailMessage.Length)) + "_" + rowCount + "." + exportFormat;
                                     }
                                     try
                                     {
@@ -552,11 +549,11 @@ namespace WelraVia
                                             catch { }
                                         }
                                         // The value "plain" is saved in HTML format, and "EML" in
-                                        // the Emlx save type. The extension is the format name
+                                        // the Eml save type. The extension is the format name
                                         // itself, for example "_3.EML".
                                         if (exportFormat == "EML")
                                         {
-                                            message.Save(pathTowrite, SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
+                                            message.Save(pathTowrite, SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlFormat));
                                         }
                                         else if (exportFormat == "plain")
                                         {
@@ -583,7 +580,7 @@ namespace WelraVia
                                         string Eml_path = tempPath + @"\" + emailMessage + "_" + rowCount + ".msg";
                                         if (Eml_path.Length > 250)
                                         {
-                                            Eml_path = tempPath + @"\" + emailMessage.Substring(0, 50) + "_" + rowCount + ".msg";
+                                            Eml_path = tempPath + @"\" + emailMessage.Substring(0, Math.Min(50, emailMessage.Length)) + "_" + rowCount + ".msg";
                                         }
 
                                         CreateEmlFile(Eml_path, "", text_mail, type, attachlist, from, to, cc, bcc, strTime, subject);

@@ -31,7 +31,9 @@ namespace WelraVia
                 // Every MIME entity is scanned, not only the main one. Sender and subject are
                 // overwritten on each match, so the last entity that carries them wins. Cc, Bcc
                 // and To recipients are appended, so a list repeated in several entities is added
-                // more than once.
+                // more than once. The recipients the conversion already put in the table are
+                // removed first, so they are not listed twice.
+                msg.Recipients.Clear();
                 for (int i = entities.Length, j = 0; j < i; j++)
                 {
 
@@ -286,9 +288,8 @@ namespace WelraVia
                         }
                         else if (mimemsg.BodyText != null)
                         {
-                            // Any plain-text body that contains "rtf" anywhere, in any position,
-                            // is stored as RTF.
-                            if (mimemsg.BodyText.Contains("rtf"))
+                            // A plain-text body that contains an "{\rtf" marker is stored as RTF.
+                            if (mimemsg.BodyText.Contains(@"{\rtf"))
                             {
                                 mapiMsg.SetBodyContent(mimemsg.BodyText, BodyContentType.Rtf);
                             }
@@ -411,17 +412,19 @@ namespace WelraVia
             // and reported as false.
             try
             {
-                // Open file for writing
-                System.IO.FileStream _FileStream =
+                // Open file for writing; the using block closes it when the write throws too
+                using (System.IO.FileStream _FileStream =
     new System.IO.FileStream(_FileName, System.IO.FileMode.Create,
-    System.IO.FileAccess.Write);
-                // Writes a block of bytes to this stream using data from
-                // a byte array.
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+    System.IO.FileAccess.Write))
+                {
+                    // Writes a block of bytes to this stream using data from
+                    // a byte array.
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
 
 
-                // close file stream
-                _FileStream.Close();
+                    // close file stream
+                    _FileStream.Close();
+                }
                 return true;
 
             }
@@ -541,14 +544,14 @@ namespace WelraVia
                 try
                 {
                     /// Create all Outlook predefinerd folders, to access them use folderName = "your_PST_path"\Calendar
-                    outputStorage.CreatePredefinedFolder("Inbox", StandardIpmFolder.Appointments);
+                    outputStorage.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
                     // These calls share one try, so the first one that throws stops the rest.
-                    outputStorage.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.Contacts);
-                    outputStorage.CreatePredefinedFolder("Drafts", StandardIpmFolder.Journal);
-                    outputStorage.CreatePredefinedFolder("Sent Items", StandardIpmFolder.Inbox);
+                    outputStorage.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.DeletedItems);
+                    outputStorage.CreatePredefinedFolder("Drafts", StandardIpmFolder.Drafts);
+                    outputStorage.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
                     outputStorage.CreatePredefinedFolder("Outbox", StandardIpmFolder.Outbox);
-                    outputStorage.CreatePredefinedFolder("Journal", StandardIpmFolder.SentItems);
-                    outputStorage.CreatePredefinedFolder("Junk Email", StandardIpmFolder.Tasks);
+                    outputStorage.CreatePredefinedFolder("Journal", StandardIpmFolder.Journal);
+                    outputStorage.CreatePredefinedFolder("Junk Email", StandardIpmFolder.JunkEmail);
                 }
                 catch
                 {
@@ -665,7 +668,7 @@ namespace WelraVia
                                 }
                                 else if (folderName == "Deleted Items")
                                 {
-                                    FolderType = "notes";
+                                    FolderType = "mail";
                                 }
                                 else if (folderName == "Calendar")
                                 {
@@ -720,7 +723,7 @@ namespace WelraVia
 
                 // A null "to" throws here. The outer catch skips the whole message, and no file is
                 // written.
-                to.Trim();
+                to = to.Trim();
                 if (to != "")
                 {
                     try
@@ -781,7 +784,7 @@ namespace WelraVia
                     try
                     {
                         mainEntity.From = new AddressList();
-                        from.Trim();
+                        from = from.Trim();
                         // Create a multiple string separated by semicolon using split() function
                         string[] multicast = Regex.Split(from, ";");
 
@@ -833,7 +836,7 @@ namespace WelraVia
                     try
                     {
                         mainEntity.Cc = new AddressList();
-                        cc.Trim();
+                        cc = cc.Trim();
                         // Create a multiple string separated by semicolon using split() function
                         string[] multicast = Regex.Split(cc, ";");
 
@@ -885,7 +888,7 @@ namespace WelraVia
                     try
                     {
                         mainEntity.Bcc = new AddressList();
-                        bcc.Trim();
+                        bcc = bcc.Trim();
                         // Create a multiple string separated by semicolon using split() function
                         string[] multicast = Regex.Split(bcc, ";");
 
@@ -1027,19 +1030,22 @@ namespace WelraVia
             int count = 0;
             // The true argument lets a byte order mark override UTF-8.
             reader = new StreamReader(fileName, Encoding.UTF8, true);
-            // The do-while reads at least one character, even from an empty file.
-            do
+            // The using block disposes the reader when a read throws too. An empty file gives "".
+            using (reader)
             {
-                ch = (char)reader.Read();
-                // NUL characters are dropped from the text.
-                if (Convert.ToInt32(ch) != 0)
+                while (!reader.EndOfStream)
                 {
-                    content = content + ch;
+                    ch = (char)reader.Read();
+                    // NUL characters are dropped from the text.
+                    if (Convert.ToInt32(ch) != 0)
+                    {
+                        content = content + ch;
+                    }
+                    count++;
                 }
-                count++;
-            } while (!reader.EndOfStream);
-            reader.Close();
-            reader.Dispose();
+                reader.Close();
+                reader.Dispose();
+            }
             return content;
         }
     }

@@ -14,7 +14,7 @@ namespace Aspose.Email
         }
     }
 
-    public enum MailMessageSaveType { EmlxFormat, HtmlFormat, OutlookMessageFormat }
+    public enum MailMessageSaveType { EmlxFormat, HtmlFormat, OutlookMessageFormat, EmlFormat }
 
     public class SaveOptions
     {

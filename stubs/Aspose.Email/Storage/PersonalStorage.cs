@@ -14,7 +14,7 @@ namespace Aspose.Email.Storage.Pst
 {
     public enum FileFormatVersion { Unicode }
 
-    public enum StandardIpmFolder { Appointments, Contacts, Journal, Inbox, Outbox, SentItems, Tasks }
+    public enum StandardIpmFolder { Appointments, Contacts, Journal, Inbox, Outbox, SentItems, Tasks, DeletedItems, Drafts, JunkEmail }
 
     public class PersonalStorage : IDisposable
     {
