@@ -397,11 +397,6 @@ namespace WelraVia
             sa.ExportDesc = "Generate Different PST files for each Folder only with RTF Format";
 
             exportOptions.Add(sa);
-            sa = new ExportDataOption();
-            sa.ExportOption = "Contacts";
-            sa.ExportDesc = "Export Contacts from Address Book";
-
-            exportOptions.Add(sa);
 
             sa = new ExportDataOption();
             sa.ExportOption = "MHT";

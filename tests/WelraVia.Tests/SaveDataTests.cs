@@ -79,7 +79,7 @@ namespace WelraVia.Tests
                 // The option list keeps exactly one checked row, the selected one, whether a row is
                 // selected or ticked.
                 FastObjectListView options = TestUi.Get<FastObjectListView>(dialog, "messageListView");
-                Assert.Equal(13, options.Items.Count);
+                Assert.Equal(12, options.Items.Count);
                 Assert.Equal(new[] { "Emails" }, options.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => i.Text));
                 options.SelectedIndex = 3;
                 Assert.Equal(new[] { "Tasks" }, options.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => i.Text));
