@@ -528,8 +528,9 @@ namespace WelraVia
                         }
                     }
                     // The completion path runs even when folders failed, because their errors were
-                    // caught above (in archive mode each one is shown). The dialog blocks this worker until it is dismissed, so the
-                    // output folder opens and the store is released only after the user closes it.
+                    // caught above (in archive mode each one is shown). The dialog blocks this worker
+                    // until it is dismissed, so the output folder opens and the store is released only
+                    // after the user closes it.
                     if (buttonConvert.InvokeRequired)
                     {
                         buttonConvert.Invoke((MethodInvoker)delegate
