@@ -413,7 +413,7 @@ namespace WelraVia
                 {
                     // The icon is chosen only when a node is created; existing nodes keep their
                     // icon.
-                    imageIndex = getImageIndex(subPath);
+                    imageIndex = getImageIndex(pathSeparator + subPathAgg.Remove(subPathAgg.Length - 1));
 
                     if (folderTree.InvokeRequired)
                     {

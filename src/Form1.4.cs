@@ -50,7 +50,7 @@ namespace WelraVia
                 blnOkay = true;
             else if (tmp.ToLower().Contains("/internalnews/"))
                 blnOkay = true;
-            else if (tmp.ToLower().Contains("/KNA_Admin/"))
+            else if (tmp.ToLower().Contains("/kna_admin/"))
                 blnOkay = true;
             else if (tmp.ToLower().Contains("/learning/"))
                 blnOkay = true;

@@ -191,9 +191,9 @@ namespace WelraVia
 									{
 										try
 										{
-											// A Body with no MIME entity uses its Values. A
-											// failure leaves the HTML text empty.
-											empty3 = firstItem.Values.ToString();
+											// A Body with no MIME entity (rich text) uses its
+											// Text. A failure leaves the HTML text empty.
+											empty3 = firstItem.Text;
 										}
 										catch
 										{
@@ -237,7 +237,7 @@ namespace WelraVia
 									// addresses only the first.
 									if (str6.Contains("Daewook "))
 									{
-										Regex regex = new Regex("<(.*)>");
+										Regex regex = new Regex("<(.*?)>");
 										Match match = regex.Match(str6);
 										str6 = match.Groups[1].ToString();
 										if (str6.Contains(";"))
@@ -429,9 +429,10 @@ namespace WelraVia
 			{
 				// FileMode.Create overwrites an existing file. Any failure, including null data,
 				// is written to the console and returns false.
-				FileStream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
-				fileStream.Write(dataBytes, 0, dataBytes.Length);
-				fileStream.Close();
+				using (FileStream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
+				{
+					fileStream.Write(dataBytes, 0, dataBytes.Length);
+				}
 			}
 			catch (Exception exception)
 			{

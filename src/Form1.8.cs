@@ -140,6 +140,8 @@ namespace WelraVia
                         fromLabel.Text = mchd.szFrom;
                         subjectLabel.Text = mchd.szSubject;
                         dateLabel.Text = mchd.szDate;
+                        toLabel.Text = mchd.szTo;
+                        ccLabel.Text = mchd.szCc;
                         mailbody = mchd.htmlbody;
                         plainbody = mchd.plainbody;
 
@@ -179,6 +181,8 @@ namespace WelraVia
                         fromLabel.Text = mchd.szFrom;
                         subjectLabel.Text = mchd.szSubject;
                         dateLabel.Text = mchd.szDate;
+                        toLabel.Text = mchd.szTo;
+                        ccLabel.Text = mchd.szCc;
                         mailbody = mchd.htmlbody;
                         plainbody = mchd.plainbody;
 

@@ -53,7 +53,6 @@ namespace WelraVia.Tests
                 // file, and the load still ends with the completion message.
                 string gone = Path.Combine(Path.GetTempPath(), "gone-" + Guid.NewGuid().ToString("N") + ".xml");
                 File.Copy(TestUi.SamplePath, gone);
-                lock (TestUi.Messages) TestUi.Messages.Clear();
                 TestUi.Open(form, gone, () => File.Delete(gone));
                 Assert.Empty(Get<TreeView>(form, "folderTree").Nodes);
                 Assert.Empty(Get<List<FolderList>>(form, "folders"));
@@ -175,6 +174,11 @@ namespace WelraVia.Tests
                 List(form, "($Contacts)", 1);
                 Preview(form, 0);
                 Assert.Contains("carl@example.com", ViewHtml);
+                // A body with no MIME entity (rich text) is shown by its text.
+                TestUi.Open(form, TestUi.BigDatabase(1));
+                List(form, "Big", 1);
+                Preview(form, 0);
+                Assert.Equal("x", ViewHtml);
             });
         }
 

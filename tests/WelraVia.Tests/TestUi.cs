@@ -91,6 +91,7 @@ namespace WelraVia.Tests
                 controls.OfType<Button>().First(c => c.Text == "Open").PerformClick();
                 chosen?.Invoke();
             };
+            lock (Messages) Messages.Clear();
             Get<ToolStripButton>(form, "openToolButton").PerformClick();
             WaitFor(() => { lock (Messages) return Messages.Contains(EntryPrg.LoadingComplete); });
             OnDialog = null;
