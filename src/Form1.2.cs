@@ -45,7 +45,7 @@ namespace WelraVia
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToggleSelectedChecks()
         {
-            foreach (Paravit.OLVListItem olvi in messageListView.SelectedItems)
+            foreach (BrightIdeasSoftware.OLVListItem olvi in messageListView.SelectedItems)
             {
                 olvi.Checked = !olvi.Checked;
 

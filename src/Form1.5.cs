@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using MRG.Controls.UI;
 using OutlookStyleControls;
-using Paravit;
+using BrightIdeasSoftware;
 using Domino;
 using System.Management;
 using System.Text;

@@ -6,7 +6,7 @@ using Domino;
 using Aspose.Email.Mail;
 using MRG.Controls.UI;
 using Aspose.Email;
-using Paravit;
+using BrightIdeasSoftware;
 
 namespace WelraVia
 {

@@ -2,7 +2,7 @@ using Aspose.Email.Mapi;
 using Domino;
 using MarkupConverter;
 using MRG.Controls.UI;
-using Paravit;
+using BrightIdeasSoftware;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Aspose.Email;
 using System.Management;
-using Paravit;
+using BrightIdeasSoftware;
 using MRG.Controls;
 using Domino;
 using Aspose.Email.Mapi;

@@ -9,7 +9,7 @@ using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Storage.Pst;
 using MimeKit;
-using Paravit;
+using BrightIdeasSoftware;
 
 namespace WelraVia
 {

@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Management;
 using System.Security.Principal;
 using System.Windows.Forms;
-using Paravit;
+using BrightIdeasSoftware;
 using System.Text;
 using Aspose.Email.Storage;
 
@@ -66,9 +66,9 @@ namespace WelraVia
             this.panelProgress = new System.Windows.Forms.Panel();
             this.loadingCircle = new MRG.Controls.UI.LoadingCircle();
             this.labelProgress = new System.Windows.Forms.Label();
-            this.messageListView = new Paravit.FastObjectListView();
-            this.columnSubject = new Paravit.OLVColumn();
-            this.columnDate = new Paravit.OLVColumn();
+            this.messageListView = new BrightIdeasSoftware.FastObjectListView();
+            this.columnSubject = new BrightIdeasSoftware.OLVColumn();
+            this.columnDate = new BrightIdeasSoftware.OLVColumn();
             this.groupBoxExport.SuspendLayout();
             this.destinationGroupBox.SuspendLayout();
             this.groupBoxSource.SuspendLayout();
@@ -444,7 +444,7 @@ namespace WelraVia
             this.labelProgress.TabIndex = 0;
             this.labelProgress.Text = resources.GetString("lblCounterProgress.Text");
 
-            this.messageListView.AllColumns.AddRange(new Paravit.OLVColumn[] {
+            this.messageListView.AllColumns.AddRange(new BrightIdeasSoftware.OLVColumn[] {
             this.columnSubject,
             this.columnDate});
             this.messageListView.AllowColumnReorder = true;

@@ -5,7 +5,7 @@ using Aspose.Email.Mail;
 using Aspose.Email.Storage.Pst;
 using Domino;
 using System.IO;
-using Paravit;
+using BrightIdeasSoftware;
 using System.Linq;
 using System.Globalization;
 using System.Xml.Linq;

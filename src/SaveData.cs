@@ -1,7 +1,7 @@
 using Aspose.Email;
 using Aspose.Email.Storage.Pst;
 using Domino;
-using Paravit;
+using BrightIdeasSoftware;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -60,8 +60,8 @@ namespace WelraVia
         private IContainer components;
         private System.Windows.Forms.GroupBox groupBoxSource;
         private FastObjectListView messageListView;
-        private Paravit.OLVColumn columnSubject;
-        private Paravit.OLVColumn columnDate;
+        private BrightIdeasSoftware.OLVColumn columnSubject;
+        private BrightIdeasSoftware.OLVColumn columnDate;
         #region All Variables
         private int fileCounter;
         private string currentFileName;

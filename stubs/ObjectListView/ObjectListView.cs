@@ -1,4 +1,4 @@
-// Stand-in for ObjectListView (namespace Paravit), which is not served here: a ListView whose rows are
+// Stand-in for ObjectListView (namespace BrightIdeasSoftware), which is not served here: a ListView whose rows are
 // objects, each column showing the member of the row object named by its AspectName.
 using System;
 using System.Collections;
@@ -9,7 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace Paravit
+namespace BrightIdeasSoftware
 {
     /// <summary>Gives a row object's image: a key (string) or an index (int, -1 for none) in SmallImageList.</summary>
     public delegate object ImageGetterDelegate(object rowObject);

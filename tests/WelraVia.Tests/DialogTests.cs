@@ -7,7 +7,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using MimeKit;
-using Paravit;
+using BrightIdeasSoftware;
 using WelraVia.Stubs;
 using Xunit;
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Paravit;
+using BrightIdeasSoftware;
 using Xunit;
 
 namespace WelraVia.Tests
