@@ -325,7 +325,7 @@ namespace WelraVia
             this.outlookBar.Dock = System.Windows.Forms.DockStyle.Fill;
             this.outlookBar.Name = "outlookBar";
             this.outlookBar.TabIndex = 0;
-            this.outlookBar.Click += new OutlookStyleControls.OutlookBar.OutlookBarClickEventHandler(this.RqParOUyDs);
+            this.outlookBar.Click += new OutlookStyleControls.OutlookBar.OutlookBarClickEventHandler(this.OnOutlookBarClicked);
             // 
             // folderPanel
             // 

@@ -15,7 +15,7 @@ namespace WelraVia
     public partial class Form1 : Form
     {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void RqParOUyDs(object sender, global::OutlookStyleControls.OutlookBar.ButtonClickEventArgs args)
+        private void OnOutlookBarClicked(object sender, global::OutlookStyleControls.OutlookBar.ButtonClickEventArgs args)
         {
             // IndexOf returns -1 when the clicked button is not in the bar's collection, and that
             // value falls through to the default branch.
@@ -62,7 +62,7 @@ namespace WelraVia
         /// cannot pick another folder halfway through a load.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void YBeamfRZHC(object sender, global::System.ComponentModel.DoWorkEventArgs e)
+        private void OnFolderLoadWork(object sender, global::System.ComponentModel.DoWorkEventArgs e)
         {
             // DoWork normally runs on a pool thread, so UI changes have to be marshalled through
             // Invoke. The else branch covers a direct call made on the UI thread.
@@ -78,8 +78,8 @@ namespace WelraVia
                 infoLabel2.Text = 新建任务.pvTy7FrHKL_0;
             }
             // Runs on the worker thread and can take a long time. The restore block below runs
-            // once this returns, because cYua2s4bjs catches its own exceptions.
-            cYua2s4bjs(currentFolder);
+            // once this returns, because LoadFolder catches its own exceptions.
+            LoadFolder(currentFolder);
             if (folderTree.InvokeRequired)
             {
                 folderTree.Invoke(new MethodInvoker(HideLoading));
@@ -101,7 +101,7 @@ namespace WelraVia
         /// to the contact loader BuildList.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void cYua2s4bjs(global::WelraVia.FolderList folder)
+        private void LoadFolder(global::WelraVia.FolderList folder)
         {
             try
             {

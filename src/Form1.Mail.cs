@@ -411,7 +411,7 @@ namespace WelraVia
 					// A new worker is started for each selection so the Notes reads run off the UI
 					// thread.
 					BackgroundWorker _worker1 = new BackgroundWorker();
-					_worker1.DoWork += new DoWorkEventHandler(this.YBeamfRZHC);
+					_worker1.DoWork += new DoWorkEventHandler(this.OnFolderLoadWork);
 					_worker1.RunWorkerAsync();
 				}
 			}
