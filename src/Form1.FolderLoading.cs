@@ -117,19 +117,19 @@ namespace WelraVia
                 }
                 else if (currentViewName.IndexOf(新建任务.flag_Calendar) != -1)
                 {
-                    S25ajEmkMH(currentViewName);
+                    LoadCalendarFromView(currentViewName);
                 }
                 else if (currentViewName == 新建任务.flag_Calendar1)
                 {
-                    S25ajEmkMH(currentViewName);
+                    LoadCalendarFromView(currentViewName);
                 }
                 else if (currentViewName.IndexOf(新建任务.flag_Task) != -1)
                 {
-                    khOasUDhFM(currentViewName);
+                    LoadTasksFromView(currentViewName);
                 }
                 else if (currentViewName.IndexOf(新建任务.flag_Note) != -1)
                 {
-                    khOasUDhFM(currentViewName);
+                    LoadTasksFromView(currentViewName);
                 }
                 else
                 {
@@ -144,7 +144,7 @@ namespace WelraVia
             }
         }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private string btsa1lbDlB(string encoded)
+        private string DecodeBase64Text(string encoded)
         {
             byte[] bytes = System.Convert.FromBase64String(encoded);
             return System.Text.Encoding.UTF8.GetString(bytes);
@@ -173,7 +173,7 @@ namespace WelraVia
             return folderPath + @"\" + name;
         }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void S25ajEmkMH(string viewName)
+        private void LoadCalendarFromView(string viewName)
         {
             try
             {
@@ -319,7 +319,7 @@ namespace WelraVia
 
         //TASK
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void khOasUDhFM(string viewName)
+        private void LoadTasksFromView(string viewName)
         {
             try
             {

@@ -80,7 +80,7 @@ namespace WelraVia
 										// type is read as a single part.
 										if (mIMEEntity.ContentType.ToLower().ToString() != "multipart")
 										{
-											// 8bit parts pass through btsa1lbDlB before use. Other
+											// 8bit parts pass through DecodeBase64Text before use. Other
 											// encodings are taken as they are.
 											if (mIMEEntity.Encoding.ToString() == "8bit")
 											{
@@ -91,13 +91,13 @@ namespace WelraVia
 														if (mIMEEntity.ContentSubType.ToLower().ToString() == "html")
 														{
 															string contentAsText = mIMEEntity.ContentAsText;
-															empty3 = string.Concat(empty3, this.btsa1lbDlB(contentAsText));
+															empty3 = string.Concat(empty3, this.DecodeBase64Text(contentAsText));
 														}
 													}
 													else
 													{
 														string str = mIMEEntity.ContentAsText;
-														str = this.btsa1lbDlB(str);
+														str = this.DecodeBase64Text(str);
 														str = str.Replace("–", "-");
 														str = str.Replace("-" + Environment.NewLine, "");
 														empty4 = string.Concat(empty4, str);
@@ -144,7 +144,7 @@ namespace WelraVia
 													if (i.ContentSubType.ToLower().ToString() == "plain")
 													{
 														string contentAsText1 = i.ContentAsText;
-														contentAsText1 = this.btsa1lbDlB(contentAsText1);
+														contentAsText1 = this.DecodeBase64Text(contentAsText1);
 														contentAsText1 = contentAsText1.Replace("–", "-");
 														// Turns en dashes into hyphens, then joins words
 														// split across lines. For example, "exam-" followed
@@ -155,7 +155,7 @@ namespace WelraVia
 													else if (i.ContentSubType.ToLower().ToString() == "html")
 													{
 														string str1 = i.ContentAsText;
-														empty3 = string.Concat(empty3, this.btsa1lbDlB(str1));
+														empty3 = string.Concat(empty3, this.DecodeBase64Text(str1));
 													}
 												}
 												else if (i.ContentSubType.ToLower().ToString() == "plain")
