@@ -35,7 +35,7 @@ namespace WelraVia
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ConfigureColumnImages()
         {
-            fromColumn.ImageKey = "BCrkHueCNc8CDnb2BEN";
+            fromColumn.ImageKey = "attachment";
             toColumn.ImageKey = "3GnfBslDLz4k6nOyRYa";
 
             fromColumn.ImageGetter = GetStatusImage;
@@ -66,7 +66,7 @@ namespace WelraVia
                     //첨부
                     if (_al.szATTSTAT == "R")
                     {
-                        return "BCrkHueCNc8CDnb2BEN";
+                        return "attachment";
                     }
                     else
                     {
@@ -107,7 +107,7 @@ namespace WelraVia
                 }
                 else if ((_al.szTYPE.Contains("IPM.Task")) || (_al.szTYPE.Contains("IPM.Tkck.RTask")))
                 {
-                    return "TAfpG35kcNs";
+                    return "ipm.task";
                 }
                 else
                 {

@@ -509,13 +509,13 @@ namespace WelraVia
             // 
             // messageImages
             // 
-            this.messageImages.Images.Add("BCrkHueCNc8CDnb2BEN", new System.Drawing.Bitmap(16, 16));
+            this.messageImages.Images.Add("attachment", new System.Drawing.Bitmap(16, 16));
             this.messageImages.Images.Add("3GnfBslDLz4k6nOyRYa", new System.Drawing.Bitmap(16, 16));
             this.messageImages.Images.Add("3K1hdKJhE94vqix0hUv", new System.Drawing.Bitmap(16, 16));
             this.messageImages.Images.Add("3IX4vgFPementV4JZ0G1", new System.Drawing.Bitmap(16, 16));
             this.messageImages.Images.Add("ipm.option", new System.Drawing.Bitmap(16, 16));
             this.messageImages.Images.Add("IMAP", new System.Drawing.Bitmap(16, 16));
-            this.messageImages.Images.Add("TAfpG35kcNs", new System.Drawing.Bitmap(16, 16));
+            this.messageImages.Images.Add("ipm.task", new System.Drawing.Bitmap(16, 16));
             this.messageImages.Images.Add("QVFX837s5pQLd", new System.Drawing.Bitmap(16, 16));
             // 
             // buttonPanel
