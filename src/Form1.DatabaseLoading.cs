@@ -18,7 +18,7 @@ namespace WelraVia
             TreeNode tn = null;
             // When the selected file does not exist, no session is opened and the method falls
             // straight through to the reset block and the completion message.
-            if (File.Exists(filterText))
+            if (File.Exists(sourceFilePath))
             {
                 if (folderTree.InvokeRequired)
                 {
@@ -28,7 +28,7 @@ namespace WelraVia
                         buttonPanel.Visible = true;
                         infoLabel2.Text = EntryPrg.SelectMail.ToString();
                         loadingCircle.Active = true;
-                        tn = folderTree.Nodes.Add(filterText);
+                        tn = folderTree.Nodes.Add(sourceFilePath);
                     });
                 }
                 else
@@ -37,7 +37,7 @@ namespace WelraVia
                     buttonPanel.Visible = true;
                     infoLabel2.Text = EntryPrg.SelectMail.ToString();
                     loadingCircle.Active = true;
-                    tn = folderTree.Nodes.Add(filterText);
+                    tn = folderTree.Nodes.Add(sourceFilePath);
                 }
                 try
                 {
@@ -51,7 +51,7 @@ namespace WelraVia
                     notesSession.ConvertMime = false;
                     // An empty server argument with the file path opens the database by path; a
                     // null result skips the whole view loop.
-                    notesDatabase = notesSession.GetDatabase("", filterText, false);
+                    notesDatabase = notesSession.GetDatabase("", sourceFilePath, false);
                     if (notesDatabase != null)
                     {
                         // Views comes back as an untyped COM array; if the cast fails, views is

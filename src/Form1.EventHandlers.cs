@@ -63,7 +63,7 @@ namespace WelraVia
             obj.tempPath = this.attachmentBasePath;
             obj.folderClass = folderClass;
             obj.SoftwareAs = loadStatus;
-            obj.SourceOSTPath = filterText;
+            obj.SourceOSTPath = sourceFilePath;
             obj.objectListView1 = messageListView;
             obj.tempMessageList = this.mapiMessages;
 
@@ -121,7 +121,7 @@ namespace WelraVia
             obj.tempPath = this.attachmentBasePath;
             obj.treeView = this.folderTree;
             obj.SoftwareAs = loadStatus;
-            obj.SourceOSTPath = filterText;
+            obj.SourceOSTPath = sourceFilePath;
             obj.session1 = this.notesSession;
             obj.database = this.notesDatabase;
             obj.folderList = this.folders;
@@ -183,7 +183,7 @@ namespace WelraVia
             obj.tempPath = this.attachmentBasePath;
             obj.treeView = this.folderTree;
             obj.SoftwareAs = loadStatus;
-            obj.SourceOSTPath = filterText;
+            obj.SourceOSTPath = sourceFilePath;
             obj.session1 = this.notesSession;
             obj.database = this.notesDatabase;
             obj.folderList = this.folders;

@@ -289,10 +289,10 @@ namespace WelraVia
             add_fileadd_filedlg.ShowHelp = true;
             if (add_fileadd_filedlg.ShowDialog() == DialogResult.OK)
             {
-                // filterText holds the full path. destinationStoreName holds the lower-cased file
-                // name with every ".knsf" removed, e.g. "Archive.KNSF" becomes "archive". Other
-                // extensions are kept, so "Box.KNDF" becomes "box.kndf".
-                filterText = add_fileadd_filedlg.FileName;
+                // sourceFilePath holds the full path. destinationStoreName holds the lower-cased
+                // file name with every ".knsf" removed, e.g. "Archive.KNSF" becomes "archive".
+                // Other extensions are kept, so "Box.KNDF" becomes "box.kndf".
+                sourceFilePath = add_fileadd_filedlg.FileName;
                 folders = new System.Collections.Generic.List<FolderList>();
                 string selectedold2 = add_fileadd_filedlg.SafeFileName;
                 selectedold2 = selectedold2.ToLower();

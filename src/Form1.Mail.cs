@@ -381,11 +381,11 @@ namespace WelraVia
 				string fullPath = "";
 				this.currentViewName = "";
 				fullPath = selectedNode.FullPath;
-				// Removes the filter text from the tree path so it can be compared with folder
+				// Removes the source file path from the tree path so it can be compared with folder
 				// paths. Those have their "Archive_Box\", "Mailbox\" and "Bookmark\" prefixes
 				// removed, so "Mailbox\Inbox" matches a node whose path ends in "Inbox".
-				this.lastError = fullPath.Replace(string.Concat(this.filterText, "\\"), "");
-				this.lastError = this.lastError.Replace(this.filterText, "");
+				this.lastError = fullPath.Replace(string.Concat(this.sourceFilePath, "\\"), "");
+				this.lastError = this.lastError.Replace(this.sourceFilePath, "");
 				this.currentFolder = null;
 				// The first matching folder wins. With no match, nothing is loaded and the list
 				// keeps its current contents.

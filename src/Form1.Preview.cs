@@ -442,7 +442,7 @@ namespace WelraVia
             SaveOperation.tempPath = attachmentBasePath;
             SaveOperation.treeView = this.folderTree;
             SaveOperation.SoftwareAs = this.loadStatus;
-            SaveOperation.SourceOSTPath = this.filterText;            
+            SaveOperation.SourceOSTPath = this.sourceFilePath;            
             SaveOperation.folderList = this.folders;
             SaveOperation.ProductInfo = this.product;
             SaveOperation.DestinationStoreName = this.destinationStoreName;

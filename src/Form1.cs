@@ -110,7 +110,7 @@ namespace WelraVia
         /// null, not an empty string. Each value comes from the key in brackets, and those keys do
         /// not follow the field names.
         /// </summary>
-        string filterText = ConfigurationSettings.AppSettings["NSFtoPSTFull"];
+        string sourceFilePath = ConfigurationSettings.AppSettings["NSFtoPSTFull"];
         string mainMenuText = ConfigurationSettings.AppSettings["MainMenu"];
         string loadStatus = ConfigurationSettings.AppSettings["NextMenu"];
         string bannerText = ConfigurationSettings.AppSettings["MainMenuLight"];
