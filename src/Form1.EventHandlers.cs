@@ -68,7 +68,7 @@ namespace WelraVia
             obj.tempMessageList = this.mapiMessages;
 
             obj.pd = product;
-            obj.SelectedFolder = lastError;
+            obj.SelectedFolder = selectedFolderPath;
             obj.DestinationStoreName = destinationStoreName;
             obj.StartPosition = FormStartPosition.CenterScreen;
             // The handler is attached before ShowDialog, which blocks until the dialog closes, so

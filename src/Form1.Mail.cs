@@ -384,8 +384,8 @@ namespace WelraVia
 				// Removes the source file path from the tree path so it can be compared with folder
 				// paths. Those have their "Archive_Box\", "Mailbox\" and "Bookmark\" prefixes
 				// removed, so "Mailbox\Inbox" matches a node whose path ends in "Inbox".
-				this.lastError = fullPath.Replace(string.Concat(this.sourceFilePath, "\\"), "");
-				this.lastError = this.lastError.Replace(this.sourceFilePath, "");
+				this.selectedFolderPath = fullPath.Replace(string.Concat(this.sourceFilePath, "\\"), "");
+				this.selectedFolderPath = this.selectedFolderPath.Replace(this.sourceFilePath, "");
 				this.currentFolder = null;
 				// The first matching folder wins. With no match, nothing is loaded and the list
 				// keeps its current contents.
@@ -395,7 +395,7 @@ namespace WelraVia
 					str = str.Replace("Archive_Box\\", "");
 					str = str.Replace("Mailbox\\", "");
 					str = str.Replace("Bookmark\\", "");
-					if (str != this.lastError)
+					if (str != this.selectedFolderPath)
 					{
 						continue;
 					}

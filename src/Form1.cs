@@ -118,7 +118,7 @@ namespace WelraVia
         string exportPath = ConfigurationSettings.AppSettings["LeftMenu"];
         string dataFolder = ConfigurationSettings.AppSettings["RightMenu"];
         PersonalStorage storage;
-        string lastError = null;
+        string selectedFolderPath = null;
         string currentViewName;
         string folderClass = null;
         string destinationStoreName = null;
