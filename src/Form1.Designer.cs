@@ -551,7 +551,7 @@ namespace WelraVia
             this.stopButton.TabIndex = 2;
             this.stopButton.Text = "Stop";
             this.stopButton.Visible = false;
-            this.stopButton.Click += new System.EventHandler(this.OnWorkStarted);
+            this.stopButton.Click += new System.EventHandler(this.OnStopClicked);
             // 
             // previewPanel
             // 

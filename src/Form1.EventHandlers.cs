@@ -113,7 +113,7 @@ namespace WelraVia
             if (folderTree.Nodes.Count == 0)
                 return;
 
-            // Raised before the modal dialog opens, as OnWorkStarted also does.
+            // Raised before the modal dialog opens, as OnStopClicked also does.
             isCancelRequested = true;
 
             Office365 obj = new Office365();
@@ -134,7 +134,7 @@ namespace WelraVia
             obj.ShowDialog();
         }
 
-        private void OnWorkStarted(object sender, EventArgs e)
+        private void OnStopClicked(object sender, EventArgs e)
         {
             isCancelRequested = true;
         }
