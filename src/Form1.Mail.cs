@@ -29,7 +29,7 @@ namespace WelraVia
 				if (this.notesDatabase != null)
 				{
 					NotesView view = this.notesDatabase.GetView(notesView);
-					List<AttachmentList> list = new List<AttachmentList>();
+					List<AttachmentList> attachments = new List<AttachmentList>();
 					NotesViewEntryCollection allEntries = view.AllEntries;
 					// This method runs on a worker thread, so UI controls are only touched through
 					// Invoke.
@@ -60,47 +60,47 @@ namespace WelraVia
 						{
 							break;
 						}
-						string empty1 = string.Empty;
-						string empty2 = string.Empty;
-						string empty3 = string.Empty;
+						string htmlBody = string.Empty;
+						string plainBody = string.Empty;
+						string htmlText = string.Empty;
 						try
 						{
-							NotesViewEntry enthisone = allEntries.GetNthEntry(num);
-							if (enthisone != null)
+							NotesViewEntry entry = allEntries.GetNthEntry(num);
+							if (entry != null)
 							{
-								NotesDocument document = enthisone.Document;
+								NotesDocument document = entry.Document;
 								NotesItem firstItem = document.GetFirstItem("Body");
-								string empty4 = string.Empty;
+								string plainText = string.Empty;
 								if (firstItem != null)
 								{
-									NotesMIMEEntity mIMEEntity = firstItem.GetMIMEEntity();
-									if (mIMEEntity != null)
+									NotesMIMEEntity mimeEntity = firstItem.GetMIMEEntity();
+									if (mimeEntity != null)
 									{
 										// A multipart body is read part by part. Any other
 										// type is read as a single part.
-										if (mIMEEntity.ContentType.ToLower().ToString() != "multipart")
+										if (mimeEntity.ContentType.ToLower().ToString() != "multipart")
 										{
 											// 8bit parts pass through DecodeBase64Text before use. Other
 											// encodings are taken as they are.
-											if (mIMEEntity.Encoding.ToString() == "8bit")
+											if (mimeEntity.Encoding.ToString() == "8bit")
 											{
 												try
 												{
-													if (mIMEEntity.ContentSubType.ToLower().ToString() != "plain")
+													if (mimeEntity.ContentSubType.ToLower().ToString() != "plain")
 													{
-														if (mIMEEntity.ContentSubType.ToLower().ToString() == "html")
+														if (mimeEntity.ContentSubType.ToLower().ToString() == "html")
 														{
-															string contentAsText = mIMEEntity.ContentAsText;
-															empty3 = string.Concat(empty3, this.DecodeBase64Text(contentAsText));
+															string contentAsText = mimeEntity.ContentAsText;
+															htmlText = string.Concat(htmlText, this.DecodeBase64Text(contentAsText));
 														}
 													}
 													else
 													{
-														string str = mIMEEntity.ContentAsText;
+														string str = mimeEntity.ContentAsText;
 														str = this.DecodeBase64Text(str);
 														str = str.Replace("–", "-");
 														str = str.Replace("-" + Environment.NewLine, "");
-														empty4 = string.Concat(empty4, str);
+														plainText = string.Concat(plainText, str);
 													}
 												}
 												catch (Exception exception)
@@ -111,16 +111,16 @@ namespace WelraVia
 											{
 												try
 												{
-													if (mIMEEntity.ContentSubType.ToLower().ToString() != "plain")
+													if (mimeEntity.ContentSubType.ToLower().ToString() != "plain")
 													{
-														if (mIMEEntity.ContentSubType.ToLower().ToString() == "html")
+														if (mimeEntity.ContentSubType.ToLower().ToString() == "html")
 														{
-															empty3 = string.Concat(empty3, mIMEEntity.ContentAsText);
+															htmlText = string.Concat(htmlText, mimeEntity.ContentAsText);
 														}
 													}
 													else
 													{
-														empty4 = mIMEEntity.ContentAsText;
+														plainText = mimeEntity.ContentAsText;
 													}
 												}
 												catch (Exception exception1)
@@ -129,15 +129,15 @@ namespace WelraVia
 											}
 											// When ContentAsText gave null, the item's plain Text
 											// is used instead.
-											if (empty4 == null)
+											if (plainText == null)
 											{
-												empty4 = firstItem.Text;
+												plainText = firstItem.Text;
 											}
 										}
 										else
 										{
 											NotesMIMEEntity next = null;
-											for (NotesMIMEEntity i = mIMEEntity.GetFirstChildEntity(); i != null; i = next)
+											for (NotesMIMEEntity i = mimeEntity.GetFirstChildEntity(); i != null; i = next)
 											{
 												if (i.Encoding.ToString() == "8bit")
 												{
@@ -150,12 +150,12 @@ namespace WelraVia
 														// split across lines. For example, "exam-" followed
 														// by a newline and "ple" becomes "example".
 														contentAsText1 = contentAsText1.Replace("-" + Environment.NewLine, "");
-														empty4 = string.Concat(empty4, contentAsText1);
+														plainText = string.Concat(plainText, contentAsText1);
 													}
 													else if (i.ContentSubType.ToLower().ToString() == "html")
 													{
 														string str1 = i.ContentAsText;
-														empty3 = string.Concat(empty3, this.DecodeBase64Text(str1));
+														htmlText = string.Concat(htmlText, this.DecodeBase64Text(str1));
 													}
 												}
 												else if (i.ContentSubType.ToLower().ToString() == "plain")
@@ -163,11 +163,11 @@ namespace WelraVia
 													string contentAsText2 = i.ContentAsText;
 													contentAsText2 = contentAsText2.Replace("–", "-");
 													contentAsText2 = contentAsText2.Replace("-" + Environment.NewLine, "");
-													empty4 = string.Concat(empty4, contentAsText2);
+													plainText = string.Concat(plainText, contentAsText2);
 												}
 												else if (i.ContentSubType.ToLower().ToString() == "html")
 												{
-													empty3 = string.Concat(empty3, i.ContentAsText);
+													htmlText = string.Concat(htmlText, i.ContentAsText);
 												}
 												// Walks the MIME tree depth first: first child, else
 												// next sibling, else the parent's next sibling.
@@ -193,17 +193,17 @@ namespace WelraVia
 										{
 											// A Body with no MIME entity (rich text) uses its
 											// Text. A failure leaves the HTML text empty.
-											empty3 = firstItem.Text;
+											htmlText = firstItem.Text;
 										}
 										catch
 										{
 										}
 									}
-									empty2 = empty4;
-									empty1 = empty3;
+									plainBody = plainText;
+									htmlBody = htmlText;
 								}
 							}
-							enthisone = null;
+							entry = null;
 						}
 						catch (Exception exception2)
 						{
@@ -212,38 +212,38 @@ namespace WelraVia
 						// read even when the body read above failed, so a bad body leaves only the
 						// body fields empty.
 						NotesViewEntry nthEntry = allEntries.GetNthEntry(num);
-						string str2 = "";
-						string str3 = "";
-						string str4 = "";
-						string str5 = "";
-						string str6 = "";
-						string str7 = "";
-						string str8 = "";
+						string subject = "";
+						string to = "";
+						string cc = "";
+						string bcc = "";
+						string from = "";
+						string date = "";
+						string attachmentNames = "";
 						if (nthEntry != null)
 						{
 							try
 							{
-								NotesDocument section = nthEntry.Document;
-								str2 = Form1.GetItemText(section.GetItemValue("Subject"));
-								str3 = Form1.GetItemText(section.GetItemValue("To"));
-								str4 = Form1.GetItemText(section.GetItemValue("CC"));
-								str5 = Form1.GetItemText(section.GetItemValue("BCC"));
-								str6 = Form1.GetItemText(section.GetItemValue("From"));
-								str7 = Form1.GetItemText(section.GetItemValue("PostedDate"));
+								NotesDocument document = nthEntry.Document;
+								subject = Form1.GetItemText(document.GetItemValue("Subject"));
+								to = Form1.GetItemText(document.GetItemValue("To"));
+								cc = Form1.GetItemText(document.GetItemValue("CC"));
+								bcc = Form1.GetItemText(document.GetItemValue("BCC"));
+								from = Form1.GetItemText(document.GetItemValue("From"));
+								date = Form1.GetItemText(document.GetItemValue("PostedDate"));
 								try
 								{
 									// For senders containing this text, only the address inside
 									// angle brackets is kept, and of several ";"-separated
 									// addresses only the first.
-									if (str6.Contains("Daewook "))
+									if (from.Contains("Daewook "))
 									{
 										Regex regex = new Regex("<(.*?)>");
-										Match match = regex.Match(str6);
-										str6 = match.Groups[1].ToString();
-										if (str6.Contains(";"))
+										Match match = regex.Match(from);
+										from = match.Groups[1].ToString();
+										if (from.Contains(";"))
 										{
-											string[] strArrays = Regex.Split(str6, ";");
-											str6 = strArrays[0];
+											string[] strArrays = Regex.Split(from, ";");
+											from = strArrays[0];
 										}
 									}
 								}
@@ -251,15 +251,15 @@ namespace WelraVia
 								{
 								}
 								// When PostedDate is missing, LocalSentTime is used.
-								if (str7 == "" || str7 == null)
+								if (date == "" || date == null)
 								{
-									str7 = Form1.GetItemText(section.GetItemValue("LocalSentTime"));
+									date = Form1.GetItemText(document.GetItemValue("LocalSentTime"));
 								}
-								str8 = "";
-								list = new List<AttachmentList>();
-								if (section.HasEmbedded)
+								attachmentNames = "";
+								attachments = new List<AttachmentList>();
+								if (document.HasEmbedded)
 								{
-									Array items = (Array)section.Items;
+									Array items = (Array)document.Items;
 									foreach (NotesItem notesItem in items)
 									{
 										if (!notesItem.Name.Equals("$FILE"))
@@ -267,9 +267,9 @@ namespace WelraVia
 											continue;
 										}
 										object values = notesItem.Values;
-										str8 = string.Concat(str8, ((Array)values).GetValue(0).ToString(), ";");
-										string str9 = ((Array)values).GetValue(0).ToString();
-										string attachmentFileName = Path.GetFileName(str9);
+										attachmentNames = string.Concat(attachmentNames, ((Array)values).GetValue(0).ToString(), ";");
+										string storedName = ((Array)values).GetValue(0).ToString();
+										string attachmentFileName = Path.GetFileName(storedName);
 										// Path.GetFileName drops any directory part of the stored
 										// name. Empty, "." and ".." are skipped, so the extracted
 										// file lands inside this message's folder.
@@ -281,18 +281,18 @@ namespace WelraVia
 										// by the entry number, e.g. entry 7 goes to base path +
 										// "7". This stops same-named attachments of different
 										// messages from overwriting each other.
-										string str10 = string.Concat(this.attachmentBasePath, num.ToString());
-										Directory.CreateDirectory(str10);
-										string str11 = string.Concat(str10, "\\", attachmentFileName);
+										string folderPath = string.Concat(this.attachmentBasePath, num.ToString());
+										Directory.CreateDirectory(folderPath);
+										string filePath = string.Concat(folderPath, "\\", attachmentFileName);
 										// fileName keeps the name as stored in the document, and
 										// filepath is where the copy was extracted.
-										AttachmentList attachmentList = new AttachmentList()
+										AttachmentList attachment = new AttachmentList()
 										{
-											fileName = str9,
-											filepath = str11
+											fileName = storedName,
+											filepath = filePath
 										};
-										list.Add(attachmentList);
-										section.GetAttachment(((Array)values).GetValue(0).ToString()).ExtractFile(str11);
+										attachments.Add(attachment);
+										document.GetAttachment(((Array)values).GetValue(0).ToString()).ExtractFile(filePath);
 									}
 								}
 							}
@@ -304,20 +304,20 @@ namespace WelraVia
 						clsMessageHeader mailNode = new clsMessageHeader()
 						{
 							no = num,
-							szFrom = str6,
-							szTo = str3,
-							szCc = str4,
-							szBcc = str5,
-							szSubject = str2,
-							htmlbody = empty1,
-							plainbody = empty2,
-							szDate = str7,
+							szFrom = from,
+							szTo = to,
+							szCc = cc,
+							szBcc = bcc,
+							szSubject = subject,
+							htmlbody = htmlBody,
+							plainbody = plainBody,
+							szDate = date,
 							szTYPE = "IPM.Note"
 						};
-						if (list.Count > 0)
+						if (attachments.Count > 0)
 						{
 							mailNode.szATTSTAT = "R";
-							mailNode.List_Attachment = list;
+							mailNode.List_Attachment = attachments;
 						}
 						else
 						{
@@ -329,14 +329,14 @@ namespace WelraVia
 							this.folderTree.Invoke(new MethodInvoker(() =>
 							{
 								this.messageListView.AddObject(mailNode);
-								this.statusLabel.Text = "Reading : " + str2;
+								this.statusLabel.Text = "Reading : " + subject;
 								this.progressBar.Value = num;
 							}));
 						}
 						else
 						{
 							this.messageListView.AddObject(mailNode);
-							this.statusLabel.Text = "Reading : ".ToString() + str2;
+							this.statusLabel.Text = "Reading : ".ToString() + subject;
 							this.progressBar.Value = num;
 						}
 						num++;
@@ -352,15 +352,15 @@ namespace WelraVia
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static string GetItemText(object enthisone)
+		internal static string GetItemText(object value)
 		{
 			string str;
-			if (enthisone != null)
+			if (value != null)
 			{
-				enthisone.GetType();
+				value.GetType();
 				// Notes item values come back as an array, and only the first value is used. An
 				// empty array throws here, and the callers catch it.
-				str = ((object[])enthisone)[0].ToString();
+				str = ((object[])value)[0].ToString();
 			}
 			else
 			{
