@@ -461,7 +461,7 @@ namespace WelraVia
 			clsMessageHeader _clsMessageHeader = (clsMessageHeader)selectedObject;
 			if (_clsMessageHeader != null)
 			{
-				this.lvMessageDetail_SelectedIndexChanged(_clsMessageHeader);
+				this.ShowMessageDetails(_clsMessageHeader);
 			}
 		}
 	}

@@ -8,7 +8,7 @@ namespace WelraVia
 {
     public partial class Form1 : Form
     {        
-        private void lvMessageDetail_SelectedIndexChanged(clsMessageHeader e)
+        private void ShowMessageDetails(clsMessageHeader header)
         {
             //here we refreshed our view
             int selectindex = 0;
@@ -30,9 +30,9 @@ namespace WelraVia
                 attachmentList.Items.Clear();
             }
 
-            if (e != null)
+            if (header != null)
             {
-                selectindex = Convert.ToInt32(e.no);
+                selectindex = Convert.ToInt32(header.no);
                 if (selectindex > 0)
                 {
                     clsMessageHeader mchd = (clsMessageHeader)filteredHeaders[selectindex - 1];
