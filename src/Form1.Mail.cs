@@ -336,7 +336,7 @@ namespace WelraVia
 						else
 						{
 							this.messageListView.AddObject(mailNode);
-							this.statusLabel.Text = "Reading : ".ToString() + subject;
+							this.statusLabel.Text = "Reading : " + subject;
 							this.progressBar.Value = num;
 						}
 						num++;

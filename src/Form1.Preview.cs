@@ -32,10 +32,10 @@ namespace WelraVia
 
             if (header != null)
             {
-                selectindex = Convert.ToInt32(header.no);
+                selectindex = header.no;
                 if (selectindex > 0)
                 {
-                    clsMessageHeader mchd = (clsMessageHeader)filteredHeaders[selectindex - 1];
+                    clsMessageHeader mchd = filteredHeaders[selectindex - 1];
                     // set the properties of the listview
                     mailtype = mchd.szTYPE;
                     if (mailtype == "IPM.Note" || mailtype == "IPM.Post")
