@@ -281,24 +281,24 @@ namespace WelraVia
         {
             // Picks one archive, then resets the tree and message list, then loads the file on a
             // background worker.
-            OpenFileDialog add_fileadd_filedlg = new OpenFileDialog();
-            add_fileadd_filedlg.Filter = "KNSF (*.KNSF)|*.KNSF|KNDF (*.KNDF)|*.KNDF|PST (*.PST)|*.PST|EML (*.EML)|*.EML|MSG (*.MSG)|*.MSG|ONB (*.ONB)|*.ONB|XML (*.XML)|*.XML|All Files (*.*)|*.*";
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            fileDialog.Filter = "KNSF (*.KNSF)|*.KNSF|KNDF (*.KNDF)|*.KNDF|PST (*.PST)|*.PST|EML (*.EML)|*.EML|MSG (*.MSG)|*.MSG|ONB (*.ONB)|*.ONB|XML (*.XML)|*.XML|All Files (*.*)|*.*";
             // With RestoreDirectory false, the process's current directory may be left at the
             // chosen file's folder. Relative paths used later then resolve against that folder.
-            add_fileadd_filedlg.RestoreDirectory = false;
-            add_fileadd_filedlg.ShowHelp = true;
-            if (add_fileadd_filedlg.ShowDialog() == DialogResult.OK)
+            fileDialog.RestoreDirectory = false;
+            fileDialog.ShowHelp = true;
+            if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 // sourceFilePath holds the full path. destinationStoreName holds the lower-cased
                 // file name with every ".knsf" removed, e.g. "Archive.KNSF" becomes "archive".
                 // Other extensions are kept, so "Box.KNDF" becomes "box.kndf".
-                sourceFilePath = add_fileadd_filedlg.FileName;
+                sourceFilePath = fileDialog.FileName;
                 folders = new System.Collections.Generic.List<FolderList>();
-                string selectedold2 = add_fileadd_filedlg.SafeFileName;
-                selectedold2 = selectedold2.ToLower();
-                selectedold2 = selectedold2.ToLower();
-                selectedold2 = selectedold2.Replace(".knsf", "");
-                destinationStoreName = selectedold2;
+                string storeName = fileDialog.SafeFileName;
+                storeName = storeName.ToLower();
+                storeName = storeName.ToLower();
+                storeName = storeName.Replace(".knsf", "");
+                destinationStoreName = storeName;
                 // The tree and list are cleared before the worker starts, so the new load never
                 // mixes with the previous file. Invoke is called here from the UI thread and runs
                 // each step synchronously.
@@ -369,263 +369,263 @@ namespace WelraVia
                 // that text is removed from each path below.
                 folderTree.Nodes[0].Nodes.Clear();
             }
-            char ipathBigs = '\\';
-            foreach (FolderList resu in folders)
+            char separator = '\\';
+            foreach (FolderList folder in folders)
             {
                 if (checker == "($KNACALL)")
                 {
                     string path = "";
-                    TreeNode tmp_tn = null;
-                    string tmptmp1 = resu.folderpath;
-                    if (tmptmp1 != null)
+                    TreeNode node = null;
+                    string folderPath = folder.folderpath;
+                    if (folderPath != null)
                     {
                         // Every occurrence of the root text is removed, not just a leading one.
                         // The rest is split on backslashes, and the empty segments this produces
                         // are skipped.
-                        tmptmp1 = tmptmp1.Replace(folderTree.Nodes[0].Text, "");
-                        foreach (string foldersMbs in tmptmp1.Split(ipathBigs))
+                        folderPath = folderPath.Replace(folderTree.Nodes[0].Text, "");
+                        foreach (string rawSegment in folderPath.Split(separator))
                         {
-                            if (foldersMbs != "")
+                            if (rawSegment != "")
                             {
                                 // Each segment loses every "/", "sstore" and "MailGuid". Segments
                                 // that differ only in these parts end up as the same node.
-                                string folders_explod = foldersMbs.Replace(@"/", "");
-                                folders_explod = folders_explod.Replace(@"sstore", "");
-                                folders_explod = folders_explod.Replace(@"MailGuid", "");
+                                string segment = rawSegment.Replace(@"/", "");
+                                segment = segment.Replace(@"sstore", "");
+                                segment = segment.Replace(@"MailGuid", "");
                                 // A node's key is the cleaned path so far with a trailing
                                 // backslash. For "Root\Inbox\2020", the keys are "Inbox\" and then
                                 // "Inbox\2020\". Folders that share a prefix therefore reuse the
                                 // same nodes.
-                                path = path + folders_explod + ipathBigs;
-                                int treeImgInd = getImageIndex(folders_explod);
+                                path = path + segment + separator;
+                                int treeImgInd = getImageIndex(segment);
                                 // Find searches the whole tree by key. An existing node becomes
                                 // the parent for the next segment. A missing one is added under
                                 // the current parent, or under the root for the first segment.
                                 TreeNode[] found = folderTree.Nodes.Find(path, true);
                                 if (found.Length == 0)
                                 {
-                                    if (tmp_tn == null)
+                                    if (node == null)
                                     {
-                                        tmp_tn = folderTree.Nodes[0].Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                        node = folderTree.Nodes[0].Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                     }
                                     else
                                     {
-                                        tmp_tn = tmp_tn.Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                        node = node.Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                     }
                                 }
                                 else
                                 {
-                                    tmp_tn = found[0];
+                                    node = found[0];
                                 }
                                 // Every level is expanded as it is reached, so the whole built
                                 // tree shows open.
-                                tmp_tn.Expand();
+                                node.Expand();
                             }//endif
-                        }//end foldersMbs
+                        }//end rawSegment
                     }//endif
                 }//end checker
                 else if (checker == "foldertype=mail")
                 {
                     string path = "";
-                    TreeNode tmp_tn = null;
-                    string tmptmp1 = resu.folderpath;
-                    if (tmptmp1 != null)
+                    TreeNode node = null;
+                    string folderPath = folder.folderpath;
+                    if (folderPath != null)
                     {
-                        if (resu.type.ToLower().Contains("foldertype=mail"))
+                        if (folder.type.ToLower().Contains("foldertype=mail"))
                         {
-                            tmptmp1 = tmptmp1.Replace(folderTree.Nodes[0].Text, "");
-                            foreach (string foldersMbs in tmptmp1.Split(ipathBigs))
+                            folderPath = folderPath.Replace(folderTree.Nodes[0].Text, "");
+                            foreach (string rawSegment in folderPath.Split(separator))
                             {
-                                if (foldersMbs != "")
+                                if (rawSegment != "")
                                 {
-                                    string folders_explod = foldersMbs.Replace(@"/", "");
-                                    folders_explod = folders_explod.Replace(@"sstore", "");
-                                    folders_explod = folders_explod.Replace(@"MailGuid", "");
-                                    path = path + folders_explod + ipathBigs;
-                                    int treeImgInd = getImageIndex(folders_explod);
+                                    string segment = rawSegment.Replace(@"/", "");
+                                    segment = segment.Replace(@"sstore", "");
+                                    segment = segment.Replace(@"MailGuid", "");
+                                    path = path + segment + separator;
+                                    int treeImgInd = getImageIndex(segment);
                                     TreeNode[] found = folderTree.Nodes.Find(path, true);
                                     if (found.Length == 0)
                                     {
-                                        if (tmp_tn == null)
+                                        if (node == null)
                                         {
-                                            tmp_tn = folderTree.Nodes[0].Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = folderTree.Nodes[0].Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                         else
                                         {
-                                            tmp_tn = tmp_tn.Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = node.Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                     }
                                     else
                                     {
-                                        tmp_tn = found[0];
+                                        node = found[0];
                                     }
-                                    tmp_tn.Expand();
+                                    node.Expand();
                                 }//endif
-                            }//end foldersMbs
+                            }//end rawSegment
                         }
                     }//endif
                 }
                 else if (checker == "($Divisions)")
                 {
                     string path = "";
-                    TreeNode tmp_tn = null;
-                    string tmptmp1 = resu.folderpath;
-                    if (tmptmp1 != null)
+                    TreeNode node = null;
+                    string folderPath = folder.folderpath;
+                    if (folderPath != null)
                     {
-                        if (resu.type.ToLower().Contains("formtype=($divisions)"))
+                        if (folder.type.ToLower().Contains("formtype=($divisions)"))
                         {
-                            tmptmp1 = tmptmp1.Replace(folderTree.Nodes[0].Text, "");
-                            foreach (string foldersMbs in tmptmp1.Split(ipathBigs))
+                            folderPath = folderPath.Replace(folderTree.Nodes[0].Text, "");
+                            foreach (string rawSegment in folderPath.Split(separator))
                             {
-                                if (foldersMbs != "")
+                                if (rawSegment != "")
                                 {
-                                    string folders_explod = foldersMbs.Replace(@"/", "");
-                                    folders_explod = folders_explod.Replace(@"sstore", "");
-                                    folders_explod = folders_explod.Replace(@"MailGuid", "");
-                                    path = path + folders_explod + ipathBigs;
-                                    int treeImgInd = getImageIndex(folders_explod);
+                                    string segment = rawSegment.Replace(@"/", "");
+                                    segment = segment.Replace(@"sstore", "");
+                                    segment = segment.Replace(@"MailGuid", "");
+                                    path = path + segment + separator;
+                                    int treeImgInd = getImageIndex(segment);
                                     TreeNode[] found = folderTree.Nodes.Find(path, true);
                                     if (found.Length == 0)
                                     {
-                                        if (tmp_tn == null)
+                                        if (node == null)
                                         {
-                                            tmp_tn = folderTree.Nodes[0].Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = folderTree.Nodes[0].Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                         else
                                         {
-                                            tmp_tn = tmp_tn.Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = node.Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                     }
                                     else
                                     {
-                                        tmp_tn = found[0];
+                                        node = found[0];
                                     }
-                                    tmp_tn.Expand();
+                                    node.Expand();
                                 }//endif
-                            }//end foldersMbs
+                            }//end rawSegment
                         }
                     }//endif
                 }
                 else if (checker == "($Departments)")
                 {
                     string path = "";
-                    TreeNode tmp_tn = null;
-                    string tmptmp1 = resu.folderpath;
-                    if (tmptmp1 != null)
+                    TreeNode node = null;
+                    string folderPath = folder.folderpath;
+                    if (folderPath != null)
                     {
-                        if (resu.type.ToLower().Contains("formtype=($departments)"))
+                        if (folder.type.ToLower().Contains("formtype=($departments)"))
                         {
-                            tmptmp1 = tmptmp1.Replace(folderTree.Nodes[0].Text, "");
-                            foreach (string foldersMbs in tmptmp1.Split(ipathBigs))
+                            folderPath = folderPath.Replace(folderTree.Nodes[0].Text, "");
+                            foreach (string rawSegment in folderPath.Split(separator))
                             {
-                                if (foldersMbs != "")
+                                if (rawSegment != "")
                                 {
-                                    string folders_explod = foldersMbs.Replace(@"/", "");
-                                    folders_explod = folders_explod.Replace(@"sstore", "");
-                                    folders_explod = folders_explod.Replace(@"MailGuid", "");
-                                    path = path + folders_explod + ipathBigs;
-                                    int treeImgInd = getImageIndex(folders_explod);
+                                    string segment = rawSegment.Replace(@"/", "");
+                                    segment = segment.Replace(@"sstore", "");
+                                    segment = segment.Replace(@"MailGuid", "");
+                                    path = path + segment + separator;
+                                    int treeImgInd = getImageIndex(segment);
                                     TreeNode[] found = folderTree.Nodes.Find(path, true);
                                     if (found.Length == 0)
                                     {
-                                        if (tmp_tn == null)
+                                        if (node == null)
                                         {
-                                            tmp_tn = folderTree.Nodes[0].Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = folderTree.Nodes[0].Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                         else
                                         {
-                                            tmp_tn = tmp_tn.Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = node.Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                     }
                                     else
                                     {
-                                        tmp_tn = found[0];
+                                        node = found[0];
                                     }
-                                    tmp_tn.Expand();
+                                    node.Expand();
                                 }//endif
-                            }//end foldersMbs
+                            }//end rawSegment
                         }
                     }//endif
                 }
                 else if (checker == "formtype=applib")
                 {
                     string path = "";
-                    TreeNode tmp_tn = null;
-                    string tmptmp1 = resu.folderpath;
-                    if (tmptmp1 != null)
+                    TreeNode node = null;
+                    string folderPath = folder.folderpath;
+                    if (folderPath != null)
                     {
-                        if (resu.type.ToLower().Contains("formtype=applib"))
+                        if (folder.type.ToLower().Contains("formtype=applib"))
                         {
-                            tmptmp1 = tmptmp1.Replace(folderTree.Nodes[0].Text, "");
-                            foreach (string foldersMbs in tmptmp1.Split(ipathBigs))
+                            folderPath = folderPath.Replace(folderTree.Nodes[0].Text, "");
+                            foreach (string rawSegment in folderPath.Split(separator))
                             {
-                                if (foldersMbs != "")
+                                if (rawSegment != "")
                                 {
-                                    string folders_explod = foldersMbs.Replace(@"/", "");
-                                    folders_explod = folders_explod.Replace(@"sstore", "");
-                                    folders_explod = folders_explod.Replace(@"MailGuid", "");
-                                    path = path + folders_explod + ipathBigs;
-                                    int treeImgInd = getImageIndex(folders_explod);
+                                    string segment = rawSegment.Replace(@"/", "");
+                                    segment = segment.Replace(@"sstore", "");
+                                    segment = segment.Replace(@"MailGuid", "");
+                                    path = path + segment + separator;
+                                    int treeImgInd = getImageIndex(segment);
                                     TreeNode[] found = folderTree.Nodes.Find(path, true);
                                     if (found.Length == 0)
                                     {
-                                        if (tmp_tn == null)
+                                        if (node == null)
                                         {
-                                            tmp_tn = folderTree.Nodes[0].Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = folderTree.Nodes[0].Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                         else
                                         {
-                                            tmp_tn = tmp_tn.Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = node.Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                     }
                                     else
                                     {
-                                        tmp_tn = found[0];
+                                        node = found[0];
                                     }
-                                    tmp_tn.Expand();
+                                    node.Expand();
                                 }//endif
-                            }//end foldersMbs
+                            }//end rawSegment
                         }
                     }//endif
                 }
                 else if (checker == "formtype=($services)")
                 {
                     string path = "";
-                    TreeNode tmp_tn = null;
-                    string tmptmp1 = resu.folderpath;
-                    if (tmptmp1 != null)
+                    TreeNode node = null;
+                    string folderPath = folder.folderpath;
+                    if (folderPath != null)
                     {
-                        if (resu.type.ToLower().Contains("formtype=($services)"))
+                        if (folder.type.ToLower().Contains("formtype=($services)"))
                         {
-                            tmptmp1 = tmptmp1.Replace(folderTree.Nodes[0].Text, "");
-                            foreach (string foldersMbs in tmptmp1.Split(ipathBigs))
+                            folderPath = folderPath.Replace(folderTree.Nodes[0].Text, "");
+                            foreach (string rawSegment in folderPath.Split(separator))
                             {
-                                if (foldersMbs != "")
+                                if (rawSegment != "")
                                 {
-                                    string folders_explod = foldersMbs.Replace(@"/", "");
-                                    folders_explod = folders_explod.Replace(@"sstore", "");
-                                    folders_explod = folders_explod.Replace(@"MailGuid", "");
-                                    path = path + folders_explod + ipathBigs;
-                                    int treeImgInd = getImageIndex(folders_explod);
+                                    string segment = rawSegment.Replace(@"/", "");
+                                    segment = segment.Replace(@"sstore", "");
+                                    segment = segment.Replace(@"MailGuid", "");
+                                    path = path + segment + separator;
+                                    int treeImgInd = getImageIndex(segment);
                                     TreeNode[] found = folderTree.Nodes.Find(path, true);
                                     if (found.Length == 0)
                                     {
-                                        if (tmp_tn == null)
+                                        if (node == null)
                                         {
-                                            tmp_tn = folderTree.Nodes[0].Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = folderTree.Nodes[0].Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                         else
                                         {
-                                            tmp_tn = tmp_tn.Nodes.Add(path, folders_explod, treeImgInd, treeImgInd);
+                                            node = node.Nodes.Add(path, segment, treeImgInd, treeImgInd);
                                         }
                                     }
                                     else
                                     {
-                                        tmp_tn = found[0];
+                                        node = found[0];
                                     }
-                                    tmp_tn.Expand();
+                                    node.Expand();
                                 }//endif
-                            }//end foldersMbs
+                            }//end rawSegment
                         }
                     }//endif
                 }
