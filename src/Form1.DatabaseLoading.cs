@@ -10,12 +10,12 @@ namespace WelraVia
     {
         /// <summary>
         /// Runs on a BackgroundWorker thread, so every control access is marshalled with Invoke
-        /// when InvokeRequired; tn is assigned inside that delegate and the synchronous Invoke
-        /// guarantees it is set before the loop below uses it.
+        /// when InvokeRequired; rootNode is assigned inside that delegate and the synchronous
+        /// Invoke guarantees it is set before the loop below uses it.
         /// </summary>
         private void BackgroundThreadWorker(object sender, DoWorkEventArgs e)
         {
-            TreeNode tn = null;
+            TreeNode rootNode = null;
             // When the selected file does not exist, no session is opened and the method falls
             // straight through to the reset block and the completion message.
             if (File.Exists(sourceFilePath))
@@ -28,7 +28,7 @@ namespace WelraVia
                         buttonPanel.Visible = true;
                         infoLabel2.Text = EntryPrg.SelectMail.ToString();
                         loadingCircle.Active = true;
-                        tn = folderTree.Nodes.Add(sourceFilePath);
+                        rootNode = folderTree.Nodes.Add(sourceFilePath);
                     });
                 }
                 else
@@ -37,7 +37,7 @@ namespace WelraVia
                     buttonPanel.Visible = true;
                     infoLabel2.Text = EntryPrg.SelectMail.ToString();
                     loadingCircle.Active = true;
-                    tn = folderTree.Nodes.Add(sourceFilePath);
+                    rootNode = folderTree.Nodes.Add(sourceFilePath);
                 }
                 try
                 {
@@ -67,22 +67,22 @@ namespace WelraVia
                                 // currentViewName holds the current view name and is rewritten below
                                 // with a prefix, so it stays valid only for this iteration.
                                 currentViewName = nView.Name;
-                                FolderList folde_node = new FolderList();
+                                FolderList folder = new FolderList();
 
                                 object viewaliases = nView.Aliases;
 
-                                folde_node.foldername = nView.Name;
-                                folde_node.record = nView.EntryCount;
+                                folder.foldername = nView.Name;
+                                folder.record = nView.EntryCount;
                                 if (folderTree.InvokeRequired)
                                 {
                                     folderTree.Invoke((MethodInvoker)delegate ()
                                     {
-                                        statusLabel.Text = "[Prepared folders:" + folde_node.foldername.ToString() + "]";
+                                        statusLabel.Text = "[Prepared folders:" + folder.foldername.ToString() + "]";
                                     });
                                 }
                                 else
                                 {
-                                    statusLabel.Text = "[Prepared folders:" + folde_node.foldername.ToString() + "]";
+                                    statusLabel.Text = "[Prepared folders:" + folder.foldername.ToString() + "]";
                                 }
                                 // Views that ContainsExcludedTerm rejects are neither added to folders
                                 // nor shown in the tree.
@@ -106,41 +106,41 @@ namespace WelraVia
                                             currentViewName == "所有公共文档|Internet 邮件\\正在发送\\作废" ||
                                             currentViewName == "已归档|{50F6C273-E5F5-4188-8B53-C10C5DF3FCAA}")
                                         {
-                                            folde_node.folderpath = currentViewName;
+                                            folder.folderpath = currentViewName;
                                             // The folder class is computed from the raw view name,
                                             // before any prefix is added, so the prefix never
                                             // affects the classification.
-                                            folde_node.type = getFolderClass(currentViewName);
+                                            folder.type = getFolderClass(currentViewName);
 
-                                            folders.Add(folde_node);
+                                            folders.Add(folder);
 
-                                            String tipath = folde_node.folderpath;
+                                            String treePath = folder.folderpath;
                                             // The same three markers that getFolderClass removes
                                             // are stripped here, so the tree shows the cleaned
                                             // name while folderpath keeps the raw one.
-                                            tipath = tipath.Replace("(全部文档)", "");
-                                            tipath = tipath.Replace("所有公共文档|", "");
-                                            tipath = tipath.Replace("已归档|", "");
+                                            treePath = treePath.Replace("(全部文档)", "");
+                                            treePath = treePath.Replace("所有公共文档|", "");
+                                            treePath = treePath.Replace("已归档|", "");
                                             // The path is split on backslashes into nested tree
                                             // nodes, for example "Internet 邮件\任务" becomes a child
                                             // "任务" under "Internet 邮件".
-                                            AddTreeNodes(tn, tipath, '\\');
+                                            AddTreeNodes(rootNode, treePath, '\\');
                                         }
                                         else
                                         {
-                                            folde_node.type = getFolderClass(currentViewName);
+                                            folder.type = getFolderClass(currentViewName);
                                             // In this branch the prefix is joined with no
                                             // backslash, so the prefix and the first path segment
                                             // end up in a single tree node.
                                             currentViewName = @"归档目录" + currentViewName;
-                                            folde_node.folderpath = currentViewName;
-                                            folders.Add(folde_node);
+                                            folder.folderpath = currentViewName;
+                                            folders.Add(folder);
 
-                                            String tipath2 = folde_node.folderpath;
-                                            tipath2 = tipath2.Replace("(全部文档)", "");
-                                            tipath2 = tipath2.Replace("所有公共文档|", "");
-                                            tipath2 = tipath2.Replace("已归档|", "");
-                                            AddTreeNodes(tn, tipath2, '\\');
+                                            String treePath = folder.folderpath;
+                                            treePath = treePath.Replace("(全部文档)", "");
+                                            treePath = treePath.Replace("所有公共文档|", "");
+                                            treePath = treePath.Replace("已归档|", "");
+                                            AddTreeNodes(rootNode, treePath, '\\');
                                         }
                                     }
                                     else
@@ -158,31 +158,31 @@ namespace WelraVia
                                             currentViewName == "所有公共文档|Internet 邮件\\正在发送\\作废" ||
                                             currentViewName == "已归档|{50F6C273-E5F5-4188-8B53-C10C5DF3FCAA}")
                                         {
-                                            folde_node.folderpath = currentViewName;
-                                            folde_node.type = getFolderClass(currentViewName);
+                                            folder.folderpath = currentViewName;
+                                            folder.type = getFolderClass(currentViewName);
 
-                                            folders.Add(folde_node);
+                                            folders.Add(folder);
 
-                                            String tipath = folde_node.folderpath;
-                                            tipath = tipath.Replace("(全部文档)", "");
-                                            tipath = tipath.Replace("所有公共文档|", "");
-                                            tipath = tipath.Replace("已归档|", "");
-                                            AddTreeNodes(tn, tipath, '\\');
+                                            String treePath = folder.folderpath;
+                                            treePath = treePath.Replace("(全部文档)", "");
+                                            treePath = treePath.Replace("所有公共文档|", "");
+                                            treePath = treePath.Replace("已归档|", "");
+                                            AddTreeNodes(rootNode, treePath, '\\');
                                         }
                                         else
                                         {
-                                            folde_node.type = getFolderClass(currentViewName);
+                                            folder.type = getFolderClass(currentViewName);
                                             // Here a backslash follows the prefix, so 归档目录 becomes
                                             // its own top-level node with the view's segments
                                             // below it.
                                             currentViewName = @"归档目录\" + currentViewName;
-                                            folde_node.folderpath = currentViewName;
-                                            folders.Add(folde_node);
-                                            String tipath3 = folde_node.folderpath;
-                                            tipath3 = tipath3.Replace("(全部文档)", "");
-                                            tipath3 = tipath3.Replace("所有公共文档|", "");
-                                            tipath3 = tipath3.Replace("已归档|", "");
-                                            AddTreeNodes(tn, tipath3, '\\');
+                                            folder.folderpath = currentViewName;
+                                            folders.Add(folder);
+                                            String treePath = folder.folderpath;
+                                            treePath = treePath.Replace("(全部文档)", "");
+                                            treePath = treePath.Replace("所有公共文档|", "");
+                                            treePath = treePath.Replace("已归档|", "");
+                                            AddTreeNodes(rootNode, treePath, '\\');
                                         }                                        
                                     }
                                 }
