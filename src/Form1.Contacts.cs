@@ -31,11 +31,11 @@ namespace WelraVia
                 // message.
                 if (notesDatabase != null)
                 {
-                    NotesView myView;
-                    myView = notesDatabase.GetView(name);
+                    NotesView view;
+                    view = notesDatabase.GetView(name);
                     // AllEntries is read once, and its Count sets both the loop bound and the
                     // progress range.
-                    NotesViewEntryCollection myVC = myView.AllEntries;
+                    NotesViewEntryCollection entries = view.AllEntries;
                     if (folderTree.InvokeRequired)
                     {
                         folderTree.Invoke(
@@ -47,11 +47,11 @@ namespace WelraVia
                     {
                         // The progress bar maximum is set and the list toggle shown only for views
                         // with more than 100 entries.
-                        if (myVC.Count > 100)
+                        if (entries.Count > 100)
                         {
-                            progressBar.Maximum = myVC.Count;
+                            progressBar.Maximum = entries.Count;
                         }
-                        if (myVC.Count > 100)
+                        if (entries.Count > 100)
                         {
                             stopButton.Visible = true;
                         }
@@ -59,7 +59,7 @@ namespace WelraVia
                     // Notes view entry collections are 1-based, so GetNthEntry runs from 1 to
                     // Count inclusive. Starting at 0 or stopping before Count would misalign the
                     // rows.
-                    for (int rowCount = 1; rowCount <= myVC.Count; rowCount++)
+                    for (int rowCount = 1; rowCount <= entries.Count; rowCount++)
                     {
                         // Cancellation is checked once per row. Rows already added stay in
                         // filteredHeaders and on screen.
@@ -73,7 +73,7 @@ namespace WelraVia
                         // the loop goes on to the next entry.
                         try
                         {
-                            NotesViewEntry rowEntry = (NotesViewEntry)myVC.GetNthEntry(rowCount);
+                            NotesViewEntry rowEntry = (NotesViewEntry)entries.GetNthEntry(rowCount);
 
                             string ShortName = "";
                             string CompanyName = "";
@@ -140,87 +140,87 @@ namespace WelraVia
                                 // keeps its "" default, and the row is still added to the list.
                                 try
                                 {
-                                    NotesDocument rowDocNum = rowEntry.Document;
+                                    NotesDocument document = rowEntry.Document;
 
-                                    htmlbody = GetItemText(rowDocNum.GetItemValue("Body"));
-                                    ShortName = GetItemText(rowDocNum.GetItemValue("z_FormalName1"));
+                                    htmlbody = GetItemText(document.GetItemValue("Body"));
+                                    ShortName = GetItemText(document.GetItemValue("z_FormalName1"));
                                     // The Subject item is stored as the company name, and it is
                                     // also used below as the row's subject column.
-                                    CompanyName = GetItemText(rowDocNum.GetItemValue("Subject"));
+                                    CompanyName = GetItemText(document.GetItemValue("Subject"));
                                     // JobTitle and Title (below) both read the same "Title" item,
                                     // so they always hold the same value.
-                                    JobTitle = GetItemText(rowDocNum.GetItemValue("Title"));
-                                    Department = GetItemText(rowDocNum.GetItemValue("Department"));
+                                    JobTitle = GetItemText(document.GetItemValue("Title"));
+                                    Department = GetItemText(document.GetItemValue("Department"));
 
-                                    Location = GetItemText(rowDocNum.GetItemValue("Location"));
-                                    Comment = GetItemText(rowDocNum.GetItemValue("Comment"));
-                                    Assistant = GetItemText(rowDocNum.GetItemValue("Assistant"));
-                                    Manager = GetItemText(rowDocNum.GetItemValue("Manager"));
-                                    Spouse = GetItemText(rowDocNum.GetItemValue("Spouse"));
+                                    Location = GetItemText(document.GetItemValue("Location"));
+                                    Comment = GetItemText(document.GetItemValue("Comment"));
+                                    Assistant = GetItemText(document.GetItemValue("Assistant"));
+                                    Manager = GetItemText(document.GetItemValue("Manager"));
+                                    Spouse = GetItemText(document.GetItemValue("Spouse"));
 
                                     // Children is filled from the z_NickName1 item, not from an
                                     // item named Children.
-                                    Children = GetItemText(rowDocNum.GetItemValue("z_NickName1"));
-                                    OfficePhoneNumber = GetItemText(rowDocNum.GetItemValue("OfficePhoneNumber"));
-                                    OfficeFAXPhoneNumber = GetItemText(rowDocNum.GetItemValue("OfficeFAXPhoneNumber"));
-                                    CellPhoneNumber = GetItemText(rowDocNum.GetItemValue("CellPhoneNumber"));
+                                    Children = GetItemText(document.GetItemValue("z_NickName1"));
+                                    OfficePhoneNumber = GetItemText(document.GetItemValue("OfficePhoneNumber"));
+                                    OfficeFAXPhoneNumber = GetItemText(document.GetItemValue("OfficeFAXPhoneNumber"));
+                                    CellPhoneNumber = GetItemText(document.GetItemValue("CellPhoneNumber"));
 
-                                    PhoneNumber_6 = GetItemText(rowDocNum.GetItemValue("PhoneNumber_6"));
+                                    PhoneNumber_6 = GetItemText(document.GetItemValue("PhoneNumber_6"));
                                     // PhoneNumber holds the HomePhoneNumber item.
-                                    PhoneNumber = GetItemText(rowDocNum.GetItemValue("HomePhoneNumber"));
-                                    HomeFAXPhoneNumber = GetItemText(rowDocNum.GetItemValue("HomeFAXPhoneNumber"));
-                                    WebSite = GetItemText(rowDocNum.GetItemValue("WebSite"));
-                                    OfficeZIP = GetItemText(rowDocNum.GetItemValue("OfficeZIP"));
+                                    PhoneNumber = GetItemText(document.GetItemValue("HomePhoneNumber"));
+                                    HomeFAXPhoneNumber = GetItemText(document.GetItemValue("HomeFAXPhoneNumber"));
+                                    WebSite = GetItemText(document.GetItemValue("WebSite"));
+                                    OfficeZIP = GetItemText(document.GetItemValue("OfficeZIP"));
 
-                                    OfficeCountry = GetItemText(rowDocNum.GetItemValue("OfficeCountry"));
+                                    OfficeCountry = GetItemText(document.GetItemValue("OfficeCountry"));
                                     // Zip holds the PostalCode item.
-                                    Zip = GetItemText(rowDocNum.GetItemValue("PostalCode"));
-                                    country = GetItemText(rowDocNum.GetItemValue("Country"));
-                                    Birthday = GetItemText(rowDocNum.GetItemValue("Birthday"));//Narozeniny
-                                    Form = GetItemText(rowDocNum.GetItemValue("Form"));
+                                    Zip = GetItemText(document.GetItemValue("PostalCode"));
+                                    country = GetItemText(document.GetItemValue("Country"));
+                                    Birthday = GetItemText(document.GetItemValue("Birthday"));//Narozeniny
+                                    Form = GetItemText(document.GetItemValue("Form"));
 
-                                    HomeAddress = GetItemText(rowDocNum.GetItemValue("HomeAddress"));
-                                    FullName = GetItemText(rowDocNum.GetItemValue("FullName"));
-                                    AreaCodeFromLoc = GetItemText(rowDocNum.GetItemValue("AreaCodeFromLoc"));
-                                    MiscPhone1 = GetItemText(rowDocNum.GetItemValue("MiscPhone1"));
-                                    MiscPhone2 = GetItemText(rowDocNum.GetItemValue("MiscPhone2"));
+                                    HomeAddress = GetItemText(document.GetItemValue("HomeAddress"));
+                                    FullName = GetItemText(document.GetItemValue("FullName"));
+                                    AreaCodeFromLoc = GetItemText(document.GetItemValue("AreaCodeFromLoc"));
+                                    MiscPhone1 = GetItemText(document.GetItemValue("MiscPhone1"));
+                                    MiscPhone2 = GetItemText(document.GetItemValue("MiscPhone2"));
 
-                                    MiscPhone3 = GetItemText(rowDocNum.GetItemValue("MiscPhone3"));
-                                    PersPager = GetItemText(rowDocNum.GetItemValue("PersPager"));
-                                    Anniversary = GetItemText(rowDocNum.GetItemValue("Anniversary"));
+                                    MiscPhone3 = GetItemText(document.GetItemValue("MiscPhone3"));
+                                    PersPager = GetItemText(document.GetItemValue("PersPager"));
+                                    Anniversary = GetItemText(document.GetItemValue("Anniversary"));
 
-                                    AltFullNameSort = GetItemText(rowDocNum.GetItemValue("AltFullNameSort"));
+                                    AltFullNameSort = GetItemText(document.GetItemValue("AltFullNameSort"));
 
-                                    MailDomain = GetItemText(rowDocNum.GetItemValue("MailDomain")); // domena
-                                    MailSystem = GetItemText(rowDocNum.GetItemValue("MailSystem"));
-                                    NameDisplayPref = GetItemText(rowDocNum.GetItemValue("NameDisplayPref"));
-                                    Title = GetItemText(rowDocNum.GetItemValue("Title"));
-                                    Suffix = GetItemText(rowDocNum.GetItemValue("Suffix"));
+                                    MailDomain = GetItemText(document.GetItemValue("MailDomain")); // domena
+                                    MailSystem = GetItemText(document.GetItemValue("MailSystem"));
+                                    NameDisplayPref = GetItemText(document.GetItemValue("NameDisplayPref"));
+                                    Title = GetItemText(document.GetItemValue("Title"));
+                                    Suffix = GetItemText(document.GetItemValue("Suffix"));
 
-                                    Categories = GetItemText(rowDocNum.GetItemValue("Categories"));
-                                    OfficeStreetAddress = GetItemText(rowDocNum.GetItemValue("OfficeStreetAddress"));
-                                    OfficeCity = GetItemText(rowDocNum.GetItemValue("OfficeCity"));
-                                    OfficeState = GetItemText(rowDocNum.GetItemValue("OfficeState"));
-                                    StreetAddress = GetItemText(rowDocNum.GetItemValue("StreetAddress"));
+                                    Categories = GetItemText(document.GetItemValue("Categories"));
+                                    OfficeStreetAddress = GetItemText(document.GetItemValue("OfficeStreetAddress"));
+                                    OfficeCity = GetItemText(document.GetItemValue("OfficeCity"));
+                                    OfficeState = GetItemText(document.GetItemValue("OfficeState"));
+                                    StreetAddress = GetItemText(document.GetItemValue("StreetAddress"));
 
-                                    City = GetItemText(rowDocNum.GetItemValue("City"));
-                                    State = GetItemText(rowDocNum.GetItemValue("State"));
-                                    FirstName = GetItemText(rowDocNum.GetItemValue("FirstName"));
-                                    MiddleInitial = GetItemText(rowDocNum.GetItemValue("MiddleInitial"));
-                                    LastName = GetItemText(rowDocNum.GetItemValue("LastName"));
+                                    City = GetItemText(document.GetItemValue("City"));
+                                    State = GetItemText(document.GetItemValue("State"));
+                                    FirstName = GetItemText(document.GetItemValue("FirstName"));
+                                    MiddleInitial = GetItemText(document.GetItemValue("MiddleInitial"));
+                                    LastName = GetItemText(document.GetItemValue("LastName"));
 
-                                    MailAddress = GetItemText(rowDocNum.GetItemValue("EmailAddress")); //mail
-                                    AltFullName = GetItemText(rowDocNum.GetItemValue("AltFullName"));
-                                    AltFullNameLanguage = GetItemText(rowDocNum.GetItemValue("AltFullNameLanguage"));
-                                    InternetAddress = GetItemText(rowDocNum.GetItemValue("InternetAddress"));
-                                    BusinessAddress = GetItemText(rowDocNum.GetItemValue("BusinessAddress"));
+                                    MailAddress = GetItemText(document.GetItemValue("EmailAddress")); //mail
+                                    AltFullName = GetItemText(document.GetItemValue("AltFullName"));
+                                    AltFullNameLanguage = GetItemText(document.GetItemValue("AltFullNameLanguage"));
+                                    InternetAddress = GetItemText(document.GetItemValue("InternetAddress"));
+                                    BusinessAddress = GetItemText(document.GetItemValue("BusinessAddress"));
 
                                     // The _ModifiedInThisFile item becomes the row's date column
                                     // (szDate).
-                                    szDate2 = GetItemText(rowDocNum.GetItemValue("_ModifiedInThisFile"));
-                                    if (rowDocNum.HasEmbedded)
+                                    szDate2 = GetItemText(document.GetItemValue("_ModifiedInThisFile"));
+                                    if (document.HasEmbedded)
                                     {
-                                        object[] attachments = (object[])rowDocNum.Items;
+                                        object[] attachments = (object[])document.Items;
                                         foreach (NotesItem item in attachments)
                                         {
                                             if (item.Name.Equals("$FILE"))
@@ -351,7 +351,7 @@ namespace WelraVia
                                 messageListView.AddObject(selectedHeader);
                                 if (progressBar != null)
                                 {
-                                    // rowCount never exceeds myVC.Count, so the value stays within
+                                    // rowCount never exceeds entries.Count, so the value stays within
                                     // the maximum set above when the view has more than 100
                                     // entries.
                                     progressBar.Value = rowCount;
