@@ -52,19 +52,19 @@ namespace WelraVia
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private object GetStatusImage(object _ojb)
+        private object GetStatusImage(object rowObject)
         {
-            if (_ojb != null)
+            if (rowObject != null)
             {
-                clsMessageHeader _al = (clsMessageHeader)_ojb;
+                clsMessageHeader header = (clsMessageHeader)rowObject;
                 try
                 {
-                    if (_al == null)
+                    if (header == null)
                     {
                         return -1;
                     }
                     //첨부
-                    if (_al.szATTSTAT == "R")
+                    if (header.szATTSTAT == "R")
                     {
                         return "attachment";
                     }
@@ -84,28 +84,28 @@ namespace WelraVia
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private object GetTypeImage(object _ojb)
+        private object GetTypeImage(object rowObject)
         {
-            if (_ojb != null)
+            if (rowObject != null)
             {
-                clsMessageHeader _al = (clsMessageHeader)_ojb;
-                if ((_al.szTYPE.Contains("IPM.Dfct")) || (_al.szTYPE.Contains("IPM.Dfsa")) || (_al.szTYPE.ToLower().Contains("ipm.dcs")))
+                clsMessageHeader header = (clsMessageHeader)rowObject;
+                if ((header.szTYPE.Contains("IPM.Dfct")) || (header.szTYPE.Contains("IPM.Dfsa")) || (header.szTYPE.ToLower().Contains("ipm.dcs")))
                 {
                     return "3K1hdKJhE94vqix0hUv";
                 }
-                else if ((_al.szTYPE.Contains("IPM.Dpcm.Note")) || (_al.szTYPE.Contains("IPM.Dncm.Note")) || (_al.szTYPE.ToLower().Contains("ipm.dicm.note")))
+                else if ((header.szTYPE.Contains("IPM.Dpcm.Note")) || (header.szTYPE.Contains("IPM.Dncm.Note")) || (header.szTYPE.ToLower().Contains("ipm.dicm.note")))
                 {
                     return "3IX4vgFPementV4JZ0G1";
                 }
-                else if ((_al.szTYPE.Contains("IPM.DStickyNote")) || (_al.szTYPE.Contains("IPM.DStickyNote")) || (_al.szTYPE.ToLower().Contains("ipm.option")))
+                else if ((header.szTYPE.Contains("IPM.DStickyNote")) || (header.szTYPE.Contains("IPM.DStickyNote")) || (header.szTYPE.ToLower().Contains("ipm.option")))
                 {
                     return "ipm.option";
                 }
-                else if ((_al.szTYPE.Contains("IPM.Document.KNotesMail")) || (_al.szTYPE.Contains("IPM.Recall.KNotesReport")) || (_al.szTYPE.ToLower().Contains("ipm.note.krecall")))
+                else if ((header.szTYPE.Contains("IPM.Document.KNotesMail")) || (header.szTYPE.Contains("IPM.Recall.KNotesReport")) || (header.szTYPE.ToLower().Contains("ipm.note.krecall")))
                 {
                     return "IMAP";
                 }
-                else if ((_al.szTYPE.Contains("IPM.Task")) || (_al.szTYPE.Contains("IPM.Tkck.RTask")))
+                else if ((header.szTYPE.Contains("IPM.Task")) || (header.szTYPE.Contains("IPM.Tkck.RTask")))
                 {
                     return "ipm.task";
                 }
