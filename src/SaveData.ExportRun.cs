@@ -340,7 +340,7 @@ namespace WelraVia
             {
                 try
                 {
-                    int fileSize1 = 1;
+                    int splitSizeGb = 1;
                     if (buttonConvert.InvokeRequired)
                     {
                         // The combo box is read on the UI thread. A non-numeric or empty value
@@ -350,11 +350,11 @@ namespace WelraVia
                         buttonConvert.Invoke((MethodInvoker)delegate
                         {
                             buttonConvert.Enabled = false;
-                            groupBoxSource.Enabled = false;
+                            groupBoxSplit.Enabled = false;
                             groupBoxDateRange.Enabled = false;
                             folderTree.Enabled = false;
                             destinationGroupBox.Enabled = false;
-                            fileSize1 = Convert.ToInt32(comboBoxFormat.Text);
+                            splitSizeGb = Convert.ToInt32(comboBoxSplitSize.Text);
                             panelProgress.Visible = true;
                             loadingCircle.Active = true;
                         });
@@ -362,11 +362,11 @@ namespace WelraVia
                     else
                     {
                         buttonConvert.Enabled = false;
-                        groupBoxSource.Enabled = false;
+                        groupBoxSplit.Enabled = false;
                         groupBoxDateRange.Enabled = false;
                         folderTree.Enabled = false;
                         destinationGroupBox.Enabled = false;
-                        fileSize1 = Convert.ToInt32(comboBoxFormat.Text);
+                        splitSizeGb = Convert.ToInt32(comboBoxSplitSize.Text);
                         panelProgress.Visible = true;
                         loadingCircle.Active = true;
                     }
@@ -402,13 +402,13 @@ namespace WelraVia
                                 {
                                     if (exportFormat == StringTable.Decryptor.GetString(1360))
                                     {
-                                        if (checkBoxOption.Checked && fileSize1 != 0)
+                                        if (checkBoxSplit.Checked && splitSizeGb != 0)
                                         {
-                                            maxPstSizeBytes = fileSize1 * 1024 * 1024 * 1024;
+                                            maxPstSizeBytes = splitSizeGb * 1024 * 1024 * 1024;
                                             // The cast to long comes before the multiplication, so
                                             // the product cannot overflow. For example, 5 gives 5
                                             // × 1024³ = 5,368,709,120 bytes.
-                                            long splitSizeBytes = (long)fileSize1 * 1024 * 1024 * 1024;
+                                            long splitSizeBytes = (long)splitSizeGb * 1024 * 1024 * 1024;
                                             // A negative size from the combo box gives a
                                             // non-positive limit, so splitting is skipped.
                                             if (splitSizeBytes > 0)
@@ -417,12 +417,12 @@ namespace WelraVia
                                                 // Length throws and this folder is skipped by the
                                                 // catch below.
                                                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(currentPstFilePath);
-                                                long ssz = fileInfo.Length;
+                                                long pstFileSize = fileInfo.Length;
                                                 // The size is checked only before a folder starts,
                                                 // so a folder is never split across two files. A
                                                 // file can therefore end up larger than the limit by
                                                 // up to one folder's data.
-                                                if (ssz >= splitSizeBytes)
+                                                if (pstFileSize >= splitSizeBytes)
                                                 {
                                                     CreatePST(getPSTPath(currentFolder), DestinationStoreName);
                                                 }
@@ -537,7 +537,7 @@ namespace WelraVia
                         {
                             buttonConvert.Enabled = true;
                             folderTree.Enabled = true;
-                            groupBoxSource.Enabled = exportFormat == "emails";
+                            groupBoxSplit.Enabled = exportFormat == "emails";
                             groupBoxDateRange.Enabled = true;
                             destinationGroupBox.Enabled = true;
                             progressBar.Value = 0;
@@ -554,7 +554,7 @@ namespace WelraVia
                     {
                         buttonConvert.Enabled = true;
                         folderTree.Enabled = true;
-                        groupBoxSource.Enabled = exportFormat == "emails";
+                        groupBoxSplit.Enabled = exportFormat == "emails";
                         groupBoxDateRange.Enabled = true;
                         destinationGroupBox.Enabled = true;
                         progressBar.Value = 0;
@@ -590,7 +590,7 @@ namespace WelraVia
                         {
                             buttonConvert.Enabled = true;
                             folderTree.Enabled = true;
-                            groupBoxSource.Enabled = exportFormat == "emails";
+                            groupBoxSplit.Enabled = exportFormat == "emails";
                             groupBoxDateRange.Enabled = true;
                             destinationGroupBox.Enabled = true;
                             progressBar.Value = 0;
@@ -604,7 +604,7 @@ namespace WelraVia
                     {
                         buttonConvert.Enabled = true;
                         folderTree.Enabled = true;
-                        groupBoxSource.Enabled = exportFormat == "emails";
+                        groupBoxSplit.Enabled = exportFormat == "emails";
                         groupBoxDateRange.Enabled = true;
                         destinationGroupBox.Enabled = true;
                         progressBar.Value = 0;

@@ -427,8 +427,8 @@ namespace WelraVia
 
             // FindString returns -1 when no item starts with "0", and SelectedIndex -1 leaves the
             // combo box with no selection.
-            int index = comboBoxFormat.FindString("0");
-            comboBoxFormat.SelectedIndex = index;
+            int index = comboBoxSplitSize.FindString("0");
+            comboBoxSplitSize.SelectedIndex = index;
         }
 
 
@@ -437,41 +437,41 @@ namespace WelraVia
         private void rbEmails_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "emails";
-            groupBoxSource.Visible = true;
+            groupBoxSplit.Visible = true;
         }
 
 
         private void rbContacts_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "Contacts";
-            groupBoxSource.Visible = false;
+            groupBoxSplit.Visible = false;
         }
 
         private void rbCalendar_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "Calendar";
-            groupBoxSource.Visible = false;
+            groupBoxSplit.Visible = false;
         }
 
         private void rbTasks_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "Tasks";
-            groupBoxSource.Visible = false;
+            groupBoxSplit.Visible = false;
         }
 
         private void rbJournals_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "Journals";
-            groupBoxSource.Visible = false;
+            groupBoxSplit.Visible = false;
         }
 
         private void rbNotes_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "Notes";
-            groupBoxSource.Visible = false;
+            groupBoxSplit.Visible = false;
         }
 
-        private void cboppsize_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxSplitSize_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
@@ -479,40 +479,40 @@ namespace WelraVia
         private void rbMHT_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "MHT";
-            groupBoxSource.Visible = false;
+            groupBoxSplit.Visible = false;
         }
 
         private void rbMSG_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "MSG";
-            groupBoxSource.Visible = false;
+            groupBoxSplit.Visible = false;
         }
 
 
         /// <summary>
         /// Accepts empty text or a whole number of zero or more as the split size.
         /// </summary>
-        private void cboppsize_TextChanged(object sender, EventArgs e)
+        private void comboBoxSplitSize_TextChanged(object sender, EventArgs e)
         {
             try
             {
                 // Convert.ToInt32 throws a FormatException on non-numeric text and an
                 // OverflowException on values outside the Int32 range, and both cases end in the
                 // catch below.
-                if ((comboBoxFormat.Text != "") && Convert.ToInt32(comboBoxFormat.Text) < 0)
+                if ((comboBoxSplitSize.Text != "") && Convert.ToInt32(comboBoxSplitSize.Text) < 0)
                 {
                     MessageBox.Show("You entered negative number..Please enter only positive number", "Alert");
                     // Setting Text to "0" raises TextChanged again. "0" passes the check, so this
                     // does not loop.
-                    comboBoxFormat.Text = "0";
-                    comboBoxFormat.Focus();
+                    comboBoxSplitSize.Text = "0";
+                    comboBoxSplitSize.Focus();
                 }
             }
             catch
             {
                 MessageBox.Show("You entered invalid characters..Please enter only positive number", "Alert");
-                comboBoxFormat.Text = "0";
-                comboBoxFormat.Focus();
+                comboBoxSplitSize.Text = "0";
+                comboBoxSplitSize.Focus();
             }
         }
 
@@ -529,7 +529,7 @@ namespace WelraVia
         private void rbMIME_CheckedChanged(object sender, EventArgs e)
         {
             exportFormat = "MIME";
-            groupBoxSource.Visible = false;
+            groupBoxSplit.Visible = false;
         }
 
         private void checkBox17_CheckedChanged(object sender, EventArgs e)
@@ -565,7 +565,7 @@ namespace WelraVia
         {
         }
 
-        private void CheckBox2_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxSplit_CheckedChanged(object sender, EventArgs e)
         {
         }
 
@@ -625,12 +625,12 @@ namespace WelraVia
 
             if (exportFormat == "emails")
             {
-                // Split size settings (groupBoxSource) only apply to email export.
-                groupBoxSource.Enabled = true;
+                // Split size settings (groupBoxSplit) only apply to email export.
+                groupBoxSplit.Enabled = true;
             }
             else
             {
-                groupBoxSource.Enabled = false;
+                groupBoxSplit.Enabled = false;
             }
         }
 
@@ -644,7 +644,7 @@ namespace WelraVia
             if (row != null && e.Item.Checked)
             {
                 // Setting SelectedItem raises SelectedIndexChanged, which also updates exportFormat and
-                // groupBoxSource for the newly checked row.
+                // groupBoxSplit for the newly checked row.
                 messageListView.SelectedItem = row;
                 var allOtherRows = ObjectListView.EnumerableToArray(messageListView.Objects, true);
                 allOtherRows.Remove(row.RowObject);
@@ -674,7 +674,7 @@ namespace WelraVia
             buttonConvert.Enabled = true;
             folderTree.Enabled = true;
             groupBoxDateRange.Enabled = true;
-            groupBoxSource.Enabled = exportFormat == "emails";
+            groupBoxSplit.Enabled = exportFormat == "emails";
             destinationGroupBox.Enabled = true;
             // Resetting the progress bar and status text to empty lets the next run start from a
             // clean display.

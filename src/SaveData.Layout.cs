@@ -51,11 +51,11 @@ namespace WelraVia
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.panelMain = new System.Windows.Forms.Panel();
             this.linkLabelCheckAll = new System.Windows.Forms.LinkLabel();
-            this.checkBoxOption = new System.Windows.Forms.CheckBox();
-            this.labelDateTitle = new System.Windows.Forms.Label();
-            this.groupBoxSource = new System.Windows.Forms.GroupBox();
-            this.comboBoxFormat = new System.Windows.Forms.ComboBox();
-            this.labelFolder = new System.Windows.Forms.Label();
+            this.checkBoxSplit = new System.Windows.Forms.CheckBox();
+            this.labelSplitUnit = new System.Windows.Forms.Label();
+            this.groupBoxSplit = new System.Windows.Forms.GroupBox();
+            this.comboBoxSplitSize = new System.Windows.Forms.ComboBox();
+            this.labelSplitSize = new System.Windows.Forms.Label();
             this.groupBoxDateRange = new System.Windows.Forms.GroupBox();
             this.checkBoxDateFilter = new System.Windows.Forms.CheckBox();
             this.labelDateTo = new System.Windows.Forms.Label();
@@ -71,7 +71,7 @@ namespace WelraVia
             this.columnDate = new BrightIdeasSoftware.OLVColumn();
             this.groupBoxExport.SuspendLayout();
             this.destinationGroupBox.SuspendLayout();
-            this.groupBoxSource.SuspendLayout();
+            this.groupBoxSplit.SuspendLayout();
             this.groupBoxDateRange.SuspendLayout();
             this.groupBoxOptions.SuspendLayout();
             this.panelProgress.SuspendLayout();
@@ -302,35 +302,35 @@ namespace WelraVia
             ((System.Windows.Forms.Label)this.linkLabelCheckAll).TabStop = true;
             this.linkLabelCheckAll.Text = resources.GetString("linkLabel3.Text");
 
-            this.checkBoxOption.AutoSize = true;
-            this.checkBoxOption.Location = new System.Drawing.Point(6, 0);
-            this.checkBoxOption.Name = "chkAutoMode";
-            this.checkBoxOption.Size = new System.Drawing.Size(70, 17);
-            this.checkBoxOption.TabIndex = 24;
-            this.checkBoxOption.Text = resources.GetString("chkAutoMode.Text");
-            this.checkBoxOption.UseVisualStyleBackColor = true;
-            this.checkBoxOption.CheckedChanged += new System.EventHandler(this.CheckBox2_CheckedChanged);
+            this.checkBoxSplit.AutoSize = true;
+            this.checkBoxSplit.Location = new System.Drawing.Point(6, 0);
+            this.checkBoxSplit.Name = "chkAutoMode";
+            this.checkBoxSplit.Size = new System.Drawing.Size(70, 17);
+            this.checkBoxSplit.TabIndex = 24;
+            this.checkBoxSplit.Text = resources.GetString("chkAutoMode.Text");
+            this.checkBoxSplit.UseVisualStyleBackColor = true;
+            this.checkBoxSplit.CheckedChanged += new System.EventHandler(this.checkBoxSplit_CheckedChanged);
 
-            this.labelDateTitle.AutoSize = true;
-            this.labelDateTitle.Location = new System.Drawing.Point(206, 27);
-            this.labelDateTitle.Name = "Label2";
-            this.labelDateTitle.Size = new System.Drawing.Size(22, 13);
-            this.labelDateTitle.TabIndex = 26;
-            this.labelDateTitle.Text = resources.GetString("Label2.Text");
+            this.labelSplitUnit.AutoSize = true;
+            this.labelSplitUnit.Location = new System.Drawing.Point(206, 27);
+            this.labelSplitUnit.Name = "Label2";
+            this.labelSplitUnit.Size = new System.Drawing.Size(22, 13);
+            this.labelSplitUnit.TabIndex = 26;
+            this.labelSplitUnit.Text = resources.GetString("Label2.Text");
 
-            this.groupBoxSource.Controls.Add(this.comboBoxFormat);
-            this.groupBoxSource.Controls.Add(this.labelFolder);
-            this.groupBoxSource.Controls.Add(this.checkBoxOption);
-            this.groupBoxSource.Controls.Add(this.labelDateTitle);
-            this.groupBoxSource.Location = new System.Drawing.Point(211, 248);
-            this.groupBoxSource.Name = "GroupBox1";
-            this.groupBoxSource.Size = new System.Drawing.Size(482, 55);
-            this.groupBoxSource.TabIndex = 27;
-            this.groupBoxSource.TabStop = false;
+            this.groupBoxSplit.Controls.Add(this.comboBoxSplitSize);
+            this.groupBoxSplit.Controls.Add(this.labelSplitSize);
+            this.groupBoxSplit.Controls.Add(this.checkBoxSplit);
+            this.groupBoxSplit.Controls.Add(this.labelSplitUnit);
+            this.groupBoxSplit.Location = new System.Drawing.Point(211, 248);
+            this.groupBoxSplit.Name = "GroupBox1";
+            this.groupBoxSplit.Size = new System.Drawing.Size(482, 55);
+            this.groupBoxSplit.TabIndex = 27;
+            this.groupBoxSplit.TabStop = false;
 
-            this.comboBoxFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxFormat.FormattingEnabled = true;
-            this.comboBoxFormat.Items.AddRange(new object[] {
+            this.comboBoxSplitSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxSplitSize.FormattingEnabled = true;
+            this.comboBoxSplitSize.Items.AddRange(new object[] {
             resources.GetString("ComboBox1.Items"),
             resources.GetString("ComboBox1.Items1"),
             resources.GetString("ComboBox1.Items2"),
@@ -344,18 +344,18 @@ namespace WelraVia
             resources.GetString("ComboBox1.Items10"),
             resources.GetString("ComboBox1.Items11"),
             resources.GetString("ComboBox1.Items12")});
-            this.comboBoxFormat.Location = new System.Drawing.Point(138, 23);
-            this.comboBoxFormat.Name = "ComboBox1";
-            this.comboBoxFormat.Size = new System.Drawing.Size(60, 21);
-            this.comboBoxFormat.TabIndex = 28;
-            this.comboBoxFormat.SelectedIndexChanged += new System.EventHandler(this.cboppsize_SelectedIndexChanged);
+            this.comboBoxSplitSize.Location = new System.Drawing.Point(138, 23);
+            this.comboBoxSplitSize.Name = "ComboBox1";
+            this.comboBoxSplitSize.Size = new System.Drawing.Size(60, 21);
+            this.comboBoxSplitSize.TabIndex = 28;
+            this.comboBoxSplitSize.SelectedIndexChanged += new System.EventHandler(this.comboBoxSplitSize_SelectedIndexChanged);
 
-            this.labelFolder.AutoSize = true;
-            this.labelFolder.Location = new System.Drawing.Point(60, 27);
-            this.labelFolder.Name = "Label1";
-            this.labelFolder.Size = new System.Drawing.Size(76, 13);
-            this.labelFolder.TabIndex = 27;
-            this.labelFolder.Text = resources.GetString("Label1.Text");
+            this.labelSplitSize.AutoSize = true;
+            this.labelSplitSize.Location = new System.Drawing.Point(60, 27);
+            this.labelSplitSize.Name = "Label1";
+            this.labelSplitSize.Size = new System.Drawing.Size(76, 13);
+            this.labelSplitSize.TabIndex = 27;
+            this.labelSplitSize.Text = resources.GetString("Label1.Text");
 
             this.groupBoxDateRange.Controls.Add(this.checkBoxDateFilter);
             this.groupBoxDateRange.Controls.Add(this.labelDateTo);
@@ -497,7 +497,7 @@ namespace WelraVia
             this.Controls.Add(this.panelProgress);
             this.Controls.Add(this.groupBoxOptions);
             this.Controls.Add(this.groupBoxDateRange);
-            this.Controls.Add(this.groupBoxSource);
+            this.Controls.Add(this.groupBoxSplit);
             this.Controls.Add(this.linkLabelCheckAll);
             this.Controls.Add(this.panelMain);
             this.Controls.Add(this.statusStrip);
@@ -522,8 +522,8 @@ namespace WelraVia
             this.groupBoxExport.PerformLayout();
             this.destinationGroupBox.ResumeLayout(false);
             this.destinationGroupBox.PerformLayout();
-            this.groupBoxSource.ResumeLayout(false);
-            this.groupBoxSource.PerformLayout();
+            this.groupBoxSplit.ResumeLayout(false);
+            this.groupBoxSplit.PerformLayout();
             this.groupBoxDateRange.ResumeLayout(false);
             this.groupBoxDateRange.PerformLayout();
             this.groupBoxOptions.ResumeLayout(false);

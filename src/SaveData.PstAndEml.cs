@@ -516,7 +516,7 @@ namespace WelraVia
         public void CreatePST(string Path, string PSTStoreName)
         {
             // Both branches assign databasePath, so the PSTStoreName argument is always replaced.
-            if (checkBoxOption.Checked == true)
+            if (checkBoxSplit.Checked == true)
             {
                 PSTStoreName = databasePath;
             }

@@ -17,11 +17,11 @@ namespace WelraVia
         private System.Windows.Forms.GroupBox destinationGroupBox;
         private System.Windows.Forms.DateTimePicker dateTimePickerFrom;
         private System.Windows.Forms.Label labelDateTo;
-        private System.Windows.Forms.Label labelDateTitle;
+        private System.Windows.Forms.Label labelSplitUnit;
         private System.Windows.Forms.DateTimePicker dateTimePickerTo;
         private System.Windows.Forms.GroupBox groupBoxDateRange;
-        private System.Windows.Forms.Label labelFolder;
-        private System.Windows.Forms.ComboBox comboBoxFormat;
+        private System.Windows.Forms.Label labelSplitSize;
+        private System.Windows.Forms.ComboBox comboBoxSplitSize;
         private System.Windows.Forms.GroupBox groupBoxExport;
         private System.Windows.Forms.RadioButton radioButtonEmails;
         private System.Windows.Forms.RadioButton radioButtonContacts;
@@ -32,7 +32,7 @@ namespace WelraVia
         private System.Windows.Forms.RadioButton radioButtonMht;
         private System.Windows.Forms.RadioButton radioButtonMsg;
         private System.Windows.Forms.CheckBox checkBoxDateFilter;
-        private System.Windows.Forms.CheckBox checkBoxOption;
+        private System.Windows.Forms.CheckBox checkBoxSplit;
         private System.Windows.Forms.Label labelDateFrom;
         private System.Windows.Forms.GroupBox groupBoxOptions;
         private System.Windows.Forms.TextBox pathTextBox;
@@ -58,7 +58,7 @@ namespace WelraVia
         /// disposing.
         /// </summary>
         private IContainer components;
-        private System.Windows.Forms.GroupBox groupBoxSource;
+        private System.Windows.Forms.GroupBox groupBoxSplit;
         private FastObjectListView messageListView;
         private BrightIdeasSoftware.OLVColumn columnSubject;
         private BrightIdeasSoftware.OLVColumn columnDate;
