@@ -563,10 +563,10 @@ namespace WelraVia
                             {
                             }
                             // The progress update sits outside the per-entry try, so the counter
-                            // and bar advance even for entries that failed. The check on messageListView
+                            // and bar advance even for entries that failed. The check on exportOptionListView
                             // decides whether to marshal. The label and bar are both updated in
                             // the same Invoke call.
-                            if (messageListView.InvokeRequired){messageListView.Invoke(new MethodInvoker(delegate (){statusLabel.Text=ConstStrings.count +rowCount.ToString();progressBar.Value = rowCount;}));}
+                            if (exportOptionListView.InvokeRequired){exportOptionListView.Invoke(new MethodInvoker(delegate (){statusLabel.Text=ConstStrings.count +rowCount.ToString();progressBar.Value = rowCount;}));}
                             else{statusLabel.Text = ConstStrings.count + rowCount.ToString();progressBar.Value = rowCount;}
                          }
                          // The CSV stream is closed only after the loop, so every row is flushed

@@ -411,10 +411,10 @@ namespace WelraVia
             exportOptions.Add(sa);
 
             
-            messageListView.AddObjects(exportOptions);
-            // Selecting row 0 runs objectListView1_SelectedIndexChanged, which checks that row,
+            exportOptionListView.AddObjects(exportOptions);
+            // Selecting row 0 runs exportOptionListView_SelectedIndexChanged, which checks that row,
             // unchecks the rest and sets exportFormat from the row.
-            messageListView.SelectedIndex = 0;
+            exportOptionListView.SelectedIndex = 0;
 
             exportFormat = "emails";
 
@@ -602,20 +602,20 @@ namespace WelraVia
         /// Makes the list act as a single choice: the selected row becomes the only checked row,
         /// and exportFormat follows it.
         /// </summary>
-        private void objectListView1_SelectedIndexChanged(object sender, EventArgs e)
+        private void exportOptionListView_SelectedIndexChanged(object sender, EventArgs e)
         {
-            OLVListItem row = messageListView.SelectedItem;
+            OLVListItem row = exportOptionListView.SelectedItem;
             if (row != null)
             {
                 row.Checked = true;
                 // This copies every object in the list, so removing the selected one leaves
                 // exactly the rows to uncheck.
-                var allOtherRows = ObjectListView.EnumerableToArray(messageListView.Objects, true);
+                var allOtherRows = ObjectListView.EnumerableToArray(exportOptionListView.Objects, true);
                 allOtherRows.Remove(row.RowObject);
-                messageListView.UncheckObjects(allOtherRows);
+                exportOptionListView.UncheckObjects(allOtherRows);
             }
 
-            object item = messageListView.SelectedObject;
+            object item = exportOptionListView.SelectedObject;
             if (item == null)
                 return;
             ExportDataOption exportData = ((ExportDataOption)item);
@@ -638,17 +638,17 @@ namespace WelraVia
         /// When a row is checked by clicking its box, selecting it also moves the selection, so
         /// checking and selecting stay on the same row.
         /// </summary>
-        private void objectListView1_ItemChecked(object sender, ItemCheckedEventArgs e)
+        private void exportOptionListView_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             var row = e.Item as OLVListItem;
             if (row != null && e.Item.Checked)
             {
                 // Setting SelectedItem raises SelectedIndexChanged, which also updates exportFormat and
                 // groupBoxSplit for the newly checked row.
-                messageListView.SelectedItem = row;
-                var allOtherRows = ObjectListView.EnumerableToArray(messageListView.Objects, true);
+                exportOptionListView.SelectedItem = row;
+                var allOtherRows = ObjectListView.EnumerableToArray(exportOptionListView.Objects, true);
                 allOtherRows.Remove(row.RowObject);
-                messageListView.UncheckObjects(allOtherRows);
+                exportOptionListView.UncheckObjects(allOtherRows);
             }
         }
 

@@ -39,7 +39,7 @@ namespace WelraVia
             this.radioButtonEmails = new System.Windows.Forms.RadioButton();
             this.destinationGroupBox = new System.Windows.Forms.GroupBox();
             this.buttonBrowse = new System.Windows.Forms.Button();
-            this.linkLabelHelp = new System.Windows.Forms.LinkLabel();
+            this.linkLabelDestination = new System.Windows.Forms.LinkLabel();
             this.buttonConvert = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.progressBar = new System.Windows.Forms.ProgressBar();
@@ -49,8 +49,8 @@ namespace WelraVia
             this.folderTree = new System.Windows.Forms.TreeView();
             this.imageListFolders = new System.Windows.Forms.ImageList(this.components);
             this.statusStrip = new System.Windows.Forms.StatusStrip();
-            this.panelMain = new System.Windows.Forms.Panel();
-            this.linkLabelCheckAll = new System.Windows.Forms.LinkLabel();
+            this.panelSeparator = new System.Windows.Forms.Panel();
+            this.linkLabelExportOptions = new System.Windows.Forms.LinkLabel();
             this.checkBoxSplit = new System.Windows.Forms.CheckBox();
             this.labelSplitUnit = new System.Windows.Forms.Label();
             this.groupBoxSplit = new System.Windows.Forms.GroupBox();
@@ -62,20 +62,20 @@ namespace WelraVia
             this.labelDateFrom = new System.Windows.Forms.Label();
             this.dateTimePickerTo = new System.Windows.Forms.DateTimePicker();
             this.dateTimePickerFrom = new System.Windows.Forms.DateTimePicker();
-            this.groupBoxOptions = new System.Windows.Forms.GroupBox();
+            this.groupBoxStatus = new System.Windows.Forms.GroupBox();
             this.panelProgress = new System.Windows.Forms.Panel();
             this.loadingCircle = new MRG.Controls.UI.LoadingCircle();
             this.labelProgress = new System.Windows.Forms.Label();
-            this.messageListView = new BrightIdeasSoftware.FastObjectListView();
-            this.columnSubject = new BrightIdeasSoftware.OLVColumn();
-            this.columnDate = new BrightIdeasSoftware.OLVColumn();
+            this.exportOptionListView = new BrightIdeasSoftware.FastObjectListView();
+            this.columnExportOption = new BrightIdeasSoftware.OLVColumn();
+            this.columnExportDesc = new BrightIdeasSoftware.OLVColumn();
             this.groupBoxExport.SuspendLayout();
             this.destinationGroupBox.SuspendLayout();
             this.groupBoxSplit.SuspendLayout();
             this.groupBoxDateRange.SuspendLayout();
-            this.groupBoxOptions.SuspendLayout();
+            this.groupBoxStatus.SuspendLayout();
             this.panelProgress.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.messageListView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.exportOptionListView)).BeginInit();
             this.SuspendLayout();
 
             this.pathTextBox.Enabled = false;
@@ -209,14 +209,14 @@ namespace WelraVia
             this.buttonBrowse.UseVisualStyleBackColor = true;
             this.buttonBrowse.Click += new System.EventHandler(this.Button1_Click);
 
-            this.linkLabelHelp.AutoSize = true;
-            this.linkLabelHelp.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabelHelp.Location = new System.Drawing.Point(211, 9);
-            this.linkLabelHelp.Name = "linkLabel4";
-            this.linkLabelHelp.Size = new System.Drawing.Size(119, 13);
-            this.linkLabelHelp.TabIndex = 13;
-            ((System.Windows.Forms.Label)this.linkLabelHelp).TabStop = true;
-            this.linkLabelHelp.Text = resources.GetString("linkLabel4.Text");
+            this.linkLabelDestination.AutoSize = true;
+            this.linkLabelDestination.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.linkLabelDestination.Location = new System.Drawing.Point(211, 9);
+            this.linkLabelDestination.Name = "linkLabel4";
+            this.linkLabelDestination.Size = new System.Drawing.Size(119, 13);
+            this.linkLabelDestination.TabIndex = 13;
+            ((System.Windows.Forms.Label)this.linkLabelDestination).TabStop = true;
+            this.linkLabelDestination.Text = resources.GetString("linkLabel4.Text");
 
             this.buttonConvert.Location = new System.Drawing.Point(267, 492);
             this.buttonConvert.Name = "btnSave";
@@ -286,21 +286,21 @@ namespace WelraVia
             this.statusStrip.TabIndex = 21;
             this.statusStrip.Text = "StatusStrip1";
 
-            this.panelMain.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panelMain.ForeColor = System.Drawing.SystemColors.ActiveCaption;
-            this.panelMain.Location = new System.Drawing.Point(204, 0);
-            this.panelMain.Name = "pnlSeperater";
-            this.panelMain.Size = new System.Drawing.Size(1, 529);
-            this.panelMain.TabIndex = 22;
+            this.panelSeparator.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panelSeparator.ForeColor = System.Drawing.SystemColors.ActiveCaption;
+            this.panelSeparator.Location = new System.Drawing.Point(204, 0);
+            this.panelSeparator.Name = "pnlSeperater";
+            this.panelSeparator.Size = new System.Drawing.Size(1, 529);
+            this.panelSeparator.TabIndex = 22;
 
-            this.linkLabelCheckAll.AutoSize = true;
-            this.linkLabelCheckAll.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.linkLabelCheckAll.Location = new System.Drawing.Point(212, 72);
-            this.linkLabelCheckAll.Name = "linkLabel3";
-            this.linkLabelCheckAll.Size = new System.Drawing.Size(82, 13);
-            this.linkLabelCheckAll.TabIndex = 23;
-            ((System.Windows.Forms.Label)this.linkLabelCheckAll).TabStop = true;
-            this.linkLabelCheckAll.Text = resources.GetString("linkLabel3.Text");
+            this.linkLabelExportOptions.AutoSize = true;
+            this.linkLabelExportOptions.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.linkLabelExportOptions.Location = new System.Drawing.Point(212, 72);
+            this.linkLabelExportOptions.Name = "linkLabel3";
+            this.linkLabelExportOptions.Size = new System.Drawing.Size(82, 13);
+            this.linkLabelExportOptions.TabIndex = 23;
+            ((System.Windows.Forms.Label)this.linkLabelExportOptions).TabStop = true;
+            this.linkLabelExportOptions.Text = resources.GetString("linkLabel3.Text");
 
             this.checkBoxSplit.AutoSize = true;
             this.checkBoxSplit.Location = new System.Drawing.Point(6, 0);
@@ -402,14 +402,14 @@ namespace WelraVia
             this.dateTimePickerFrom.TabIndex = 0;
             this.dateTimePickerFrom.ValueChanged += new System.EventHandler(this.DateTimePicker1_ValueChanged);
 
-            this.groupBoxOptions.Controls.Add(this.folderLinkLabel);
-            this.groupBoxOptions.Controls.Add(this.statusLabel);
-            this.groupBoxOptions.Location = new System.Drawing.Point(212, 370);
-            this.groupBoxOptions.Name = "GroupBox3";
-            this.groupBoxOptions.Size = new System.Drawing.Size(484, 96);
-            this.groupBoxOptions.TabIndex = 29;
-            this.groupBoxOptions.TabStop = false;
-            this.groupBoxOptions.Text = resources.GetString("GroupBox3.Text");
+            this.groupBoxStatus.Controls.Add(this.folderLinkLabel);
+            this.groupBoxStatus.Controls.Add(this.statusLabel);
+            this.groupBoxStatus.Location = new System.Drawing.Point(212, 370);
+            this.groupBoxStatus.Name = "GroupBox3";
+            this.groupBoxStatus.Size = new System.Drawing.Size(484, 96);
+            this.groupBoxStatus.TabIndex = 29;
+            this.groupBoxStatus.TabStop = false;
+            this.groupBoxStatus.Text = resources.GetString("GroupBox3.Text");
 
             this.panelProgress.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.panelProgress.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -444,68 +444,68 @@ namespace WelraVia
             this.labelProgress.TabIndex = 0;
             this.labelProgress.Text = resources.GetString("lblCounterProgress.Text");
 
-            this.messageListView.AllColumns.AddRange(new BrightIdeasSoftware.OLVColumn[] {
-            this.columnSubject,
-            this.columnDate});
-            this.messageListView.AllowColumnReorder = true;
-            this.messageListView.AllowDrop = true;
-            this.messageListView.CellEditUseWholeCell = false;
-            this.messageListView.CheckBoxes = true;
-            this.messageListView.CheckedAspectName = "";
-            this.messageListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnSubject,
-            this.columnDate});
-            this.messageListView.Cursor = System.Windows.Forms.Cursors.Default;
-            this.messageListView.FullRowSelect = true;
-            this.messageListView.GridLines = true;
-            this.messageListView.HeaderUsesThemes = true;
-            this.messageListView.HeaderWordWrap = true;
-            this.messageListView.HideSelection = false;
-            this.messageListView.HighlightBackgroundColor = System.Drawing.Color.Empty;
-            this.messageListView.HighlightForegroundColor = System.Drawing.Color.Empty;
-            this.messageListView.IncludeColumnHeadersInCopy = true;
-            this.messageListView.Location = new System.Drawing.Point(213, 92);
-            this.messageListView.Name = "lvList";
-            this.messageListView.ShowGroups = false;
-            this.messageListView.ShowImagesOnSubItems = true;
-            this.messageListView.Size = new System.Drawing.Size(481, 147);
-            this.messageListView.TabIndex = 31;
-            this.messageListView.UseCompatibleStateImageBehavior = false;
-            this.messageListView.UseSubItemCheckBoxes = true;
-            this.messageListView.View = System.Windows.Forms.View.Details;
-            this.messageListView.VirtualMode = true;
-            this.messageListView.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.objectListView1_ItemChecked);
-            this.messageListView.SelectedIndexChanged += new System.EventHandler(this.objectListView1_SelectedIndexChanged);
+            this.exportOptionListView.AllColumns.AddRange(new BrightIdeasSoftware.OLVColumn[] {
+            this.columnExportOption,
+            this.columnExportDesc});
+            this.exportOptionListView.AllowColumnReorder = true;
+            this.exportOptionListView.AllowDrop = true;
+            this.exportOptionListView.CellEditUseWholeCell = false;
+            this.exportOptionListView.CheckBoxes = true;
+            this.exportOptionListView.CheckedAspectName = "";
+            this.exportOptionListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.columnExportOption,
+            this.columnExportDesc});
+            this.exportOptionListView.Cursor = System.Windows.Forms.Cursors.Default;
+            this.exportOptionListView.FullRowSelect = true;
+            this.exportOptionListView.GridLines = true;
+            this.exportOptionListView.HeaderUsesThemes = true;
+            this.exportOptionListView.HeaderWordWrap = true;
+            this.exportOptionListView.HideSelection = false;
+            this.exportOptionListView.HighlightBackgroundColor = System.Drawing.Color.Empty;
+            this.exportOptionListView.HighlightForegroundColor = System.Drawing.Color.Empty;
+            this.exportOptionListView.IncludeColumnHeadersInCopy = true;
+            this.exportOptionListView.Location = new System.Drawing.Point(213, 92);
+            this.exportOptionListView.Name = "lvList";
+            this.exportOptionListView.ShowGroups = false;
+            this.exportOptionListView.ShowImagesOnSubItems = true;
+            this.exportOptionListView.Size = new System.Drawing.Size(481, 147);
+            this.exportOptionListView.TabIndex = 31;
+            this.exportOptionListView.UseCompatibleStateImageBehavior = false;
+            this.exportOptionListView.UseSubItemCheckBoxes = true;
+            this.exportOptionListView.View = System.Windows.Forms.View.Details;
+            this.exportOptionListView.VirtualMode = true;
+            this.exportOptionListView.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.exportOptionListView_ItemChecked);
+            this.exportOptionListView.SelectedIndexChanged += new System.EventHandler(this.exportOptionListView_SelectedIndexChanged);
 
-            this.columnSubject.AspectName = "ExportOption";
-            this.columnSubject.ButtonMaxWidth = 222;
-            this.columnSubject.Groupable = false;
-            this.columnSubject.HeaderCheckBoxUpdatesRowCheckBoxes = false;
-            this.columnSubject.HeaderForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
-            this.columnSubject.Text = resources.GetString("lstA.Text");
-            this.columnSubject.Width = 100;
-            this.columnDate.AspectName = "ExportDesc";
-            this.columnDate.FillsFreeSpace = true;
-            this.columnDate.Text = resources.GetString("colSize.Text");
-            this.columnDate.Width = 160;
+            this.columnExportOption.AspectName = "ExportOption";
+            this.columnExportOption.ButtonMaxWidth = 222;
+            this.columnExportOption.Groupable = false;
+            this.columnExportOption.HeaderCheckBoxUpdatesRowCheckBoxes = false;
+            this.columnExportOption.HeaderForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
+            this.columnExportOption.Text = resources.GetString("lstA.Text");
+            this.columnExportOption.Width = 100;
+            this.columnExportDesc.AspectName = "ExportDesc";
+            this.columnExportDesc.FillsFreeSpace = true;
+            this.columnExportDesc.Text = resources.GetString("colSize.Text");
+            this.columnExportDesc.Width = 160;
 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(243)))), ((int)(((byte)(243)))));
             this.ClientSize = new System.Drawing.Size(701, 553);
-            this.Controls.Add(this.messageListView);
+            this.Controls.Add(this.exportOptionListView);
             this.Controls.Add(this.panelProgress);
-            this.Controls.Add(this.groupBoxOptions);
+            this.Controls.Add(this.groupBoxStatus);
             this.Controls.Add(this.groupBoxDateRange);
             this.Controls.Add(this.groupBoxSplit);
-            this.Controls.Add(this.linkLabelCheckAll);
-            this.Controls.Add(this.panelMain);
+            this.Controls.Add(this.linkLabelExportOptions);
+            this.Controls.Add(this.panelSeparator);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.folderTree);
             this.Controls.Add(this.progressBar);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonConvert);
-            this.Controls.Add(this.linkLabelHelp);
+            this.Controls.Add(this.linkLabelDestination);
             this.Controls.Add(this.destinationGroupBox);
             this.Controls.Add(this.groupBoxExport);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -526,10 +526,10 @@ namespace WelraVia
             this.groupBoxSplit.PerformLayout();
             this.groupBoxDateRange.ResumeLayout(false);
             this.groupBoxDateRange.PerformLayout();
-            this.groupBoxOptions.ResumeLayout(false);
+            this.groupBoxStatus.ResumeLayout(false);
             this.panelProgress.ResumeLayout(false);
             this.panelProgress.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.messageListView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.exportOptionListView)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -34,7 +34,7 @@ namespace WelraVia
         private System.Windows.Forms.CheckBox checkBoxDateFilter;
         private System.Windows.Forms.CheckBox checkBoxSplit;
         private System.Windows.Forms.Label labelDateFrom;
-        private System.Windows.Forms.GroupBox groupBoxOptions;
+        private System.Windows.Forms.GroupBox groupBoxStatus;
         private System.Windows.Forms.TextBox pathTextBox;
         private System.Windows.Forms.TreeView folderTree;
         private System.Windows.Forms.ProgressBar progressBar;
@@ -42,13 +42,13 @@ namespace WelraVia
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
         private System.Windows.Forms.LinkLabel folderLinkLabel;
         private System.Windows.Forms.StatusStrip statusStrip;
-        private System.Windows.Forms.Panel panelMain;
+        private System.Windows.Forms.Panel panelSeparator;
         private System.Windows.Forms.RadioButton radioButtonMime;
-        private System.Windows.Forms.LinkLabel linkLabelCheckAll;
+        private System.Windows.Forms.LinkLabel linkLabelExportOptions;
         private MRG.Controls.UI.LoadingCircle loadingCircle;
         private System.Windows.Forms.Panel panelProgress;
         private System.Windows.Forms.Label labelProgress;
-        private System.Windows.Forms.LinkLabel linkLabelHelp;
+        private System.Windows.Forms.LinkLabel linkLabelDestination;
         private System.Windows.Forms.Button buttonBrowse;
         private System.Windows.Forms.Button buttonConvert;
         private System.Windows.Forms.Button buttonCancel;
@@ -59,9 +59,9 @@ namespace WelraVia
         /// </summary>
         private IContainer components;
         private System.Windows.Forms.GroupBox groupBoxSplit;
-        private FastObjectListView messageListView;
-        private BrightIdeasSoftware.OLVColumn columnSubject;
-        private BrightIdeasSoftware.OLVColumn columnDate;
+        private FastObjectListView exportOptionListView;
+        private BrightIdeasSoftware.OLVColumn columnExportOption;
+        private BrightIdeasSoftware.OLVColumn columnExportDesc;
         #region All Variables
         private int fileCounter;
         private string currentFileName;

@@ -78,7 +78,7 @@ namespace WelraVia.Tests
 
                 // The option list keeps exactly one checked row, the selected one, whether a row is
                 // selected or ticked.
-                FastObjectListView options = TestUi.Get<FastObjectListView>(dialog, "messageListView");
+                FastObjectListView options = TestUi.Get<FastObjectListView>(dialog, "exportOptionListView");
                 Assert.Equal(12, options.Items.Count);
                 Assert.Equal(new[] { "Emails" }, options.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => i.Text));
                 options.SelectedIndex = 3;
