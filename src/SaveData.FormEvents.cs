@@ -316,7 +316,7 @@ namespace WelraVia
             }
         }
 
-        private void ExitBtn_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -326,7 +326,7 @@ namespace WelraVia
         /// size. The root node has to exist before FolderTreeViewer runs, because that method reads
         /// folderTree.Nodes[0].
         /// </summary>
-        private void SaveData_Load(object blah, EventArgs e)
+        private void SaveData_Load(object sender, EventArgs e)
         {
             ExportDataOption sa = new ExportDataOption();
             // Only the first option, Emails, starts checked, which matches the selection of index
@@ -536,14 +536,14 @@ namespace WelraVia
         {
         }
 
-        private void groupBox2_Enter(object sender, EventArgs e)
+        private void groupBoxExport_Enter(object sender, EventArgs e)
         {
         }
 
         /// <summary>
         /// Lets the user pick the destination folder and shows it in the path box.
         /// </summary>
-        private void Button1_Click(object sender, EventArgs e)
+        private void buttonBrowse_Click(object sender, EventArgs e)
         {
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
@@ -561,7 +561,7 @@ namespace WelraVia
             isCancelled = true;
         }
 
-        private void Label3_Click(object sender, EventArgs e)
+        private void statusLabel_Click(object sender, EventArgs e)
         {
         }
 
@@ -569,7 +569,7 @@ namespace WelraVia
         {
         }
 
-        private void DateTimePicker1_ValueChanged(object sender, EventArgs e)
+        private void dateTimePickerFrom_ValueChanged(object sender, EventArgs e)
         {
         }
 

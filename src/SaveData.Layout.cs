@@ -100,7 +100,7 @@ namespace WelraVia
             this.groupBoxExport.TabIndex = 7;
             this.groupBoxExport.TabStop = false;
             this.groupBoxExport.Visible = false;
-            this.groupBoxExport.Enter += new System.EventHandler(this.groupBox2_Enter);
+            this.groupBoxExport.Enter += new System.EventHandler(this.groupBoxExport_Enter);
 
             this.radioButtonMime.AutoSize = true;
             this.radioButtonMime.Location = new System.Drawing.Point(373, 82);
@@ -207,7 +207,7 @@ namespace WelraVia
             this.buttonBrowse.TabIndex = 6;
             this.buttonBrowse.Text = resources.GetString("btnSelectFile.Text");
             this.buttonBrowse.UseVisualStyleBackColor = true;
-            this.buttonBrowse.Click += new System.EventHandler(this.Button1_Click);
+            this.buttonBrowse.Click += new System.EventHandler(this.buttonBrowse_Click);
 
             this.linkLabelDestination.AutoSize = true;
             this.linkLabelDestination.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
@@ -232,7 +232,7 @@ namespace WelraVia
             this.buttonCancel.TabIndex = 15;
             this.buttonCancel.Text = resources.GetString("btnCancel.Text");
             this.buttonCancel.UseVisualStyleBackColor = true;
-            this.buttonCancel.Click += new System.EventHandler(this.ExitBtn_Click);
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
 
             this.progressBar.Location = new System.Drawing.Point(211, 473);
             this.progressBar.Name = "prgScan";
@@ -244,7 +244,7 @@ namespace WelraVia
             this.statusLabel.Name = "label3";
             this.statusLabel.Size = new System.Drawing.Size(470, 29);
             this.statusLabel.TabIndex = 18;
-            this.statusLabel.Click += new System.EventHandler(this.Label3_Click);
+            this.statusLabel.Click += new System.EventHandler(this.statusLabel_Click);
 
             this.folderLinkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
             this.folderLinkLabel.Location = new System.Drawing.Point(7, 22);
@@ -400,7 +400,7 @@ namespace WelraVia
             this.dateTimePickerFrom.Name = "DateTimePicker1";
             this.dateTimePickerFrom.Size = new System.Drawing.Size(183, 20);
             this.dateTimePickerFrom.TabIndex = 0;
-            this.dateTimePickerFrom.ValueChanged += new System.EventHandler(this.DateTimePicker1_ValueChanged);
+            this.dateTimePickerFrom.ValueChanged += new System.EventHandler(this.dateTimePickerFrom_ValueChanged);
 
             this.groupBoxStatus.Controls.Add(this.folderLinkLabel);
             this.groupBoxStatus.Controls.Add(this.statusLabel);
