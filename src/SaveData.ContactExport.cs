@@ -13,13 +13,13 @@ namespace WelraVia
         /// Marked no-inlining so the JIT always keeps this method as its own call frame.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void newth(string db, string destination)
+        private void ExportContacts(string viewname, string destination)
         {
             // Any exception that escapes the per-entry handling ends the whole export, and its
             // message is shown. Entries already written stay in the output.
             try
             {
-                string num;
+                string csvPath;
                 string newString;
                 NotesView view;
                 NotesViewEntryCollection col;
@@ -48,17 +48,17 @@ namespace WelraVia
                 newString = "";
                 // This path is used only by the CSV branch. The other formats build their own file
                 // names from destination or write to destinationFolder.
-                num = destination + ConstStrings.dbotupper; 
+                csvPath = destination + ConstStrings.dbotupper; 
                 // With no open database nothing is exported, and no CSV file or header is created.
                 if (database != null)
                 {
-                    view = database.GetView(db);
+                    view = database.GetView(viewname);
                     col = view.AllEntries;
                     // The header goes out once, before any row. Its column order has to match the
                     // order the row builder below concatenates fields in.
                     if (exportFormat == ConstStrings.csv)
                     {
-                        logWriter = new System.IO.StreamWriter(num);
+                        logWriter = new System.IO.StreamWriter(csvPath);
                         newString = ConstStrings.csvheader;
                         newString += System.Environment.NewLine;
                         logWriter.Write(newString);

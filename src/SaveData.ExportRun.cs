@@ -627,7 +627,7 @@ namespace WelraVia
             // in case.
             if (NSFFolder.IndexOf(StringTable.Decryptor.GetString(2640)) != -1)
             {
-                newth(NSFFolder, DestPath);
+                ExportContacts(NSFFolder, DestPath);
             }
             else if (NSFFolder.IndexOf(StringTable.Decryptor.GetString(2276)) != -1)
             {
@@ -647,7 +647,7 @@ namespace WelraVia
             }
             else
             {
-                SaveHandwrittenMails(NSFFolder, DestPath);
+                ExportMails(NSFFolder, DestPath);
             }
         }
     }

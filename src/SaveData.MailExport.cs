@@ -25,10 +25,10 @@ namespace WelraVia
         /// <summary>
         /// method to read all the messages in the NSF file and save them as asked
         /// </summary>
-        /// <param name="tableName">view to read from the DB </param>
+        /// <param name="viewname">view to read from the DB </param>
         /// <param name="path">path to save to, if relevant</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SaveHandwrittenMails(string tableName, string path)
+        private void ExportMails(string viewname, string path)
         {
             string type = "plain";
             int countM = 0;
@@ -38,7 +38,7 @@ namespace WelraVia
             {
                 if (database != null)
                 {
-                    NotesView notesView = database.GetView(tableName);
+                    NotesView notesView = database.GetView(viewname);
                     List<WelraVia.AttachmentList> attachlist = new List<WelraVia.AttachmentList>();
 
                     NotesViewEntryCollection notesViewCollection = notesView.AllEntries;
@@ -95,7 +95,7 @@ namespace WelraVia
                     // written after that point.
                     if (exportFormat == "MBOX")
                     {
-                        string mboxFilename = path + "\\" + tableName + ".mbox" ;
+                        string mboxFilename = path + "\\" + viewname + ".mbox" ;
                         writer = new MboxrdStorageWriter(mboxFilename, true);
                     }
 
