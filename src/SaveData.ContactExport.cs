@@ -58,10 +58,10 @@ namespace WelraVia
                     // order the row builder below concatenates fields in.
                     if (exportFormat == ConstStrings.csv)
                     {
-                        logWriter = new System.IO.StreamWriter(csvPath);
+                        csvWriter = new System.IO.StreamWriter(csvPath);
                         newString = ConstStrings.csvheader;
                         newString += System.Environment.NewLine;
-                        logWriter.Write(newString);
+                        csvWriter.Write(newString);
                     }
                     // The trial edition stops after the first 30 entries. Other editions take
                     // every entry in the view. Example: a view of 120 entries gives 30 on trial
@@ -266,7 +266,7 @@ namespace WelraVia
                                      // Rows are written straight to the open stream as each entry
                                      // is processed, so an entry that fails later in its own
                                      // processing has no partial row here.
-                                     logWriter.Write(newString);
+                                     csvWriter.Write(newString);
                                  }
                                  else if (exportFormat == ConstStrings.dbo)
                                  {
@@ -571,7 +571,7 @@ namespace WelraVia
                          }
                          // The CSV stream is closed only after the loop, so every row is flushed
                          // once all entries have been visited.
-                         if (exportFormat == ConstStrings.csv) { logWriter.Close(); }
+                         if (exportFormat == ConstStrings.csv) { csvWriter.Close(); }
                     }
             }
             catch (Exception ex)

@@ -43,22 +43,22 @@ namespace WelraVia
         {
             get
             {
-                return databasePath;
+                return destinationStoreName;
             }
             set
             {
-                databasePath = value;
+                destinationStoreName = value;
             }
         }
         public string SourceOSTPath
         {
             get
             {
-                return filterText;
+                return sourcePath;
             }
             set
             {
-                filterText = value;
+                sourcePath = value;
             }
         }
         public List<FolderList> folderList
@@ -87,11 +87,11 @@ namespace WelraVia
         {
             get
             {
-                return notesFilePath;
+                return tempFolderPath;
             }
             set
             {
-                notesFilePath = value;
+                tempFolderPath = value;
             }
         }
         public NotesSession session1

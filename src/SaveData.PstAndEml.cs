@@ -515,14 +515,15 @@ namespace WelraVia
         /// </summary>
         public void CreatePST(string Path, string PSTStoreName)
         {
-            // Both branches assign databasePath, so the PSTStoreName argument is always replaced.
+            // Both branches assign destinationStoreName, so the PSTStoreName argument is always
+            // replaced.
             if (checkBoxSplit.Checked == true)
             {
-                PSTStoreName = databasePath;
+                PSTStoreName = destinationStoreName;
             }
             else
             {
-                PSTStoreName = databasePath;
+                PSTStoreName = destinationStoreName;
             }
 
             // A missing file is created in Unicode format. An existing file is opened instead, so

@@ -80,8 +80,8 @@ namespace WelraVia
         private Mime mimeMessage;
         private Thread conversionThread;
         private ThreadStart conversionThreadStart;
-        private string filterText;
-        private StreamWriter logWriter;
+        private string sourcePath;
+        private StreamWriter csvWriter;
         private bool isDragging = false;
         private Point dragOrigin;
         private Point dragOffset;
@@ -94,11 +94,11 @@ namespace WelraVia
         private bool isCancelled = false;
         private TreeView sourceTree;
         private string configPath;
-        private string databasePath;
+        private string destinationStoreName;
         private string databaseName;
         private List<FolderList> folderListValue;
         private Product license;
-        private string notesFilePath;
+        private string tempFolderPath;
         private NotesSession notesSession;
         private NotesDatabase notesDatabase;
         #endregion
