@@ -338,16 +338,16 @@ namespace WelraVia
                                     // as the attachment name.
                                     if (nthDoc.HasEmbedded)
                                     {
-                                        object[] var = nthDoc.Items;
-                                        foreach (NotesItem itm in var)
+                                        object[] items = nthDoc.Items;
+                                        foreach (NotesItem itm in items)
                                         {
                                             if (itm.Name.Equals(ConstStrings.RichText))
                                             { 
-                                                object[] dbvalue = itm.Values;
+                                                object[] values = itm.Values;
                                                 // The names collect in attachments with a separator
                                                 // after each one. Example: two files a.txt and b.txt
                                                 // give "a.txt", separator, "b.txt", separator.
-                                                attachments = attachments + dbvalue[0].ToString() + ConstStrings.attseparator;
+                                                attachments = attachments + values[0].ToString() + ConstStrings.attseparator;
                                                 // Each entry gets its own temp folder named by
                                                 // rowCount. Two contacts with a same-named
                                                 // attachment therefore extract into different
@@ -357,8 +357,8 @@ namespace WelraVia
                                                 // Path.GetFileName drops any directory part of the
                                                 // stored name, so the file always lands directly
                                                 // inside the entry's temp folder.
-                                                string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(dbvalue[0].ToString());
-                                                nthDoc.GetAttachment(dbvalue[0].ToString()).ExtractFile(fileName);
+                                                string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(values[0].ToString());
+                                                nthDoc.GetAttachment(values[0].ToString()).ExtractFile(fileName);
                                                 // A file that cannot be read back is skipped without
                                                 // affecting the contact. The contact is still stored
                                                 // with whatever other attachments succeeded.
@@ -446,19 +446,19 @@ namespace WelraVia
                                      if (bodyText != "") { cont.Body = bodyText; }
                                      if (nthDoc.HasEmbedded)
                                      {
-                                         object[] var = nthDoc.Items;
-                                         foreach (NotesItem itm in var)
+                                         object[] items = nthDoc.Items;
+                                         foreach (NotesItem itm in items)
                                          {
                                              if (itm.Name.Equals(ConstStrings.RichText))
                                              {
-                                                 object[] dbvalue = itm.Values;
-                                                 attachments = attachments + dbvalue[0].ToString() + ConstStrings.attseparator;
+                                                 object[] values = itm.Values;
+                                                 attachments = attachments + values[0].ToString() + ConstStrings.attseparator;
                                                  // The per-entry temp folder keeps extracted files
                                                  // apart by row, as in the store branch.
                                                  string filePath = tempPath + rowCount.ToString();
                                                  System.IO.Directory.CreateDirectory(filePath);
-                                                 string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(dbvalue[0].ToString());
-                                                 nthDoc.GetAttachment(dbvalue[0].ToString()).ExtractFile(fileName);
+                                                 string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(values[0].ToString());
+                                                 nthDoc.GetAttachment(values[0].ToString()).ExtractFile(fileName);
                                                  try
                                                  {
                                                      cont.Attachments.Add(fileName, System.IO.File.ReadAllBytes(fileName));
@@ -532,19 +532,19 @@ namespace WelraVia
                                      if (bodyText != "") { cont.Body = bodyText; }
                                      if (nthDoc.HasEmbedded)
                                      {
-                                         object[] var = nthDoc.Items;
-                                         foreach (NotesItem itm in var)
+                                         object[] items = nthDoc.Items;
+                                         foreach (NotesItem itm in items)
                                          {
                                              if (itm.Name.Equals(ConstStrings.RichText))
                                              {
-                                                 object[] dbvalue = itm.Values;
-                                                 attachments = attachments + dbvalue[0].ToString() + ConstStrings.attseparator;
+                                                 object[] values = itm.Values;
+                                                 attachments = attachments + values[0].ToString() + ConstStrings.attseparator;
                                                  // Extracted files go into the same per-row temp
                                                  // folder layout as in the other branches.
                                                  string filePath = tempPath + rowCount.ToString();
                                                  System.IO.Directory.CreateDirectory(filePath);
-                                                 string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(dbvalue[0].ToString());
-                                                 nthDoc.GetAttachment(dbvalue[0].ToString()).ExtractFile(fileName);
+                                                 string fileName = filePath + ConstStrings.bs + System.IO.Path.GetFileName(values[0].ToString());
+                                                 nthDoc.GetAttachment(values[0].ToString()).ExtractFile(fileName);
                                                  try
                                                  {
                                                      cont.Attachments.Add(fileName, System.IO.File.ReadAllBytes(fileName));

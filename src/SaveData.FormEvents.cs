@@ -19,7 +19,7 @@ namespace WelraVia
         /// entries whose type contains the given source name; "notes" is the one source that takes
         /// every entry whatever its type.
         /// </summary>
-        private void FolderTreeViewer(string opform)
+        private void FolderTreeViewer(string sourceType)
         {
 
             // Folder paths are split on backslash, and the same character ends every node key, so
@@ -29,7 +29,7 @@ namespace WelraVia
             {
                 // The six branches below run the same steps and differ only in the type filter, so
                 // a change to one usually has to be copied to all of them.
-                if (opform == "notes")
+                if (sourceType == "notes")
                 {
                     string currentNode = "";
                     TreeNode node = null;
@@ -93,7 +93,7 @@ namespace WelraVia
                     }
 
                 }
-                else if (opform == "pff")
+                else if (sourceType == "pff")
                 {
                     string currentNode = "";
                     TreeNode node = null;
@@ -139,7 +139,7 @@ namespace WelraVia
                     }
 
                 }
-                else if (opform == "imap")
+                else if (sourceType == "imap")
                 {
                     string currentNode = "";
                     TreeNode node = null;
@@ -182,7 +182,7 @@ namespace WelraVia
                         }
                     }
                 }
-                else if (opform == "pop3")
+                else if (sourceType == "pop3")
                 {
                     string currentNode = "";
                     TreeNode node = null;
@@ -226,7 +226,7 @@ namespace WelraVia
                     }
 
                 }
-                else if (opform == "nsf")
+                else if (sourceType == "nsf")
                 {
                     string currentNode = "";
                     TreeNode node = null;
@@ -270,7 +270,7 @@ namespace WelraVia
                     }
 
                 }
-                else if (opform == "ost")
+                else if (sourceType == "ost")
                 {
                     string currentNode = "";
                     TreeNode node = null;

@@ -739,19 +739,19 @@ namespace WelraVia
                             {
                                 string[] split = System.Text.RegularExpressions.Regex.Split(data, "@@n");
 
-                                int mill = 0;
+                                int partCount = 0;
                                 string mail_to = "";
                                 string adds = "";
-                                mill = split.Length;
+                                partCount = split.Length;
 
                                 // An entry without "@@n" is passed whole to MailboxAddress.
-                                if (mill == 1)
+                                if (partCount == 1)
                                 {
                                     mainEntity.To.Add(new MailboxAddress(data));
                                 }
                                 else
                                 {
-                                    if (mill > 1)
+                                    if (partCount > 1)
                                     {
                                         mail_to = split[0];
                                         adds = split[1];
@@ -796,10 +796,10 @@ namespace WelraVia
                             {
                                 string[] split = Regex.Split(fromdata, "@@n");
                                 
-                                int mill = 0;
-                                mill = split.Length;
+                                int partCount = 0;
+                                partCount = split.Length;
 
-                                if (mill == 1)
+                                if (partCount == 1)
                                 {
                                     mainEntity.From.Add(new MailboxAddress(fromdata));
                                 }
@@ -807,7 +807,7 @@ namespace WelraVia
                                 {
                                     string from_add = "";
                                     string adds = "";
-                                    if (mill > 1)
+                                    if (partCount > 1)
                                     {
                                         from_add = split[0];
                                         adds = split[1];
@@ -848,10 +848,10 @@ namespace WelraVia
                             {
                                 string[] split = Regex.Split(datacc, "@@n");
 
-                                int mill = 0;
-                                mill = split.Length;
+                                int partCount = 0;
+                                partCount = split.Length;
 
-                                if (mill == 1)
+                                if (partCount == 1)
                                 {
                                     mainEntity.Cc.Add(new MailboxAddress(datacc));
                                 }
@@ -859,7 +859,7 @@ namespace WelraVia
                                 {
                                     string cc_add = "";
                                     string adds = "";
-                                    if (mill > 1)
+                                    if (partCount > 1)
                                     {
                                         cc_add = split[0];
                                         adds = split[1];
@@ -901,9 +901,9 @@ namespace WelraVia
                             {
                                 string[] split = Regex.Split(databcc, "@@n");
 
-                                int mill = 0;
-                                mill = split.Length;
-                                if (mill == 1)
+                                int partCount = 0;
+                                partCount = split.Length;
+                                if (partCount == 1)
                                 {
                                     mainEntity.Bcc.Add(new MailboxAddress(databcc));
                                 }
@@ -911,7 +911,7 @@ namespace WelraVia
                                 {
                                     string bcc_add = "";
                                     string adds = "";
-                                    if (mill > 1)
+                                    if (partCount > 1)
                                     {
                                         bcc_add = split[0];
                                         adds = split[1];

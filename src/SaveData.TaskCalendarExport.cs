@@ -106,14 +106,14 @@ namespace WelraVia
                             // so values from the previous document are not carried into this one.
                             attachments = startdate = duedate = subject = body = categories = location = companies = surrogatesubject = "";
 
-                            NotesViewEntry noteId1 = entryNoteId.GetNthEntry(rowCount);
-                            NotesDocument noteId = noteId1.Document;
+                            NotesViewEntry entry = entryNoteId.GetNthEntry(rowCount);
+                            NotesDocument document = entry.Document;
 
-                            Array itemCol22 = noteId.Items;
+                            Array items = document.Items;
 
                             // Every item is scanned by name. If a document holds the same name
                             // twice, the later item's text wins.
-                            foreach (NotesItem item in itemCol22)
+                            foreach (NotesItem item in items)
                             {
                                 if (item.Name == "PCategories")
                                 {
@@ -190,11 +190,11 @@ namespace WelraVia
                                         catch { }
                                         // Attached files live in "$FILE" items whose first value
                                         // is the file name.
-                                        if (noteId.HasEmbedded)
+                                        if (document.HasEmbedded)
                                         {
 
                                             Object[] documentItems;
-                                            documentItems = noteId.Items;
+                                            documentItems = document.Items;
                                             foreach (NotesItem t in documentItems)
                                             {
                                                 if ((t.Name.Equals("$FILE")))
@@ -217,12 +217,12 @@ namespace WelraVia
                                                     // folder.
                                                     string itempath = folder + "\\" + Path.GetFileName(val[0].ToString());
 
-                                                    NotesEmbeddedObject indf = noteId.GetAttachment(val[0].ToString());
+                                                    NotesEmbeddedObject embeddedObject = document.GetAttachment(val[0].ToString());
 
                                                     // If extraction throws, the outer try skips adding
                                                     // this task. The per-file try below only covers
                                                     // reading and attaching the extracted file.
-                                                    indf.ExtractFile(itempath);
+                                                    embeddedObject.ExtractFile(itempath);
                                                     try
                                                     {
                                                         mapiTask.Attachments.Add(itempath, File.ReadAllBytes(itempath));
@@ -294,11 +294,11 @@ namespace WelraVia
                                         }
                                         catch { }
 
-                                        if (noteId.HasEmbedded)
+                                        if (document.HasEmbedded)
                                         {
 
                                             Object[] documentItems;
-                                            documentItems = noteId.Items;
+                                            documentItems = document.Items;
                                             foreach (NotesItem t in documentItems)
                                             {
                                                 if ((t.Name.Equals("$FILE")))
@@ -312,9 +312,9 @@ namespace WelraVia
                                                     Directory.CreateDirectory(folder);
                                                     string itempath = folder + "\\" + Path.GetFileName(val[0].ToString());
 
-                                                    NotesEmbeddedObject indf = noteId.GetAttachment(val[0].ToString());
+                                                    NotesEmbeddedObject embeddedObject = document.GetAttachment(val[0].ToString());
 
-                                                    indf.ExtractFile(itempath);
+                                                    embeddedObject.ExtractFile(itempath);
                                                     try
                                                     {
                                                         mapiTask.Attachments.Add(itempath, File.ReadAllBytes(itempath));
@@ -443,20 +443,20 @@ namespace WelraVia
                         {
                             attachments = "";
 
-                            NotesViewEntry noteId1 = entryNoteId.GetNthEntry(rowCount);
-                            NotesDocument noteId = noteId1.Document;
+                            NotesViewEntry entry = entryNoteId.GetNthEntry(rowCount);
+                            NotesDocument document = entry.Document;
 
 
                             // Unlike the task export, values are read by item name rather than by
                             // scanning every item, and each field is overwritten for every entry.
-                            body = Form1.GetItemText(noteId.GetItemValue("Body"));
-                            Form1.GetItemText(noteId.GetItemValue("PCategories"));
-                            location = Form1.GetItemText(noteId.GetItemValue("Location"));
-                            subject = Form1.GetItemText(noteId.GetItemValue("Subject"));
-                            startdate = Form1.GetItemText(noteId.GetItemValue("StartDateTime"));
-                            enddate = Form1.GetItemText(noteId.GetItemValue("EndDateTime"));
-                            Form1.GetItemText(noteId.GetItemValue("CompanyDirectoryFormName"));
-                            Form1.GetItemText(noteId.GetItemValue("%%Surrogate_Subject"));
+                            body = Form1.GetItemText(document.GetItemValue("Body"));
+                            Form1.GetItemText(document.GetItemValue("PCategories"));
+                            location = Form1.GetItemText(document.GetItemValue("Location"));
+                            subject = Form1.GetItemText(document.GetItemValue("Subject"));
+                            startdate = Form1.GetItemText(document.GetItemValue("StartDateTime"));
+                            enddate = Form1.GetItemText(document.GetItemValue("EndDateTime"));
+                            Form1.GetItemText(document.GetItemValue("CompanyDirectoryFormName"));
+                            Form1.GetItemText(document.GetItemValue("%%Surrogate_Subject"));
 
 
                             if (exportFormat == "MSG")
@@ -490,11 +490,11 @@ namespace WelraVia
                                     // Attachment handling matches the task export: each file is
                                     // extracted into a per-row folder under tempPath, then added
                                     // as an attachment.
-                                    if (noteId.HasEmbedded)
+                                    if (document.HasEmbedded)
                                     {
 
                                         Object[] documentItems;
-                                        documentItems = noteId.Items;
+                                        documentItems = document.Items;
                                         foreach (NotesItem t in documentItems)
                                         {
                                             if ((t.Name.Equals("$FILE")))
@@ -508,12 +508,12 @@ namespace WelraVia
                                                 Directory.CreateDirectory(folder);
                                                 string itempath = folder + "\\" + Path.GetFileName(values[0].ToString());
 
-                                                NotesEmbeddedObject indf = noteId.GetAttachment(values[0].ToString());
+                                                NotesEmbeddedObject embeddedObject = document.GetAttachment(values[0].ToString());
 
                                                 // An extraction failure jumps to the surrounding
                                                 // catch, so this appointment is not added to
                                                 // destinationFolder.
-                                                indf.ExtractFile(itempath);
+                                                embeddedObject.ExtractFile(itempath);
                                                 try
                                                 {
                                                     mapiAppointment.Attachments.Add(itempath, File.ReadAllBytes(itempath));
@@ -579,11 +579,11 @@ namespace WelraVia
                                     catch { }
 
                                     #region Attachments
-                                    if (noteId.HasEmbedded)
+                                    if (document.HasEmbedded)
                                     {
 
                                         Object[] documentItems;
-                                        documentItems = noteId.Items;
+                                        documentItems = document.Items;
                                         foreach (NotesItem t in documentItems)
                                         {
                                             if ((t.Name.Equals("$FILE")))
@@ -597,9 +597,9 @@ namespace WelraVia
                                                 Directory.CreateDirectory(folder);
                                                 string itempath = folder + "\\" + Path.GetFileName(values[0].ToString());
 
-                                                NotesEmbeddedObject indf = noteId.GetAttachment(values[0].ToString());
+                                                NotesEmbeddedObject embeddedObject = document.GetAttachment(values[0].ToString());
 
-                                                indf.ExtractFile(itempath);
+                                                embeddedObject.ExtractFile(itempath);
                                                 try
                                                 {
                                                     mapiCalendar.Attachments.Add(itempath, File.ReadAllBytes(itempath));
