@@ -135,7 +135,7 @@ namespace WelraVia
                                         NotesMIMEEntity nm_body_entity_mail = ndm_mail_body.GetMIMEEntity();
                                         if (nm_body_entity_mail != null)
                                         {
-                                            if (nm_body_entity_mail.ContentType.ToLower().ToString() == "multipart")
+                                            if (nm_body_entity_mail.ContentType.ToLower() == "multipart")
                                             {
                                                 NotesMIMEEntity next_mime;
                                                 // This is a depth-first walk of the MIME tree: first
@@ -153,7 +153,7 @@ namespace WelraVia
                                                     // removed, so each CRLF pair is dropped entirely.
                                                     if (mime.Encoding.ToString() == "UUENCODE")
                                                     {
-                                                        if (mime.ContentSubType.ToLower().ToString() == "plain")
+                                                        if (mime.ContentSubType.ToLower() == "plain")
                                                         {
                                                             text_mail = mime.ContentAsText;
                                                             text_mail = RemoveTags(text_mail);
@@ -161,20 +161,20 @@ namespace WelraVia
                                                             text_mail = text_mail.Replace("<br/>" + Environment.NewLine, "");
                                                             ndm_mail_body_text_cby += text_mail;
                                                         }
-                                                        else if (mime.ContentSubType.ToLower().ToString() == "html")
+                                                        else if (mime.ContentSubType.ToLower() == "html")
                                                         {
                                                             text_mail = mime.ContentAsText;
                                                             html_mail += RemoveTags(text_mail);
                                                         }
                                                     }
-                                                    else if (mime.ContentSubType.ToLower().ToString() == "plain")
+                                                    else if (mime.ContentSubType.ToLower() == "plain")
                                                     {
                                                         text_mail = mime.ContentAsText;
                                                         text_mail = text_mail.Replace("\r", "<br/>");
                                                         text_mail = text_mail.Replace("<br/>" + Environment.NewLine, "");
                                                         ndm_mail_body_text_cby += text_mail;
                                                     }
-                                                    else if (mime.ContentSubType.ToLower().ToString() == "html")
+                                                    else if (mime.ContentSubType.ToLower() == "html")
                                                     {
                                                         html_mail += mime.ContentAsText;
                                                     }
@@ -204,7 +204,7 @@ namespace WelraVia
                                                 {
                                                     try
                                                     {
-                                                        if (nm_body_entity_mail.ContentSubType.ToLower().ToString() == "plain")
+                                                        if (nm_body_entity_mail.ContentSubType.ToLower() == "plain")
                                                         {
                                                             text_mail = nm_body_entity_mail.ContentAsText;
                                                             text_mail = RemoveTags(text_mail);
@@ -212,7 +212,7 @@ namespace WelraVia
                                                             text_mail = text_mail.Replace("<br/>" + Environment.NewLine, "");
                                                             ndm_mail_body_text_cby += text_mail;
                                                         }
-                                                        else if (nm_body_entity_mail.ContentSubType.ToLower().ToString() == "html")
+                                                        else if (nm_body_entity_mail.ContentSubType.ToLower() == "html")
                                                         {
                                                             text_mail = nm_body_entity_mail.ContentAsText;
                                                             html_mail += RemoveTags(text_mail);
@@ -226,13 +226,13 @@ namespace WelraVia
                                                 {
                                                     try
                                                     {
-                                                        if (nm_body_entity_mail.ContentSubType.ToLower().ToString() == "plain")
+                                                        if (nm_body_entity_mail.ContentSubType.ToLower() == "plain")
                                                         {
                                                             // In a single-part body, plain text replaces the
                                                             // text gathered so far rather than appending to it.
                                                             ndm_mail_body_text_cby = nm_body_entity_mail.ContentAsText;
                                                         }
-                                                        else if (nm_body_entity_mail.ContentSubType.ToLower().ToString() == "html")
+                                                        else if (nm_body_entity_mail.ContentSubType.ToLower() == "html")
                                                         {
                                                             html_mail += nm_body_entity_mail.ContentAsText;
                                                         }
@@ -330,7 +330,7 @@ namespace WelraVia
                                     attachlist = new List<WelraVia.AttachmentList>();
                                     if (ndm.HasEmbedded == true)
                                     {
-                                        object[] attac = (object[])ndm.Items;
+                                        object[] attac = ndm.Items;
                                         foreach (NotesItem item in attac)
                                         {
                                             // Each $FILE item is one attachment. Its first value
@@ -340,7 +340,7 @@ namespace WelraVia
                                             // extract to the same path.
                                             if (item.Name.Equals("$FILE"))
                                             {
-                                                object[] attachments = (object[])item.Values;
+                                                object[] attachments = item.Values;
                                                 attachment_list += attachments[0].ToString() + "|";
 
                                                 string Fileloadpath = attachments[0].ToString();
@@ -351,7 +351,7 @@ namespace WelraVia
                                                 attachments_list.fileName = Fileloadpath;
                                                 attachments_list.filepath = tempnsf;
                                                 attachlist.Add(attachments_list);
-                                                ((NotesEmbeddedObject)ndm.GetAttachment(attachments[0].ToString())).ExtractFile(tempnsf);
+                                                ndm.GetAttachment(attachments[0].ToString()).ExtractFile(tempnsf);
                                             }
                                         }
                                     }
@@ -489,13 +489,13 @@ namespace WelraVia
                                                 {
                                                     try
                                                     {
-                                                        message.Attachments.Add(headermime.Attachments[i].ContentDisposition_FileName, (Byte[])headermime.Attachments[i].Data);
+                                                        message.Attachments.Add(headermime.Attachments[i].ContentDisposition_FileName, headermime.Attachments[i].Data);
                                                     }
                                                     catch
                                                     {
                                                         try
                                                         {
-                                                            message.Attachments.Add(headermime.Attachments[i].ContentDisposition_FileName, (Byte[])headermime.Attachments[i].DataEncoded);
+                                                            message.Attachments.Add(headermime.Attachments[i].ContentDisposition_FileName, headermime.Attachments[i].DataEncoded);
                                                         }
                                                         catch
                                                         {
@@ -538,7 +538,7 @@ namespace WelraVia
 
                                                                 if (entity.Data != null)
                                                                 {
-                                                                    Byte[] Data = (Byte[])entity.Data;
+                                                                    Byte[] Data = entity.Data;
                                                                     message.SetBodyContent(extractTextFromRTF(Data), BodyContentType.PlainText);
                                                                 }
                                                             }
@@ -601,13 +601,13 @@ namespace WelraVia
                                 folderTree.Invoke((MethodInvoker)delegate
                                 {
                                     statusLabel.Text = "Extracting " + subject;
-                                    progressBar.Value = (int)rowCount;
+                                    progressBar.Value = rowCount;
                                 });
                             }
                             else
                             {
                                 statusLabel.Text = "Extracting " + subject;
-                                progressBar.Value = (int)rowCount;
+                                progressBar.Value = rowCount;
                             }
                         }
                         catch { }
