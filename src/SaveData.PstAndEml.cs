@@ -203,7 +203,6 @@ namespace WelraVia
                 }
                 // The delivery and submit times always come from the main entity, even when the
                 // header fields were taken from child entities.
-                var sentDate = tempmime.MainEntity.Date;
                 msg.DeliveryTime = tempmime.MainEntity.Date;
                 msg.ClientSubmitTime = tempmime.MainEntity.Date;
 
@@ -506,8 +505,7 @@ namespace WelraVia
             }
             // The path returned is that of the stored folder. After a failure this can be a folder
             // set by an earlier call, and it throws if none was ever set.
-            string path = destinationFolder.RetrieveFullPath();
-            return path;
+            return destinationFolder.RetrieveFullPath();
 
         }
         /// <summary>
@@ -755,8 +753,7 @@ namespace WelraVia
                                     {
                                         mail_to = split[0];
                                         adds = split[1];
-                                        var cleanedTo = adds.Replace("\n", "");
-                                        adds = cleanedTo;
+                                        adds = adds.Replace("\n", "");
                                     }
                                     // When both pieces are equal, the single-argument constructor
                                     // is used so the value is not repeated.
@@ -811,8 +808,7 @@ namespace WelraVia
                                     {
                                         from_add = split[0];
                                         adds = split[1];
-                                        var cleanedFrom = adds.Replace("\n", "");
-                                        adds = cleanedFrom;
+                                        adds = adds.Replace("\n", "");
                                     }
                                     if (from_add == adds)
                                     {
@@ -863,8 +859,7 @@ namespace WelraVia
                                     {
                                         cc_add = split[0];
                                         adds = split[1];
-                                        var cleanedCc = adds.Replace("\n", "");
-                                        adds = cleanedCc;
+                                        adds = adds.Replace("\n", "");
                                     }
                                     if (cc_add == adds)
                                     {
@@ -915,8 +910,7 @@ namespace WelraVia
                                     {
                                         bcc_add = split[0];
                                         adds = split[1];
-                                        var cleanedBcc = adds.Replace("\n", "");
-                                        adds = cleanedBcc;
+                                        adds = adds.Replace("\n", "");
                                     }
                                     if (bcc_add == adds)
                                     {

@@ -32,11 +32,8 @@ namespace WelraVia
                 {
 
                     NotesView view = database.GetView(viewname);
-                    int tcnt = view.EntryCount;
-                    string a = tcnt.ToString();
                     NotesViewEntryCollection entryNoteId;
                     entryNoteId = view.AllEntries;
-                    string viewcnt = entryNoteId.Count.ToString();
 
 
 
@@ -380,12 +377,9 @@ namespace WelraVia
                 {
 
                     NotesView view = database.GetView(viewname);
-                    int tcnt = view.EntryCount;
-                    string a = tcnt.ToString();
 
                     NotesViewEntryCollection entryNoteId;
                     entryNoteId = view.AllEntries;
-                    string viewcnt = entryNoteId.Count.ToString();
 
 
                     //Common view properties
