@@ -129,7 +129,7 @@ namespace WelraVia
                                 {
                                     NotesDocument ndm_mail_doc = nvm_mail.Document;
                                     NotesItem ndm_mail_body = ndm_mail_doc.GetFirstItem("Body");
-                                    string ndm_mail_body_text_cby = "";
+                                    string bodyText = "";
                                     if (ndm_mail_body != null)
                                     {
                                         NotesMIMEEntity nm_body_entity_mail = ndm_mail_body.GetMIMEEntity();
@@ -159,7 +159,7 @@ namespace WelraVia
                                                             text_mail = RemoveTags(text_mail);
                                                             text_mail = text_mail.Replace("\r", "<br/>");
                                                             text_mail = text_mail.Replace("<br/>" + Environment.NewLine, "");
-                                                            ndm_mail_body_text_cby += text_mail;
+                                                            bodyText += text_mail;
                                                         }
                                                         else if (mime.ContentSubType.ToLower() == "html")
                                                         {
@@ -172,7 +172,7 @@ namespace WelraVia
                                                         text_mail = mime.ContentAsText;
                                                         text_mail = text_mail.Replace("\r", "<br/>");
                                                         text_mail = text_mail.Replace("<br/>" + Environment.NewLine, "");
-                                                        ndm_mail_body_text_cby += text_mail;
+                                                        bodyText += text_mail;
                                                     }
                                                     else if (mime.ContentSubType.ToLower() == "html")
                                                     {
@@ -210,7 +210,7 @@ namespace WelraVia
                                                             text_mail = RemoveTags(text_mail);
                                                             text_mail = text_mail.Replace("\r", "<br/>");
                                                             text_mail = text_mail.Replace("<br/>" + Environment.NewLine, "");
-                                                            ndm_mail_body_text_cby += text_mail;
+                                                            bodyText += text_mail;
                                                         }
                                                         else if (nm_body_entity_mail.ContentSubType.ToLower() == "html")
                                                         {
@@ -230,7 +230,7 @@ namespace WelraVia
                                                         {
                                                             // In a single-part body, plain text replaces the
                                                             // text gathered so far rather than appending to it.
-                                                            ndm_mail_body_text_cby = nm_body_entity_mail.ContentAsText;
+                                                            bodyText = nm_body_entity_mail.ContentAsText;
                                                         }
                                                         else if (nm_body_entity_mail.ContentSubType.ToLower() == "html")
                                                         {
@@ -245,9 +245,9 @@ namespace WelraVia
                                                 // ContentAsText is expected to give a string. The
                                                 // fallback to the item's Text applies only when the
                                                 // value came back as null.
-                                                if (ndm_mail_body_text_cby == null)
+                                                if (bodyText == null)
                                                 {
-                                                    ndm_mail_body_text_cby = ndm_mail_body.Text;
+                                                    bodyText = ndm_mail_body.Text;
                                                 }
                                             }
                                         }
@@ -265,7 +265,7 @@ namespace WelraVia
                                         // The plain text goes to text_mail. The HTML collected
                                         // here is kept as rtf_mail and used only when the plain
                                         // text is empty.
-                                        text_mail = ndm_mail_body_text_cby;
+                                        text_mail = bodyText;
                                         rtf_mail = html_mail;
                                     }
                                 }
@@ -330,8 +330,8 @@ namespace WelraVia
                                     attachlist = new List<WelraVia.AttachmentList>();
                                     if (ndm.HasEmbedded == true)
                                     {
-                                        object[] attac = ndm.Items;
-                                        foreach (NotesItem item in attac)
+                                        object[] items = ndm.Items;
+                                        foreach (NotesItem item in items)
                                         {
                                             // Each $FILE item is one attachment. Its first value
                                             // is the file name, and the file is extracted to
@@ -340,18 +340,18 @@ namespace WelraVia
                                             // extract to the same path.
                                             if (item.Name.Equals("$FILE"))
                                             {
-                                                object[] attachments = item.Values;
-                                                attachment_list += attachments[0].ToString() + "|";
+                                                object[] values = item.Values;
+                                                attachment_list += values[0].ToString() + "|";
 
-                                                string Fileloadpath = attachments[0].ToString();
+                                                string Fileloadpath = values[0].ToString();
                                                 string tempPath1 = tempPath + rowCount.ToString();
                                                 System.IO.Directory.CreateDirectory(tempPath1);
-                                                string tempnsf = tempPath1 + "\\" + Path.GetFileName(attachments[0].ToString());
+                                                string extractedPath = tempPath1 + "\\" + Path.GetFileName(values[0].ToString());
                                                 WelraVia.AttachmentList attachments_list = new WelraVia.AttachmentList();
                                                 attachments_list.fileName = Fileloadpath;
-                                                attachments_list.filepath = tempnsf;
+                                                attachments_list.filepath = extractedPath;
                                                 attachlist.Add(attachments_list);
-                                                ndm.GetAttachment(attachments[0].ToString()).ExtractFile(tempnsf);
+                                                ndm.GetAttachment(values[0].ToString()).ExtractFile(extractedPath);
                                             }
                                         }
                                     }
@@ -394,10 +394,10 @@ namespace WelraVia
                                 text_mail = rtf_mail;
                             }
 
-                            // check == true means the message is skipped. If the date cannot be
-                            // parsed, check stays false, so messages with unparseable or empty
-                            // dates are always exported even when the date filter is on.
-                            bool check = false;
+                            // outOfRange == true means the message is skipped. If the date cannot
+                            // be parsed, outOfRange stays false, so messages with unparseable or
+                            // empty dates are always exported even when the date filter is on.
+                            bool outOfRange = false;
                             if (checkBoxDateFilter.Checked == true)
                             {
                                 try
@@ -405,18 +405,18 @@ namespace WelraVia
                                     DateTime dt = System.DateTime.Parse(strTime);
                                     if (IsBetween(dt, dateTimePickerFrom.Value, dateTimePickerTo.Value))
                                     {
-                                        check = false;
+                                        outOfRange = false;
                                     }
                                     else
                                     {
-                                        check = true;
+                                        outOfRange = true;
                                     }
                                 }
                                 catch { }
                             }
 
 
-                            if (!check)
+                            if (!outOfRange)
                             {
                                 if (exportFormat == "MSG(Outlook)")
                                 {
