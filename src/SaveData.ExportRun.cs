@@ -278,24 +278,24 @@ namespace WelraVia
         /// </summary>
         private bool IsFolderChecked(string folder)
         {
-            bool tmpstatus = false;
+            bool isChecked = false;
             foreach (var item in selectedNodes)
             {
                 if (item.FullPath == folder)
                 {
                     if (item.Checked)
                     {
-                        tmpstatus = true;
+                        isChecked = true;
                         break;
                     }
                     else
                     {
-                        tmpstatus = false;
+                        isChecked = false;
                         break;
                     }
                 }
             }
-            return tmpstatus;
+            return isChecked;
         }
         /// <summary>
         /// Sets Checked on every descendant, depth first. Each assignment raises AfterCheck again

@@ -328,87 +328,87 @@ namespace WelraVia
         /// </summary>
         private void SaveData_Load(object sender, EventArgs e)
         {
-            ExportDataOption sa = new ExportDataOption();
+            ExportDataOption option = new ExportDataOption();
             // Only the first option, Emails, starts checked, which matches the selection of index
             // 0 below.
-            sa.exportcheck = true;
-            sa.ExportOption = "Emails";
-            sa.ExportDesc = "Export Emails from Emails / Sent / Draft Folders";
+            option.exportcheck = true;
+            option.ExportOption = "Emails";
+            option.ExportDesc = "Export Emails from Emails / Sent / Draft Folders";
 
             // The order of these Add calls sets the row order in the list, and SelectedIndex 0
             // depends on Emails being first.
-            exportOptions.Add(sa);
+            exportOptions.Add(option);
 
-            sa = new ExportDataOption();
-            sa.ExportOption = "Contacts";
-            sa.ExportDesc = "Export Contacts from Address Book";
+            option = new ExportDataOption();
+            option.ExportOption = "Contacts";
+            option.ExportDesc = "Export Contacts from Address Book";
 
-            exportOptions.Add(sa);
+            exportOptions.Add(option);
 
-            sa = new ExportDataOption();
-            sa.ExportOption = "Calendar";
-            sa.ExportDesc = "Export Meetings & Appointments Data from Calendar";
+            option = new ExportDataOption();
+            option.ExportOption = "Calendar";
+            option.ExportDesc = "Export Meetings & Appointments Data from Calendar";
 
-            exportOptions.Add(sa);
-
-
-            sa = new ExportDataOption();
-            sa.ExportOption = "Tasks";
-            sa.ExportDesc = "Export Tasks and To-Do Items from Task Folder";
-
-            exportOptions.Add(sa);
+            exportOptions.Add(option);
 
 
-            sa = new ExportDataOption();
-            sa.ExportOption = "Journals";
-            sa.ExportDesc = "Export Journals Data from Journal Folder";
+            option = new ExportDataOption();
+            option.ExportOption = "Tasks";
+            option.ExportDesc = "Export Tasks and To-Do Items from Task Folder";
 
-            exportOptions.Add(sa);
-
-
-            sa = new ExportDataOption();
-            sa.ExportOption = "Notes";
-            sa.ExportDesc = "Export Notes and Reminders from Notes";
-
-            exportOptions.Add(sa);
+            exportOptions.Add(option);
 
 
-            sa = new ExportDataOption();
-            sa.ExportOption = "Sender Info";
-            sa.ExportDesc = "Export Emails Sender Information in seperate files";
+            option = new ExportDataOption();
+            option.ExportOption = "Journals";
+            option.ExportDesc = "Export Journals Data from Journal Folder";
 
-            exportOptions.Add(sa);
-
-            sa = new ExportDataOption();
-            sa.ExportOption = "Receiver Info";
-            sa.ExportDesc = "Export Emails Sender/Receiver Information in seperate files";
-
-            exportOptions.Add(sa);
-
-            sa = new ExportDataOption();
-            sa.ExportOption = "Inbox";
-            sa.ExportDesc = "Generate a PST File only with Single Inbox Folder";
-
-            exportOptions.Add(sa);
+            exportOptions.Add(option);
 
 
-            sa = new ExportDataOption();
-            sa.ExportOption = "RTF";
-            sa.ExportDesc = "Generate Different PST files for each Folder only with RTF Format";
+            option = new ExportDataOption();
+            option.ExportOption = "Notes";
+            option.ExportDesc = "Export Notes and Reminders from Notes";
 
-            exportOptions.Add(sa);
+            exportOptions.Add(option);
 
-            sa = new ExportDataOption();
-            sa.ExportOption = "MHT";
-            sa.ExportDesc = "Generate Single/Different PST files for each Folder only with MHT Format";
 
-            exportOptions.Add(sa);
+            option = new ExportDataOption();
+            option.ExportOption = "Sender Info";
+            option.ExportDesc = "Export Emails Sender Information in seperate files";
 
-            sa = new ExportDataOption();
-            sa.ExportOption = "MSG";
-            sa.ExportDesc = "Generate A PST files for each Email in an Organized folder only with MSG Format";
+            exportOptions.Add(option);
 
-            exportOptions.Add(sa);
+            option = new ExportDataOption();
+            option.ExportOption = "Receiver Info";
+            option.ExportDesc = "Export Emails Sender/Receiver Information in seperate files";
+
+            exportOptions.Add(option);
+
+            option = new ExportDataOption();
+            option.ExportOption = "Inbox";
+            option.ExportDesc = "Generate a PST File only with Single Inbox Folder";
+
+            exportOptions.Add(option);
+
+
+            option = new ExportDataOption();
+            option.ExportOption = "RTF";
+            option.ExportDesc = "Generate Different PST files for each Folder only with RTF Format";
+
+            exportOptions.Add(option);
+
+            option = new ExportDataOption();
+            option.ExportOption = "MHT";
+            option.ExportDesc = "Generate Single/Different PST files for each Folder only with MHT Format";
+
+            exportOptions.Add(option);
+
+            option = new ExportDataOption();
+            option.ExportOption = "MSG";
+            option.ExportDesc = "Generate A PST files for each Email in an Organized folder only with MSG Format";
+
+            exportOptions.Add(option);
 
             
             exportOptionListView.AddObjects(exportOptions);
