@@ -18,7 +18,7 @@ namespace WelraVia
             flag_bar4 = "($Departments)", flag_bar5 = "formtype=applib", flag_bar6 = "formtype=($services)";
         public const string left_path1 = "All Folders", left_path2 = "Mail", left_path3 = "Divisions",
             left_path4 = "Departments", left_path5 = "Applications", left_path6 = "Services", left_path7 = "All Folders";
-        public const string pvTy7FrHKL_0 = "Scanning...";
+        public const string status_scanning = "Scanning...";
         public const string flag_Mail = "Contacts", flag_Calendar = "Calendar", flag_Calendar1 = "Meetings",
             flag_Task = "ToDo", flag_Note = "Journal";
         public const string flag_Calendar2 = "IPM.Appointment", flag_Task2 = "IPM.Task", flag_att = "R", flag_att1 = "N";
