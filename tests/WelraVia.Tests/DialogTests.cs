@@ -13,7 +13,7 @@ using Xunit;
 
 namespace WelraVia.Tests
 {
-    /// <summary>Jobs 8-10: the RightExportItems, Office365 and GMailMigration dialogs, opened through Form1's toolbar buttons.</summary>
+    /// <summary>The RightExportItems, Office365 and GMailMigration dialogs, opened through Form1's toolbar buttons.</summary>
     public class DialogTests
     {
         [Theory]

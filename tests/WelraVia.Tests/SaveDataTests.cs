@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WelraVia.Tests
 {
-    /// <summary>Job 7: the export dialog (SaveData) as Form1's Export command opens it.</summary>
+    /// <summary>The export dialog (SaveData) as Form1's Export command opens it.</summary>
     public class SaveDataTests
     {
 
