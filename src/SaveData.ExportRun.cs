@@ -54,11 +54,11 @@ namespace WelraVia
         {
             get
             {
-                return sourcePath;
+                return sourceFilePath;
             }
             set
             {
-                sourcePath = value;
+                sourceFilePath = value;
             }
         }
         public List<FolderList> folderList

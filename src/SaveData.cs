@@ -80,7 +80,7 @@ namespace WelraVia
         private Mime mimeMessage;
         private Thread conversionThread;
         private ThreadStart conversionThreadStart;
-        private string sourcePath;
+        private string sourceFilePath;
         private StreamWriter csvWriter;
         private bool isDragging = false;
         private Point dragOrigin;
