@@ -26,7 +26,7 @@ namespace WelraVia
                     {
                         folderTree.Nodes.Clear();
                         buttonPanel.Visible = true;
-                        infoLabel2.Text = EntryPrg.SelectMail.ToString();
+                        loadingLabel.Text = EntryPrg.SelectMail.ToString();
                         loadingCircle.Active = true;
                         rootNode = folderTree.Nodes.Add(sourceFilePath);
                     });
@@ -35,7 +35,7 @@ namespace WelraVia
                 {
                     folderTree.Nodes.Clear();
                     buttonPanel.Visible = true;
-                    infoLabel2.Text = EntryPrg.SelectMail.ToString();
+                    loadingLabel.Text = EntryPrg.SelectMail.ToString();
                     loadingCircle.Active = true;
                     rootNode = folderTree.Nodes.Add(sourceFilePath);
                 }
@@ -215,7 +215,7 @@ namespace WelraVia
                     statusLabel.Text = "";
                     statusLabel.Visible = false;
                     buttonPanel.Visible = false;
-                    infoLabel2.Text = EntryPrg.CompletesSearching.ToString();
+                    loadingLabel.Text = EntryPrg.CompletesSearching.ToString();
                     loadingCircle.Active = false;
                 });
             }
@@ -227,7 +227,7 @@ namespace WelraVia
                 statusLabel.Text = "";
                 statusLabel.Visible = false;
                 buttonPanel.Visible = false;
-                infoLabel2.Text = EntryPrg.CompletesSearching.ToString();
+                loadingLabel.Text = EntryPrg.CompletesSearching.ToString();
                 loadingCircle.Active = false;
             }
             // The completion message is shown even when loading failed or the file was missing.

@@ -15,9 +15,9 @@ namespace WelraVia
             this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.accountMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.office365MenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.gmailMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.buyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpContentsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.supportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -27,12 +27,12 @@ namespace WelraVia
             this.firstSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.exportToolButton = new System.Windows.Forms.ToolStripButton();
             this.secondSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.importToolButton = new System.Windows.Forms.ToolStripButton();
+            this.office365ToolButton = new System.Windows.Forms.ToolStripButton();
             this.thirdSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.aboutToolButton = new System.Windows.Forms.ToolStripButton();
-            this.printToolButton = new System.Windows.Forms.ToolStripButton();
+            this.exportItemsToolButton = new System.Windows.Forms.ToolStripButton();
             this.fourthSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.extraToolButton = new System.Windows.Forms.ToolStripButton();
+            this.gmailToolButton = new System.Windows.Forms.ToolStripButton();
             this.fifthSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.statusBar = new System.Windows.Forms.StatusStrip();
             this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
@@ -42,12 +42,12 @@ namespace WelraVia
             this.listSplitter = new System.Windows.Forms.SplitContainer();
             this.outlookBar = new OutlookStyleControls.OutlookBar();
             this.folderPanel = new System.Windows.Forms.Panel();
-            this.infoLabel = new System.Windows.Forms.Label();
+            this.buyNowLabel = new System.Windows.Forms.Label();
             this.pathLabel = new System.Windows.Forms.Label();
             this.treePanel = new System.Windows.Forms.Panel();
             this.folderTree = new System.Windows.Forms.TreeView();
             this.treeContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contextOpenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contextSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.contextSaveButton = new System.Windows.Forms.ToolStripButton();
             this.folderImages = new System.Windows.Forms.ImageList(this.components);
@@ -61,12 +61,12 @@ namespace WelraVia
             this.subjectColumn = new BrightIdeasSoftware.OLVColumn();
             this.toColumn = new BrightIdeasSoftware.OLVColumn();
             this.dateColumn = new BrightIdeasSoftware.OLVColumn();
-            this.sizeColumn = new BrightIdeasSoftware.OLVColumn();
+            this.typeColumn = new BrightIdeasSoftware.OLVColumn();
             this.attachmentColumn = new BrightIdeasSoftware.OLVColumn();
             this.messageImages = new System.Windows.Forms.ImageList(this.components);
             this.buttonPanel = new System.Windows.Forms.Panel();
             this.loadingCircle = new MRG.Controls.UI.LoadingCircle();
-            this.infoLabel2 = new System.Windows.Forms.Label();
+            this.loadingLabel = new System.Windows.Forms.Label();
             this.stopButton = new System.Windows.Forms.Button();
             this.previewPanel = new System.Windows.Forms.Panel();
             this.subjectLabel = new System.Windows.Forms.Label();
@@ -107,7 +107,7 @@ namespace WelraVia
             // 
             // mainMenu
             // 
-            this.mainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.importMenuItem, this.exportMenuItem, this.toolsMenuItem, this.viewMenuItem, this.accountMenuItem, this.helpMenuItem });
+            this.mainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.importMenuItem, this.exportMenuItem, this.office365MenuItem, this.gmailMenuItem, this.buyMenuItem, this.helpMenuItem });
             this.mainMenu.Name = "mainMenu";
             this.mainMenu.TabIndex = 2;
             // 
@@ -141,23 +141,23 @@ namespace WelraVia
             this.exportMenuItem.Text = "&Export";
             this.exportMenuItem.Click += new System.EventHandler(this.btnexport_Click);
             // 
-            // toolsMenuItem
+            // office365MenuItem
             // 
-            this.toolsMenuItem.Name = "toolsMenuItem";
-            this.toolsMenuItem.Text = "Office &365";
-            this.toolsMenuItem.Click += new System.EventHandler(this.OnOffice365Clicked);
+            this.office365MenuItem.Name = "office365MenuItem";
+            this.office365MenuItem.Text = "Office &365";
+            this.office365MenuItem.Click += new System.EventHandler(this.OnOffice365Clicked);
             // 
-            // viewMenuItem
+            // gmailMenuItem
             // 
-            this.viewMenuItem.Name = "viewMenuItem";
-            this.viewMenuItem.Text = "&Gmail";
-            this.viewMenuItem.Click += new System.EventHandler(this.OnGMailClicked);
+            this.gmailMenuItem.Name = "gmailMenuItem";
+            this.gmailMenuItem.Text = "&Gmail";
+            this.gmailMenuItem.Click += new System.EventHandler(this.OnGMailClicked);
             // 
-            // accountMenuItem
+            // buyMenuItem
             // 
-            this.accountMenuItem.Name = "accountMenuItem";
-            this.accountMenuItem.Text = "&Buy";
-            this.accountMenuItem.Click += new System.EventHandler(this.OnBuyLinkClicked);
+            this.buyMenuItem.Name = "buyMenuItem";
+            this.buyMenuItem.Text = "&Buy";
+            this.buyMenuItem.Click += new System.EventHandler(this.OnBuyLinkClicked);
             // 
             // helpMenuItem
             // 
@@ -185,7 +185,7 @@ namespace WelraVia
             // 
             // toolBar
             // 
-            this.toolBar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.openToolButton, this.firstSeparator, this.exportToolButton, this.secondSeparator, this.importToolButton, this.thirdSeparator, this.extraToolButton, this.fourthSeparator, this.printToolButton, this.fifthSeparator, this.aboutToolButton });
+            this.toolBar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.openToolButton, this.firstSeparator, this.exportToolButton, this.secondSeparator, this.office365ToolButton, this.thirdSeparator, this.gmailToolButton, this.fourthSeparator, this.exportItemsToolButton, this.fifthSeparator, this.aboutToolButton });
             this.toolBar.Name = "toolBar";
             this.toolBar.TabIndex = 1;
             // 
@@ -209,11 +209,11 @@ namespace WelraVia
             // 
             this.secondSeparator.Name = "secondSeparator";
             // 
-            // importToolButton
+            // office365ToolButton
             // 
-            this.importToolButton.Name = "importToolButton";
-            this.importToolButton.Text = "Office 365";
-            this.importToolButton.Click += new System.EventHandler(this.OnOffice365Clicked);
+            this.office365ToolButton.Name = "office365ToolButton";
+            this.office365ToolButton.Text = "Office 365";
+            this.office365ToolButton.Click += new System.EventHandler(this.OnOffice365Clicked);
             // 
             // thirdSeparator
             // 
@@ -225,21 +225,21 @@ namespace WelraVia
             this.aboutToolButton.Text = "About";
             this.aboutToolButton.Click += new System.EventHandler(this.OnAboutClicked);
             // 
-            // printToolButton
+            // exportItemsToolButton
             // 
-            this.printToolButton.Name = "printToolButton";
-            this.printToolButton.Text = "Export Items";
-            this.printToolButton.Click += new System.EventHandler(this.OnRightExportClicked);
+            this.exportItemsToolButton.Name = "exportItemsToolButton";
+            this.exportItemsToolButton.Text = "Export Items";
+            this.exportItemsToolButton.Click += new System.EventHandler(this.OnRightExportClicked);
             // 
             // fourthSeparator
             // 
             this.fourthSeparator.Name = "fourthSeparator";
             // 
-            // extraToolButton
+            // gmailToolButton
             // 
-            this.extraToolButton.Name = "extraToolButton";
-            this.extraToolButton.Text = "Gmail";
-            this.extraToolButton.Click += new System.EventHandler(this.OnGMailClicked);
+            this.gmailToolButton.Name = "gmailToolButton";
+            this.gmailToolButton.Text = "Gmail";
+            this.gmailToolButton.Click += new System.EventHandler(this.OnGMailClicked);
             // 
             // fifthSeparator
             // 
@@ -331,21 +331,21 @@ namespace WelraVia
             // 
             this.folderPanel.Controls.Add(this.treePanel);
             this.folderPanel.Controls.Add(this.pathLabel);
-            this.folderPanel.Controls.Add(this.infoLabel);
+            this.folderPanel.Controls.Add(this.buyNowLabel);
             this.folderPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.folderPanel.Name = "folderPanel";
             this.folderPanel.TabIndex = 0;
             // 
-            // infoLabel
+            // buyNowLabel
             // 
-            this.infoLabel.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.infoLabel.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.infoLabel.ForeColor = System.Drawing.Color.Blue;
-            this.infoLabel.Name = "infoLabel";
-            this.infoLabel.Size = new System.Drawing.Size(260, 20);
-            this.infoLabel.TabIndex = 2;
-            this.infoLabel.Text = "Buy now";
-            this.infoLabel.Click += new System.EventHandler(this.OnBuyLinkClicked);
+            this.buyNowLabel.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.buyNowLabel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.buyNowLabel.ForeColor = System.Drawing.Color.Blue;
+            this.buyNowLabel.Name = "buyNowLabel";
+            this.buyNowLabel.Size = new System.Drawing.Size(260, 20);
+            this.buyNowLabel.TabIndex = 2;
+            this.buyNowLabel.Text = "Buy now";
+            this.buyNowLabel.Click += new System.EventHandler(this.OnBuyLinkClicked);
             // 
             // pathLabel
             // 
@@ -376,14 +376,14 @@ namespace WelraVia
             // 
             // treeContextMenu
             // 
-            this.treeContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.deleteMenuItem, this.contextSeparator, this.contextSaveButton });
+            this.treeContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.contextOpenMenuItem, this.contextSeparator, this.contextSaveButton });
             this.treeContextMenu.Name = "treeContextMenu";
             // 
-            // deleteMenuItem
+            // contextOpenMenuItem
             // 
-            this.deleteMenuItem.Name = "deleteMenuItem";
-            this.deleteMenuItem.Text = "Open...";
-            this.deleteMenuItem.Click += new System.EventHandler(this.OnPrimaryActionClicked);
+            this.contextOpenMenuItem.Name = "contextOpenMenuItem";
+            this.contextOpenMenuItem.Text = "Open...";
+            this.contextOpenMenuItem.Click += new System.EventHandler(this.OnContextOpenClicked);
             // 
             // contextSeparator
             // 
@@ -393,7 +393,7 @@ namespace WelraVia
             // 
             this.contextSaveButton.Name = "contextSaveButton";
             this.contextSaveButton.Text = "Save";
-            this.contextSaveButton.Click += new System.EventHandler(this.OnSecondaryActionClicked);
+            this.contextSaveButton.Click += new System.EventHandler(this.OnContextSaveClicked);
             // 
             // folderImages
             // 
@@ -437,7 +437,7 @@ namespace WelraVia
             this.searchLabel.Name = "searchLabel";
             this.searchLabel.Size = new System.Drawing.Size(150, 20);
             this.searchLabel.TabIndex = 1;
-            this.searchLabel.Click += new System.EventHandler(this.OnPlaceholderClicked);
+            this.searchLabel.Click += new System.EventHandler(this.OnSearchLabelClicked);
             // 
             // countLabel
             // 
@@ -460,7 +460,7 @@ namespace WelraVia
             // messageListView
             // 
             this.messageListView.CheckBoxes = true;
-            this.messageListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.fromColumn, this.subjectColumn, this.toColumn, this.dateColumn, this.sizeColumn, this.attachmentColumn });
+            this.messageListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.fromColumn, this.subjectColumn, this.toColumn, this.dateColumn, this.typeColumn, this.attachmentColumn });
             this.messageListView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.messageListView.FullRowSelect = true;
             this.messageListView.HideSelection = false;
@@ -495,11 +495,11 @@ namespace WelraVia
             this.dateColumn.Text = "Date";
             this.dateColumn.Width = 130;
             // 
-            // sizeColumn
+            // typeColumn
             // 
-            this.sizeColumn.AspectName = "szTYPE";
-            this.sizeColumn.Text = "Type";
-            this.sizeColumn.Width = 100;
+            this.typeColumn.AspectName = "szTYPE";
+            this.typeColumn.Text = "Type";
+            this.typeColumn.Width = 100;
             // 
             // attachmentColumn
             // 
@@ -521,7 +521,7 @@ namespace WelraVia
             // buttonPanel
             // 
             this.buttonPanel.Controls.Add(this.loadingCircle);
-            this.buttonPanel.Controls.Add(this.infoLabel2);
+            this.buttonPanel.Controls.Add(this.loadingLabel);
             this.buttonPanel.Controls.Add(this.stopButton);
             this.buttonPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.buttonPanel.Name = "buttonPanel";
@@ -536,12 +536,12 @@ namespace WelraVia
             this.loadingCircle.Size = new System.Drawing.Size(28, 28);
             this.loadingCircle.TabIndex = 0;
             // 
-            // infoLabel2
+            // loadingLabel
             // 
-            this.infoLabel2.Location = new System.Drawing.Point(40, 10);
-            this.infoLabel2.Name = "infoLabel2";
-            this.infoLabel2.Size = new System.Drawing.Size(200, 20);
-            this.infoLabel2.TabIndex = 1;
+            this.loadingLabel.Location = new System.Drawing.Point(40, 10);
+            this.loadingLabel.Name = "loadingLabel";
+            this.loadingLabel.Size = new System.Drawing.Size(200, 20);
+            this.loadingLabel.TabIndex = 1;
             // 
             // stopButton
             // 

@@ -21,11 +21,11 @@ namespace WelraVia
         /// Both right-click entries reuse the toolbar handlers and pass null sender and event args,
         /// so those handlers must not depend on either.
         /// </summary>
-        private void OnPrimaryActionClicked(object sender, EventArgs e)
+        private void OnContextOpenClicked(object sender, EventArgs e)
         {
             OnOpenFileClicked(null, null);
         }
-        private void OnSecondaryActionClicked(object sender, EventArgs e)
+        private void OnContextSaveClicked(object sender, EventArgs e)
         {
             btnexport_Click(null, null);
         }
@@ -155,7 +155,7 @@ namespace WelraVia
         #endregion
 
         #region Button Methods
-        private void OnPlaceholderClicked(object sender, EventArgs e)
+        private void OnSearchLabelClicked(object sender, EventArgs e)
         {
 
         }
@@ -258,7 +258,7 @@ namespace WelraVia
             this.statusLabel.Text = "";
             this.statusLabel.Visible = false;
             this.buttonPanel.Visible = false;
-            this.infoLabel2.Text = "Please Wait...";
+            this.loadingLabel.Text = "Please Wait...";
             this.loadingCircle.Active = false;
         }
         #endregion
@@ -315,7 +315,7 @@ namespace WelraVia
             this.statusLabel.Visible = true;
             this.buttonPanel.Visible = true;
             this.loadingCircle.Active = true;
-            this.infoLabel2.Text = "Scanning...";
+            this.loadingLabel.Text = "Scanning...";
         }
         /// <summary>
         /// Undoes ShowLoading and also hides the stop button. The info label is reset to
@@ -329,7 +329,7 @@ namespace WelraVia
             this.buttonPanel.Visible = false;
             this.loadingCircle.Active = false;
             this.stopButton.Visible = false;
-            this.infoLabel2.Text = "Scanning...";
+            this.loadingLabel.Text = "Scanning...";
             this.statusLabel.Text = "";
             this.stopButton.Visible = false;            
         }

@@ -75,7 +75,7 @@ namespace WelraVia
                 folderTree.Enabled = false;
                 buttonPanel.Visible = true;
                 loadingCircle.Active = true;
-                infoLabel2.Text = 新建任务.status_scanning;
+                loadingLabel.Text = 新建任务.status_scanning;
             }
             // Runs on the worker thread and can take a long time. The restore block below runs
             // once this returns, because LoadFolder catches its own exceptions.
@@ -90,7 +90,7 @@ namespace WelraVia
                 buttonPanel.Visible = false;
                 loadingCircle.Active = false;
                 stopButton.Visible = false;
-                infoLabel2.Text = 新建任务.status_scanning;
+                loadingLabel.Text = 新建任务.status_scanning;
                 statusLabel.Text = "";
                 stopButton.Visible = false;
             }

@@ -46,21 +46,21 @@ namespace WelraVia
         private SplitContainer folderSplitter;
         private OutlookStyleControls.OutlookBar outlookBar;
         private ToolStripMenuItem fileMenuItem;
-        private ToolStripMenuItem toolsMenuItem;
-        private ToolStripMenuItem viewMenuItem;
+        private ToolStripMenuItem office365MenuItem;
+        private ToolStripMenuItem gmailMenuItem;
         private ToolStripMenuItem exportMenuItem;
         private ToolStripMenuItem importMenuItem;
-        private ToolStripMenuItem accountMenuItem;
+        private ToolStripMenuItem buyMenuItem;
         private ToolStripMenuItem helpMenuItem;
         private ToolStripButton openToolButton;
         private ToolStripSeparator firstSeparator;
         private ToolStripButton exportToolButton;
         private ToolStripSeparator secondSeparator;
-        private ToolStripButton importToolButton;
+        private ToolStripButton office365ToolButton;
         private ToolStripSeparator thirdSeparator;
         private ToolStripButton aboutToolButton;
         private Panel folderPanel;
-        private Label infoLabel;
+        private Label buyNowLabel;
         private Panel messagePanel;
         private ImageList messageImages;
         private FastObjectListView messageListView;
@@ -68,7 +68,7 @@ namespace WelraVia
         private OLVColumn fromColumn;
         private OLVColumn toColumn;
         private OLVColumn dateColumn;
-        private OLVColumn sizeColumn;
+        private OLVColumn typeColumn;
         private OLVColumn attachmentColumn;
         private WebBrowser previewBrowser;
         private Panel attachmentPanel;
@@ -91,17 +91,17 @@ namespace WelraVia
         private Label pathLabel;
         private PictureBox logoPicture;
         private ContextMenuStrip treeContextMenu;
-        private ToolStripMenuItem deleteMenuItem;
+        private ToolStripMenuItem contextOpenMenuItem;
         private ToolStripButton contextSaveButton;
         private ToolStripSeparator contextSeparator;
         private Panel buttonPanel;
         private Button stopButton;
         private MRG.Controls.UI.LoadingCircle loadingCircle;
-        private Label infoLabel2;
+        private Label loadingLabel;
         private ImageList folderImages;
-        private ToolStripButton printToolButton;
+        private ToolStripButton exportItemsToolButton;
         private ToolStripSeparator fourthSeparator;
-        private ToolStripButton extraToolButton;
+        private ToolStripButton gmailToolButton;
         private ToolStripSeparator fifthSeparator;
 
         /// <summary>

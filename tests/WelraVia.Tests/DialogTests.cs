@@ -28,7 +28,7 @@ namespace WelraVia.Tests
             TestUi.Run(form =>
             {
                 LoadAndList(form, TestUi.SamplePath, "($Inbox)", 2);
-                message = RunDialog(form, "printToolButton", dlg =>
+                message = RunDialog(form, "exportItemsToolButton", dlg =>
                 {
                     TestUi.Get<RadioButton>(dlg, format).Checked = true;
                     TestUi.Get<TextBox>(dlg, "pathTextBox").Text = dest;
@@ -49,9 +49,9 @@ namespace WelraVia.Tests
             TestUi.Run(form =>
             {
                 LoadAndList(form, TestUi.SamplePath, "($Inbox)", 2);
-                refused = RunDialog(form, "printToolButton", dlg => { });
+                refused = RunDialog(form, "exportItemsToolButton", dlg => { });
                 TestUi.Get<FastObjectListView>(form, "messageListView").Items[1].Checked = true;
-                message = RunDialog(form, "printToolButton", dlg =>
+                message = RunDialog(form, "exportItemsToolButton", dlg =>
                 {
                     TestUi.Get<RadioButton>(dlg, "radioButtonEml").Checked = true;
                     TestUi.Get<TextBox>(dlg, "pathTextBox").Text = dest;
@@ -63,8 +63,8 @@ namespace WelraVia.Tests
         }
 
         [Theory]
-        [InlineData("importToolButton", "Office365Port", "GmailPort")]
-        [InlineData("extraToolButton", "GmailPort", "Office365Port")]
+        [InlineData("office365ToolButton", "Office365Port", "GmailPort")]
+        [InlineData("gmailToolButton", "GmailPort", "Office365Port")]
         public void MigrationUploadsEachCheckedFolder(string button, string portSetting, string otherPortSetting)
         {
             string root = NewDir();
@@ -102,7 +102,7 @@ namespace WelraVia.Tests
             TestUi.Run(form =>
             {
                 LoadAndList(form, TestUi.SamplePath, null);
-                message = RunDialog(form, "importToolButton", dlg => Account(dlg));
+                message = RunDialog(form, "office365ToolButton", dlg => Account(dlg));
             });
             Assert.StartsWith("Migration failed", message);
             Assert.True(startEnabled);
@@ -121,15 +121,15 @@ namespace WelraVia.Tests
                 {
                     LoadAndList(form, db, "Big", 35);
                     Assert.Equal(35, TestUi.Get<FastObjectListView>(form, "messageListView").Items.Count);
-                    RunDialog(form, "printToolButton", dlg =>
+                    RunDialog(form, "exportItemsToolButton", dlg =>
                     {
                         TestUi.Get<RadioButton>(dlg, "radioButtonEml").Checked = true;
                         TestUi.Get<TextBox>(dlg, "pathTextBox").Text = dest;
                     });
-                    RunDialog(form, "importToolButton", dlg => Account(dlg));
+                    RunDialog(form, "office365ToolButton", dlg => Account(dlg));
                     foreach (ListViewItem row in TestUi.Get<FastObjectListView>(form, "messageListView").Items)
                         row.Checked = row.Index >= 30;
-                    RunDialog(form, "printToolButton", dlg =>
+                    RunDialog(form, "exportItemsToolButton", dlg =>
                     {
                         TestUi.Get<RadioButton>(dlg, "radioButtonEml").Checked = true;
                         TestUi.Get<TextBox>(dlg, "pathTextBox").Text = capped;
