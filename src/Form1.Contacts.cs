@@ -17,7 +17,7 @@ namespace WelraVia
         /// Each entry becomes one contact row whose fields default to "" when they can't be read.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void BuildList(String name)
+        private void LoadContactsFromView(String name)
         {
             try
             {

@@ -98,7 +98,7 @@ namespace WelraVia
         /// <summary>
         /// Sends the folder to a loader based on its name. The checks run in order and the first
         /// match wins, so a name that contains both the flag_Mail marker and the calendar flag goes
-        /// to the contact loader BuildList.
+        /// to the contact loader LoadContactsFromView.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LoadFolder(global::WelraVia.FolderList folder)
@@ -113,7 +113,7 @@ namespace WelraVia
                 currentViewName = folder.foldername;
                 if (currentViewName.IndexOf(新建任务.flag_Mail) != -1)
                 {
-                    BuildList(currentViewName);
+                    LoadContactsFromView(currentViewName);
                 }
                 else if (currentViewName.IndexOf(新建任务.flag_Calendar) != -1)
                 {
